@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Valralio.Shared.PublishSubscribe;
+using Valralio.Functions;
+using Valralio.Data;
+using Valralio.Data.Messages;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors;
+using DevExpress.XtraBars.Docking;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Menu;
+using System.Drawing;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraGrid.Tab;
+using AutomaticUpdater;
+
+
+
+namespace Valralio.DataForms
+{
+    #region Event List control
+
+    /// <summary>
+    /// Grid of recorded events, coloured by flag. Clicking a row publishes that row's timestamp so
+    /// the other views move their cursor.
+    /// </summary>
+    public class UC_EventsList : UC_BaseData
+    {
+        #region declarations 
+
+        bool form_loaded = false;
+        int _initial_theme = 0;
+        private int row_clicked_ = 0;
+
+        System.ComponentModel.IContainer components = null;
+
+        public override Valralio.Data.DataModel Data
+        {
+            get
+            {
+                return _data;
+            }
+            set
+            {
+                _data = value;
+                // The control counts as not loaded while the grid is rebuilt. Assigning null
+                // leaves the previous rows on screen but keeps the control marked not loaded.
+                form_loaded = false;
+                if (_data != null)
+                {
+                    Make_Data_Events_List();
+                    form_loaded = true;
+                }
+            }
+        }
+        #endregion
+
+        #region events list grid
+
+        #region grid layout / creation 
+
+        private void Make_Data_Events_List()
+        {
+            if (_data != null && _data.Get_Events_List() != null)
+            {
+                // suspend while we modify the grid     
+                defect_grid.BeginUpdate();
+                // make read only
+                defect_grid_main.OptionsBehavior.Editable = false;
+                // make new grid
+                defect_grid.DataSource = _data.Get_Events_List();
+                defect_grid.RefreshDataSource();
+                // set invisible columns
+                defect_grid_main.Columns["[description]"].Visible = false;
+                // These bracketed column names must exist in the events list. The indexer returns
+                // null for a missing column, and setting Visible on it then throws.
+                defect_grid_main.Columns["[Flag]"].Visible = false;
+                // grid view optionsView
+                defect_grid_main.OptionsView.ShowIndicator = false;
+                // Best-fit only measures the first 200 rows, so a wider value further down can be
+                // clipped.
+                defect_grid_main.OptionsView.BestFitMaxRowCount = 200;
+                defect_grid_main.OptionsView.ShowGroupPanel = true;
+                // suppress col menu
+                defect_grid_main.OptionsMenu.EnableColumnMenu = false;
+                // allow filtering
+                defect_grid_main.OptionsCustomization.AllowFilter = true;
+                // allow sorting
+                defect_grid_main.OptionsCustomization.AllowSort = true;
+                // make single select mode
+                defect_grid_main.OptionsSelection.MultiSelect = false;
+                defect_grid_main.OptionsSelection.MultiSelectMode = GridMultiSelectMode.RowSelect;
+                defect_grid_main.Columns["[tstamp]"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                // No year is shown. The time is shown to hundredths of a second so that events
+                // close together stay distinguishable.
+                defect_grid_main.Columns["[tstamp]"].DisplayFormat.FormatString = "MM/dd HH:mm:ss.ff";
+
+                // end grid update
+                defect_grid.EndUpdate();
+            }
+        }
+
+        #endregion
+
+        #region grid graphics / cell formatting    
+
+        // scroll to data point corresponding to clicked row tstamp
+        private void defectview_clicked(object sender, RowClickEventArgs e)
+        {
+            int[] row = defect_grid_main.GetSelectedRows();
+            if (row != null)
+            {
+                // Group rows have negative handles, so only data rows publish a timestamp.
+                if (row.Length > 0 && row[0] >= 0)
+                {
+                    // The cell must hold a DateTime; a null or DBNull value throws here.
+                    DateTime tstamp = (DateTime)defect_grid_main.GetRowCellValue(row[0], "[tstamp]");
+                    Set_Cursor_On_Data_Point(tstamp);
+                    row_clicked_ = row[0];
+                }
+            }
+        }
+
+        // color event cells by their flag
+
+        private void Data_Event_Cell_Format(object sender, RowCellStyleEventArgs e)
+        {
+            GridView View = sender as GridView;
+
+            // Only these two columns are coloured. They read the hidden description and Flag
+            // columns of the same row.
+            if (e.Column.FieldName == "event_names" || e.Column.FieldName == "[note]")
+            {
+                string str = View.GetRowCellDisplayText(e.RowHandle, "[description]");
+                // Flag must be stored as a byte, or the unboxing cast throws.
+                byte flag = (byte)View.GetRowCellValue(e.RowHandle, "[Flag]");
+
+                Color back, fore;
+                // The stored theme is read on every repaint, so cells recolour after Set_Theme
+                // without a rebuild.
+                DataEvent.Get_Flag_Colors(-1, str, flag, _initial_theme, out back, out fore);
+                e.Appearance.BackColor = back;
+                e.Appearance.BackColor2 = back;
+                e.Appearance.ForeColor = fore;
+            }
+        }
+
+        private void gridControl1_Resize(object sender, EventArgs e)
+        {
+            // Columns are re-fitted on every resize, again limited to the 200-row measurement set
+            // above.
+            defect_grid_main.BestFitColumns();
+        }
+        #endregion
+
+        #endregion
+
+        /// <summary>
+        /// Designer constructor. It has no publisher, so no subscription is made.
+        /// </summary>
+        public UC_EventsList()
+        {
+            InitializeComponent();
+        }
+
+        public UC_EventsList(Valralio.Shared.PublishSubscribe.PublisherSubscriber pubSub,IChildFormRequests parentinterface, ref DockPanel parentpanel, int initial_theme)
+            : base(pubSub, parentinterface, ref parentpanel)
+        {
+            InitializeComponent();
+
+            // Set color theme
+            _initial_theme = initial_theme;
+
+            // Subscriptions
+            this.Subscribe<DataCursorPositionChangedMessage>(OnCursorMoved);
+
+        }
+
+        #region handle settings and external commands      
+
+        private void Set_Cursor_On_Data_Point(DateTime tstamp)
+        {
+            // publish tstamp
+            EventPositionMessage tstamp_cursor_update = new EventPositionMessage(EventPositionMessage.infotype.tstamp, 0, 0, tstamp);
+            PublisherSubscriber.Publish<EventPositionMessage>(this, tstamp_cursor_update);
+        }
+
+        public override void Set_Theme(int theme)
+        {
+            // Only the theme is stored here; the grid picks it up when cells are next styled.
+            _initial_theme = theme;
+        }
+
+        #endregion
+
+        #region cursor / subscriptions     
+        private void OnCursorMoved(DataCursorPositionChangedMessage message)
+        {
+            if (message.Publisher == this || form_loaded == false) return;
+
+        }
+        #endregion
+
+        #region unsubscriptions
+
+        public override void Unsubscribe_All()
+        {
+            UnSubscribe<DataCursorPositionChangedMessage>(OnCursorMoved);
+        }
+
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.defect_grid = new DevExpress.XtraGrid.GridControl();
+            this.defect_grid_main = new DevExpress.XtraGrid.Views.Grid.GridView(); 
+            ((System.ComponentModel.ISupportInitialize)(this.defect_grid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.defect_grid_main)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // defect_grid
+            // 
+            this.defect_grid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.defect_grid.Location = new System.Drawing.Point(0, 0);
+            this.defect_grid.MainView = this.defect_grid_main;
+            this.defect_grid.Name = "defect_grid";
+            this.defect_grid.Size = new System.Drawing.Size(590, 307);
+            this.defect_grid.TabIndex = 0;
+            this.defect_grid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.defect_grid_main});
+            this.defect_grid.Resize += new System.EventHandler(this.gridControl1_Resize);
+            // 
+            // gridViewEvents
+            // 
+            this.defect_grid_main.GridControl = this.defect_grid;
+            this.defect_grid_main.Name = "gridViewEvents";
+            this.defect_grid_main.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(this.defectview_clicked);
+            this.defect_grid_main.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.Data_Event_Cell_Format);
+            // 
+            // EventsListWindow
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.defect_grid);
+            this.Name = "EventsListWindow";
+            this.Size = new System.Drawing.Size(590, 307);
+            ((System.ComponentModel.ISupportInitialize)(this.defect_grid)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.defect_grid_main)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        private GridControl defect_grid;
+        private GridView defect_grid_main;
+
+        #endregion
+    }
+    #endregion
+}
