@@ -1,7 +1,51 @@
 using System;
+using System.Drawing;
 
 namespace Valralio.Data
 {
+    /// <summary>
+    /// A stretch of one session (lap, drag, dyno or performance run) located by sample index,
+    /// distance and time. SEL and COLOR carry the tick and colour given in the runs list.
+    /// </summary>
+    public class BaseRun
+    {
+        public enum rtype
+        {
+            undefined,
+            lap,
+            dragrun,
+            dynorun,
+            performancerun
+        }
+
+        protected int session = 0;
+        protected string name = "";
+        protected string filename = "";
+        protected int startidx = 0;
+        protected int endidx = 0;
+        protected DateTime starttime = new DateTime();
+        protected DateTime endtime = new DateTime();
+        protected TimeSpan elapsedtime = TimeSpan.Zero;
+        protected double startdistance = 0;
+        protected double enddistance = 0;
+        protected double distance = 0;
+        protected int index = 0;
+        protected rtype type = rtype.undefined;
+
+        public bool SEL { get; set; }
+        public Color COLOR { get; set; } = Color.Transparent;
+        public string RUN { get { return filename; } }
+        public string _S { get { return name; } }
+        public string _E { get { return elapsedtime.ToString(@"m\:ss\.fff"); } }
+
+        public int Get_Session_Idx() { return session; }
+        public int Get_Start_Index() { return startidx; }
+        public int Get_Finish_Index() { return endidx; }
+        public DateTime Get_Start_Time() { return starttime; }
+        public DateTime Get_Finish_Time() { return endtime; }
+        public double Get_Start_Distance() { return startdistance; }
+        public double Get_Finish_Distance() { return enddistance; }
+    }
     /// <summary>
     /// Dyno run whose elapsed time and distance are derived from the start and end values passed
     /// in.
