@@ -28,6 +28,14 @@ internal sealed class WmpCoreEventsProvider : WMPLib._WMPCoreEvents_Event, Syste
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
 
     /// <summary>
+    /// Events of the player whose connection point container is given (the player control).
+    /// </summary>
+    public WmpCoreEventsProvider(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer container)
+    {
+        this.connectionPointContainer = container;
+    }
+
+    /// <summary>
     /// Looks up the event connection point and starts a fresh helper list. It runs only when
     /// connectionPoint is null, so it replaces the list only after the previous one was dropped
     /// together with the connection point. Any helpers still in an old list would otherwise be lost
@@ -2631,9 +2639,6 @@ internal sealed class WmpCoreEventsProvider : WMPLib._WMPCoreEvents_Event, Syste
     /// </summary>
     public void Dispose()
     {
-        this.Finalize();
-        // This comes after the cleanup call, so the finalizer is not queued to run again once
-        // Dispose has done the work.
         System.GC.SuppressFinalize((object)this);
     }
 }

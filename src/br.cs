@@ -20,6 +20,14 @@ internal sealed class br : WMPLib._WMPOCXEvents_Event, IDisposable
     private System.Collections.ArrayList sinks;
 
     /// <summary>
+    /// Events of the player whose connection point container is given (the player control).
+    /// </summary>
+    public br(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer container)
+    {
+        connectionPointContainer = container;
+    }
+
+    /// <summary>
     /// Looks up the connection point for the event interface and starts an empty sink list. It is
     /// called only from add accessors, under the lock, and only while connectionPoint is null. So
     /// it never replaces a connection point that still has advised sinks.

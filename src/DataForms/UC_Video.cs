@@ -175,7 +175,7 @@ namespace Valralio.DataForms
             axWindowsMediaPlayer1.OcxState = (AxHost.State)resources.GetObject("axWindowsMediaPlayer1.OcxState");
             axWindowsMediaPlayer1.Size = new Size(380, 310);
             axWindowsMediaPlayer1.TabIndex = 0;
-            axWindowsMediaPlayer1.ClickEvent += new _WMPOCXEvents_ClickEventHandler(axWindowsMediaPlayer1_ClickEvent);
+            axWindowsMediaPlayer1.ClickEvent += new AxWMPLib._WMPOCXEvents_ClickEventHandler(axWindowsMediaPlayer1_ClickEvent);
             axWindowsMediaPlayer1.Enter += new EventHandler(axWindowsMediaPlayer1_Enter);
             // 
             // chartManager1

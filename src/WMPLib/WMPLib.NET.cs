@@ -166,9 +166,7 @@ namespace WMPLib
 
         public void Dispose()
         {
-            // Runs the finalizer's cleanup now, then suppresses finalization so the garbage
-            // collector does not run it again.
-            Finalize();
+            // There is no finalizer: this only suppresses finalization, and sinks stay advised.
             GC.SuppressFinalize(this);
         }
     }
@@ -243,7 +241,6 @@ namespace WMPLib
 
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
     }
