@@ -35,7 +35,7 @@ namespace AxWMPLib
         public const double Frame_Seconds = 0.04;
 
         private readonly Dictionary<Guid, Connection_Point> points = new Dictionary<Guid, Connection_Point>();
-        private readonly Controls controls;
+        private readonly Transport controls;
         private string url = "";
         private bool playing;
 
@@ -46,7 +46,7 @@ namespace AxWMPLib
             {
                 points[events.GUID] = new Connection_Point(this, events.GUID);
             }
-            controls = new Controls(this);
+            controls = new Transport(this);
             settings = new Settings();
             BackColor = Color.Black;
             ForeColor = Color.White;
@@ -239,12 +239,12 @@ namespace AxWMPLib
         /// <summary>
         /// The transport controls: they keep the position and play state of the player.
         /// </summary>
-        private sealed class Controls : IWMPControls2
+        private sealed class Transport : IWMPControls2
         {
             private readonly AxWindowsMediaPlayer player;
             private double position;
 
-            internal Controls(AxWindowsMediaPlayer player)
+            internal Transport(AxWindowsMediaPlayer player)
             {
                 this.player = player;
             }
