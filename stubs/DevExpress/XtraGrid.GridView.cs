@@ -117,6 +117,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         ScrollInfo scrollInfo;
         IList rows = new object[0];
         int lastFocused = -1;
+        bool refreshing;
 
         public GridColumnCollection Columns { get; } = new GridColumnCollection();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
@@ -145,7 +146,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CellClick += Grid_CellClick;
             grid.CellBeginEdit += (s, e) => e.Cancel = !Can_Edit(Columns.FirstOrDefault(c => c.Shown == grid.Columns[e.ColumnIndex]));
             grid.CellValueChanged += (s, e) => { if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, Column_At(e.ColumnIndex), Get_Value(e.RowIndex, Column_At(e.ColumnIndex)))); };
-            grid.CurrentCellChanged += (s, e) => Check_Focus();
+            grid.CurrentCellChanged += (s, e) => { if (!refreshing) Check_Focus(); };
             grid.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
             grid.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
             grid.DataError += (s, e) => e.ThrowException = false;
@@ -188,7 +189,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
                 else
                 {
-                    DataGridViewColumn first = grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                    DataGridViewColumn first = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault();
                     if (first != null) grid.CurrentCell = grid.Rows[value].Cells[first.Index];
                 }
                 Check_Focus();
@@ -299,6 +300,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridViewInfo GetViewInfo()
         {
             return new GridViewInfo(this, grid);
+        }
+
+        /// <summary>Re-reads the list's rows, keeping the focused row.</summary>
+        internal void Refresh_Rows()
+        {
+            if (grid.DataSource == null || grid.BindingContext == null) return;
+            int focused = lastFocused;
+            refreshing = true;
+            ((CurrencyManager)grid.BindingContext[grid.DataSource]).Refresh();
+            refreshing = false;
+            FocusedRowHandle = Math.Min(focused, grid.Rows.Count - 1);
         }
 
         internal GridColumn Column_At(int index)

@@ -88,10 +88,7 @@ namespace DevExpress.XtraGrid
         /// <summary>Makes the grid show the list's current rows and values.</summary>
         public void RefreshDataSource()
         {
-            if (Grid.DataSource != null && Grid.BindingContext != null)
-            {
-                ((CurrencyManager)Grid.BindingContext[Grid.DataSource]).Refresh();
-            }
+            (mainView as GridView)?.Refresh_Rows();
             (mainView as GridView)?.LayoutChanged();
         }
     }
@@ -211,6 +208,7 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return gridControl; }
             set
             {
+                if (gridControl == value) return;
                 gridControl = value;
                 if (value.MainView == null) value.MainView = this;
                 Attach(value);
