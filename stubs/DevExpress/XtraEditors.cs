@@ -243,6 +243,13 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemSpinEdit Properties { get; }
 
+        /// <summary>The value, clamped to the range.</summary>
+        public new decimal Value
+        {
+            get { return base.Value; }
+            set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
+        }
+
         public object EditValue
         {
             get { return Value; }
@@ -294,16 +301,17 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemDateEdit Properties { get; }
 
+        /// <summary>The value, clamped to the dates the picker can show.</summary>
         public DateTime DateTime
         {
             get { return Value; }
-            set { Value = value; }
+            set { Value = value < MinDate ? MinDate : value > MaxDate ? MaxDate : value; }
         }
 
         public object EditValue
         {
             get { return Value; }
-            set { if (value is DateTime) Value = (DateTime)value; }
+            set { if (value is DateTime) DateTime = (DateTime)value; }
         }
     }
 

@@ -186,6 +186,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (value < 0 || value >= grid.Rows.Count)
                 {
                     grid.CurrentCell = null;
+                    grid.ClearSelection();
                 }
                 else
                 {
