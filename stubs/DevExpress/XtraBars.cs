@@ -16,6 +16,13 @@ namespace DevExpress.XtraBars.Docking
             Controls.Add(caption);
         }
 
+        /// <summary>Keeps the caption docked first, so a filling control sits below it.</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            caption.SendToBack();
+        }
+
         public override string Text
         {
             get { return caption.Text; }
