@@ -63,6 +63,7 @@ namespace Arction.WinForms.Charting
         ChartTitle _title = new ChartTitle();
         RenderOptionsCommon _renderOptions = new RenderOptionsCommon();
         int _updates;
+        bool _painting;
 
         public LightningChartUltimate()
         {
@@ -119,7 +120,7 @@ namespace Arction.WinForms.Charting
             {
                 _updates--;
             }
-            if (_updates == 0)
+            if (_updates == 0 && !_painting)
             {
                 Invalidate();
             }

@@ -239,7 +239,7 @@ namespace Arction.WinForms.Charting.SeriesXY
         public string Text;
     }
 
-    /// <summary>A bar series keeping its bars.</summary>
+    /// <summary>A bar series keeping its bars; a bar runs along X to Value at Location on Y.</summary>
     public class BarSeries : SeriesBaseXY
     {
         public BarSeries(ViewXY owner, AxisX axisX, AxisY axisY) : base(owner, axisX, axisY)
@@ -265,7 +265,7 @@ namespace Arction.WinForms.Charting.SeriesXY
         {
             foreach (BarSeriesValue v in Values)
             {
-                yield return new PointDouble2D(v.Location, v.Value);
+                yield return new PointDouble2D(v.Value, v.Location);
             }
         }
     }

@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress XtraGauges library (gauge control, circular gauges, arc scales,
 // needles and labels): plain objects that keep the values the views give them. The gauge control
-// is a plain control that writes each gauge's labels and needle values as text.
+// is a plain control that draws each circular gauge as a dial with its needles and labels.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -302,7 +302,10 @@ namespace DevExpress.XtraGauges.Win
     }
 
     /// <summary>
-    /// A plain control holding gauges; it writes each circular gauge's labels and needle values.
+    /// A plain control holding gauges. A circular gauge is drawn as a dial in a square laid out
+    /// in 250 x 250 gauge units (the units of Center and Position): the background layer's
+    /// first style colour, each shown needle as a line from the start to the end angle of its
+    /// scale, and each shown label centred at its position.
     /// </summary>
     public class GaugeControl : Control
     {
@@ -312,40 +315,70 @@ namespace DevExpress.XtraGauges.Win
         {
             Gauges = new GaugeCollection(this);
             DoubleBuffered = true;
+            ResizeRedraw = true;
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            float y = 4;
-            foreach (IGauge g in Gauges)
+            Graphics g = e.Graphics;
+            float side = Math.Min(ClientSize.Width, ClientSize.Height);
+            float left = (ClientSize.Width - side) / 2, top = (ClientSize.Height - side) / 2;
+            float unit = side / 250f;
+            foreach (IGauge ig in Gauges)
             {
-                if (!(g is CircularGauge cg))
+                if (!(ig is CircularGauge cg))
                 {
                     continue;
                 }
-                foreach (LabelComponent label in cg.Labels)
+                foreach (ArcScaleBackgroundLayerComponent layer in cg.BackgroundLayers)
                 {
-                    if (label.Renderable)
+                    if (layer.Shader is StyleShader sh && !sh.StyleColor1.IsEmpty)
                     {
-                        Color c = label.AppearanceText.TextBrush?.Color ?? ForeColor;
-                        using (Brush b = new SolidBrush(c))
+                        using (Brush b = new SolidBrush(sh.StyleColor1))
                         {
-                            e.Graphics.DrawString(label.Text, label.AppearanceText.Font ?? Font, b, 4, y);
+                            g.FillEllipse(b, left, top, side, side);
                         }
-                        y += (label.AppearanceText.Font ?? Font).GetHeight(e.Graphics) + 2;
                     }
                 }
-                foreach (ArcScaleNeedleComponent needle in cg.Needles)
+                Color fore = ForeColor;
+                if (cg.Scales.Count > 0 && cg.Scales[0].AppearanceTickmarkText.TextBrush != null)
                 {
-                    if (needle.Renderable && needle.ArcScale != null)
+                    fore = cg.Scales[0].AppearanceTickmarkText.TextBrush.Color;
+                }
+                using (Pen p = new Pen(fore, 2))
+                {
+                    g.DrawEllipse(p, left + 2, top + 2, side - 4, side - 4);
+                }
+                Color[] needleColors = { Color.Lime, Color.OrangeRed };
+                for (int i = 0; i < cg.Needles.Count; i++)
+                {
+                    ArcScaleNeedleComponent n = cg.Needles[i];
+                    ArcScaleComponent sc = n.ArcScale;
+                    if (!n.Renderable || sc == null)
                     {
-                        string text = needle.Value + "  [" + needle.ArcScale.MinValue + " .. " + needle.ArcScale.MaxValue + "]";
-                        using (Brush b = new SolidBrush(ForeColor))
-                        {
-                            e.Graphics.DrawString(text, Font, b, 4, y);
-                        }
-                        y += Font.GetHeight(e.Graphics) + 2;
+                        continue;
+                    }
+                    float span = sc.MaxValue - sc.MinValue;
+                    float f = span == 0 ? 0 : Math.Max(0, Math.Min(1, (n.Value - sc.MinValue) / span));
+                    double angle = (sc.StartAngle + f * (sc.EndAngle - sc.StartAngle)) * Math.PI / 180;
+                    float cx = left + sc.Center.X * unit, cy = top + sc.Center.Y * unit, r = sc.RadiusX * unit;
+                    using (Pen p = new Pen(needleColors[i % 2], 3))
+                    {
+                        g.DrawLine(p, cx, cy, cx + (float)(r * Math.Cos(angle)), cy + (float)(r * Math.Sin(angle)));
+                    }
+                }
+                foreach (LabelComponent label in cg.Labels)
+                {
+                    if (!label.Renderable)
+                    {
+                        continue;
+                    }
+                    Font font = label.AppearanceText.Font ?? Font;
+                    SizeF size = g.MeasureString(label.Text, font);
+                    using (Brush b = new SolidBrush(label.AppearanceText.TextBrush?.Color ?? ForeColor))
+                    {
+                        g.DrawString(label.Text, font, b, left + label.Position.X * unit - size.Width / 2, top + label.Position.Y * unit - size.Height / 2);
                     }
                 }
             }
