@@ -81,7 +81,7 @@ namespace Arction.WinForms.Charting.Axes
         public AxisXTitle Units { get; } = new AxisXTitle();
         public XAxisScrollMode ScrollMode { get; set; }
         public Alignment LabelsPosition { get; set; }
-        public int DateOriginYear { get; set; } = DateTime.Now.Year;
+        public int DateOriginYear { get; set; } = 2000;
         public int DateOriginMonth { get; set; } = 1;
         public int DateOriginDay { get; set; } = 1;
 

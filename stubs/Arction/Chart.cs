@@ -373,10 +373,6 @@ namespace Arction.WinForms.Charting.ChartManager
     /// <summary>Coordinates several charts; the views set no charts on it.</summary>
     public class ChartManager : Component
     {
-        public ChartManager()
-        {
-        }
-
         public ChartManager(IContainer container)
         {
             container.Add(this);

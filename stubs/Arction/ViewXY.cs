@@ -80,16 +80,12 @@ namespace Arction.WinForms.Charting.Views.ViewXY
     {
         public LightningChartUltimate Chart { get; internal set; }
 
-        public ViewXY()
+        internal ViewXY(LightningChartUltimate chart)
         {
+            Chart = chart;
             XAxes.Add(new AxisX(this));
             YAxes.Add(new AxisY(this));
             LegendBoxes.Add(new LegendBoxXY());
-        }
-
-        internal ViewXY(LightningChartUltimate chart) : this()
-        {
-            Chart = chart;
         }
 
         public List<AxisX> XAxes { get; } = new List<AxisX>();

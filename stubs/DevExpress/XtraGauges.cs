@@ -385,3 +385,6 @@ namespace DevExpress.XtraGauges.Win
         }
     }
 }
+
+// Named in a `using` line only; an internal marker makes the namespace exist.
+namespace DevExpress.XtraGauges.Win.Gauges.Linear { internal static class Named_By_Using { } }
