@@ -1,6 +1,5 @@
 // Stand-in for the Arction LightningChart event markers: chart markers at an X value (draggable,
 // raising MovedByMouse) and series markers at an (X, Y) point, each with a symbol and a label.
-using System.Drawing;
 using Arction.WinForms.Charting.SeriesXY;
 
 namespace Arction.WinForms.Charting.EventMarkers
