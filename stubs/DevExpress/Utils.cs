@@ -6,11 +6,11 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
+    public enum DefaultBoolean { Default, False }
 
     public enum HorzAlignment { Default, Near, Center, Far }
 
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum FormatType { None, DateTime }
 
     /// <summary>Format of a displayed value: FormatString is a composite ("{0:G20}") or plain ("MM/dd").</summary>
     public class FormatInfo
@@ -33,7 +33,6 @@ namespace DevExpress.Utils
     {
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
-        public bool UseBackColor { get; set; }
         public bool UseTextOptions { get; set; }
     }
 

@@ -12,21 +12,20 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Combo, DropDown, Ellipsis, Delete, Close, Right, Left, Up, Down, OK, Plus, Minus }
+    public enum ButtonPredefines { Combo }
 
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder, HotFlat }
 
-    public enum ResizeMode { Default, FrameResize, LiveResize }
+    public enum ResizeMode { Default, FrameResize }
 
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum TextEditStyles { Standard, HideTextEditor }
 
     /// <summary>A button of an editor; kept, the Windows Forms control draws its own.</summary>
     public class EditorButton
     {
-        public EditorButton() { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
 
-        public ButtonPredefines Kind { get; set; }
+        public ButtonPredefines Kind { get; }
     }
 
     public class EditorButtonCollection : List<EditorButton>
@@ -36,28 +35,18 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>An edit about to change a value; set Cancel to keep the old one.</summary>
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue)
-        {
-            OldValue = oldValue;
-            NewValue = newValue;
-        }
-
-        public object OldValue { get; }
-        public object NewValue { get; set; }
     }
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 
-    /// <summary>The text a cell or editor shows for Value; a handler may replace DisplayText.</summary>
+    /// <summary>The text a cell or editor shows; a handler may replace DisplayText.</summary>
     public class CustomDisplayTextEventArgs : EventArgs
     {
-        public CustomDisplayTextEventArgs(object value, string displayText)
+        public CustomDisplayTextEventArgs(string displayText)
         {
-            Value = value;
             DisplayText = displayText;
         }
 
-        public object Value { get; }
         public string DisplayText { get; set; }
     }
 
@@ -65,13 +54,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CloseUpEventArgs : EventArgs
     {
-        public CloseUpEventArgs(object value)
-        {
-            Value = value;
-        }
-
-        public object Value { get; set; }
-        public bool AcceptValue { get; set; } = true;
         public PopupCloseMode CloseMode { get; } = PopupCloseMode.Normal;
     }
 
@@ -117,9 +99,9 @@ namespace DevExpress.XtraEditors.Repository
         public void EndInit() { }
 
         /// <summary>Asks the EditValueChanging handlers; false when one cancels.</summary>
-        public bool Raise_EditValueChanging(object oldValue, object newValue)
+        public bool Raise_EditValueChanging()
         {
-            ChangingEventArgs e = new ChangingEventArgs(oldValue, newValue);
+            ChangingEventArgs e = new ChangingEventArgs();
             EditValueChanging?.Invoke(this, e);
             return !e.Cancel;
         }
@@ -129,11 +111,11 @@ namespace DevExpress.XtraEditors.Repository
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>The text to show for value, after the CustomDisplayText handlers.</summary>
-        public string Get_Display_Text(object value, string text)
+        /// <summary>The text to show, after the CustomDisplayText handlers.</summary>
+        public string Get_Display_Text(string text)
         {
             if (CustomDisplayText == null) return text;
-            CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(value, text);
+            CustomDisplayTextEventArgs e = new CustomDisplayTextEventArgs(text);
             CustomDisplayText(this, e);
             return e.DisplayText;
         }

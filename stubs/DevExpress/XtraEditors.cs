@@ -11,43 +11,21 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum MessageBeepSound { None, Information, Warning, Critical, Exclamation, Question }
+    public enum MessageBeepSound { Warning, Critical, Exclamation }
 
-    public enum PopupCloseMode { Normal, Cancel, Immediate, CloseUpKey }
+    public enum PopupCloseMode { Normal }
 
-    public enum FormBorderEffect { Default, None, Shadow, Glow }
+    public enum FormBorderEffect { Default }
 
     /// <summary>A plain Form.</summary>
     public class XtraForm : Form
     {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public FormBorderEffect FormBorderEffect { get; set; }
-    }
-
-    /// <summary>A plain UserControl.</summary>
-    public class XtraUserControl : UserControl
-    {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
     /// <summary>Forwards to MessageBox.Show.</summary>
     public static class XtraMessageBox
     {
-        public static DialogResult Show(string text)
-        {
-            return MessageBox.Show(text);
-        }
-
-        public static DialogResult Show(string text, string caption)
-        {
-            return MessageBox.Show(text, caption);
-        }
-
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
-        {
-            return MessageBox.Show(text, caption, buttons);
-        }
-
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return MessageBox.Show(text, caption, buttons, icon);
@@ -124,7 +102,7 @@ namespace DevExpress.XtraEditors
             Appearance = new AppearanceObject(this);
         }
 
-        public new AppearanceObject Appearance { get; }
+        public AppearanceObject Appearance { get; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public DefaultBoolean ShowFocusRectangle { get; set; }
     }
@@ -140,6 +118,7 @@ namespace DevExpress.XtraEditors
         }
 
         public new AppearanceObject Appearance { get; }
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public int GroupIndex { get; set; } = -1;
 
         protected override void OnClick(EventArgs e)
@@ -179,22 +158,6 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; }
         public AppearanceObject AppearanceCaption { get; }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
-
-    /// <summary>A Panel.</summary>
-    public class PanelControl : Panel, ISupportInitialize
-    {
-        public PanelControl()
-        {
-            Appearance = new AppearanceObject(this);
-        }
-
-        public AppearanceObject Appearance { get; }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -267,12 +230,6 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemComboBox Properties { get; }
 
-        public object EditValue
-        {
-            get { return SelectedItem ?? Text; }
-            set { SelectedItem = value; if (SelectedItem == null) Text = value == null ? "" : value.ToString(); }
-        }
-
         public void ShowPopup()
         {
             DroppedDown = true;
@@ -287,7 +244,7 @@ namespace DevExpress.XtraEditors
         protected override void OnDropDownClosed(EventArgs e)
         {
             base.OnDropDownClosed(e);
-            Properties.Raise_CloseUp(new CloseUpEventArgs(SelectedItem));
+            Properties.Raise_CloseUp(new CloseUpEventArgs());
         }
     }
 
@@ -378,8 +335,6 @@ namespace DevExpress.XtraEditors
             this.box = box;
             this.index = index;
         }
-
-        public object Value { get { return box.Base_Items[index]; } }
 
         public CheckState CheckState
         {

@@ -17,7 +17,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+    public enum GridMultiSelectMode { RowSelect, CellSelect }
 
     public class GridOptionsView
     {
@@ -96,12 +96,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowClickEventArgs : EventArgs
     {
-        public RowClickEventArgs(int rowHandle)
-        {
-            RowHandle = rowHandle;
-        }
-
-        public int RowHandle { get; }
     }
 
     public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
@@ -145,7 +139,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CellFormatting += Grid_CellFormatting;
             grid.CellClick += Grid_CellClick;
             grid.CellBeginEdit += (s, e) => e.Cancel = !Can_Edit(Columns.FirstOrDefault(c => c.Shown == grid.Columns[e.ColumnIndex]));
-            grid.CellValueChanged += (s, e) => { if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, Column_At(e.ColumnIndex), Get_Value(e.RowIndex, Column_At(e.ColumnIndex)))); };
+            grid.CellValueChanged += (s, e) => { if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs()); };
             grid.CurrentCellChanged += (s, e) => { if (!refreshing) Check_Focus(); };
             grid.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
             grid.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
@@ -209,7 +203,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             set { grid.HorizontalScrollingOffset = Math.Max(0, value); }
         }
 
-        public object GetRow(int rowHandle)
+        object GetRow(int rowHandle)
         {
             return rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : null;
         }
@@ -252,7 +246,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (row == null || column?.Property == null) return;
             column.Property.SetValue(row, value);
             grid.InvalidateRow(rowHandle);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs());
         }
 
         /// <summary>The cell's text as shown: DisplayFormat, then the column editor's CustomDisplayText.</summary>
@@ -261,7 +255,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = Columns[fieldName];
             if (column == null) return "";
             object value = Get_Value(rowHandle, column);
-            return column.RealColumnEdit.Get_Display_Text(value, column.DisplayFormat.Format(value));
+            return column.RealColumnEdit.Get_Display_Text(column.DisplayFormat.Format(value));
         }
 
         /// <summary>Edits are written at once, so there is nothing pending to post.</summary>
@@ -334,16 +328,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             int now = FocusedRowHandle;
             if (now == lastFocused) return;
-            int prev = lastFocused;
             lastFocused = now;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now));
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs());
         }
 
         void Grid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0) return;
             GridColumn column = Column_At(e.ColumnIndex);
-            RowClick?.Invoke(this, new RowClickEventArgs(e.RowIndex));
+            RowClick?.Invoke(this, new RowClickEventArgs());
             if (column == null) return;
             RowCellClick?.Invoke(this, new RowCellClickEventArgs(e.RowIndex, column));
             RepositoryItem edit = column.RealColumnEdit;
@@ -351,8 +344,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 object old = Get_Value(e.RowIndex, column);
                 object now = !(old is bool && (bool)old);
-                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, column, now));
-                if (edit.Raise_EditValueChanging(old, now))
+                CellValueChanging?.Invoke(this, new CellValueChangedEventArgs());
+                if (edit.Raise_EditValueChanging())
                 {
                     SetRowCellValue(e.RowIndex, column, now);
                     edit.Raise_EditValueChanged();

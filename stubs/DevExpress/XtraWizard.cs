@@ -10,7 +10,7 @@ namespace DevExpress.XtraWizard
 {
     public enum Direction { Forward, Backward }
 
-    public enum WizardStyle { Wizard97, WizardAero }
+    public enum WizardStyle { WizardAero }
 
     /// <summary>A page of a WizardControl; Text is its title.</summary>
     public class BaseWizardPage : Panel
@@ -87,9 +87,8 @@ namespace DevExpress.XtraWizard
             set { cancel.Text = value; }
         }
 
-        public BaseWizardPage SelectedPage
+        BaseWizardPage SelectedPage
         {
-            get { return selected; }
             set
             {
                 selected = value;
@@ -101,7 +100,6 @@ namespace DevExpress.XtraWizard
         }
 
         public event WizardPageChangingEventHandler SelectedPageChanging;
-        public event EventHandler SelectedPageChanged;
         public event CancelEventHandler CancelClick;
         public event CancelEventHandler FinishClick;
 
@@ -138,7 +136,6 @@ namespace DevExpress.XtraWizard
             if (!e.Cancel && e.Page != null && e.Page != selected)
             {
                 SelectedPage = e.Page;
-                SelectedPageChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
