@@ -37,7 +37,7 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    /// <summary>Shows a control in a modal dialog with OK/Cancel (or the given) buttons.</summary>
+    /// <summary>Shows a control in a modal dialog with OK and Cancel buttons (the only buttons the project asks for).</summary>
     public static class XtraDialog
     {
         public static DialogResult Show(Control content, string caption)
@@ -50,16 +50,12 @@ namespace DevExpress.XtraEditors
             using (XtraDialogForm form = new XtraDialogForm())
             {
                 FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-                DialogResult[] results = buttons == MessageBoxButtons.OK ? new[] { DialogResult.OK }
-                    : buttons == MessageBoxButtons.YesNo ? new[] { DialogResult.No, DialogResult.Yes }
-                    : new[] { DialogResult.Cancel, DialogResult.OK };
-                foreach (DialogResult r in results)
-                {
-                    Button b = new Button { Text = r.ToString(), DialogResult = r };
-                    bar.Controls.Add(b);
-                    if (r == DialogResult.OK || r == DialogResult.Yes) form.AcceptButton = b;
-                    if (r == DialogResult.Cancel || r == DialogResult.No) form.CancelButton = b;
-                }
+                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+                bar.Controls.Add(cancel);
+                bar.Controls.Add(ok);
+                form.AcceptButton = ok;
+                form.CancelButton = cancel;
                 form.Text = caption;
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.ClientSize = new Size(content.Width, content.Height + bar.Height);
