@@ -264,7 +264,6 @@ namespace Valralio.DataTypes
             else
             {
                 parameter[7] = (UInt16)(((short)(raw[11] & 0x80) * 2) + raw[40]);
-                parameter[7] = raw[40];
             }
             mask[7] = (UInt16)(raw[41] * 256 + raw[42]);
             shift[7] = (int)(raw[43] & (byte)0x1F);

@@ -6,24 +6,14 @@ using System.Linq;
 using Valralio.XMLHelpers;
 
 using System.IO;
-using System.Management.Instrumentation;
 
-using FTD2XX_NET;
 
 using System.Xml.Serialization;
 
-using static FTD2XX_NET.FTDI;
 
-using static Valralio.Library.TeensyHelpers;
-using static Valralio.Library.GLOBALS;
-using static Valralio.Library.ZedGraphHelpers;
-using static Valralio.Library.HelperFunctions;
-using static Valralio.AnalysisLibrary.GLOBALS;
-using static Valralio.AnalysisLibrary.AnalysisHelperFunctions;
 
 using Valralio;
 
-using Valralio.Library;
 
 using Valralio.FormHelpers;
 

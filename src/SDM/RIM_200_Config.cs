@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
-using Valralio.Hardware_Interface;
 using Valralio.DataTypes;
 using Valralio.SDM;
 
@@ -14,8 +13,8 @@ namespace Valralio.SDM
         /// </summary>
         public RIM_200_Config() : base()
         {
-            device_type = DEVICE_TYPE_VMU900;
-            device_type_str = "AIM RIM";
+            device_type = DEVICE_TYPE_RIM200;
+            device_type_str = "RIM200";
 
             // Clearing first leaves this model with only the functions added here, whatever the
             // list held before.

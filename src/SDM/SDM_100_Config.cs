@@ -43,7 +43,7 @@ namespace Valralio.SDM
             // Device Type Identifier. 
             //
             device_type = (0x64);
-            device_type_str = "SDM";
+            device_type_str = "SDM100";
             Add_SDM300500_Functions();
 
             //CAN Recieve.. 

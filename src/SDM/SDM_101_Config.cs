@@ -20,7 +20,7 @@ namespace Valralio.SDM
             : base()
         {   
             device_type = 101;
-            device_type_str = "SDM-I-101"; 
+            device_type_str = "SDM101"; 
             Add_SDM300500_Functions();
 
             {

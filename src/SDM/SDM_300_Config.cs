@@ -1,6 +1,6 @@
 namespace Valralio.SDM
 {
-    public class SDM_300_Config : Valralio.Valralio_Config
+    public class SDM_300_Config : Valralio_Config
     {
         /// <summary>
         /// Byte codes used as default values for the settings below. Because they are plain static

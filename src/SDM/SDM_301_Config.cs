@@ -1,4 +1,3 @@
-using FTD2XX_NET;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

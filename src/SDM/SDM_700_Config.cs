@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Valralio.DataTypes;
 using Valralio;
-using Valralio.Object_Dictionary;
 
 namespace Valralio.SDM
 {

@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Linq;
 
-using Valralio.ECU;
 using Valralio.DataTypes;
+using Valralio.SDM.Properties;
 
 namespace Valralio.SDM
 {

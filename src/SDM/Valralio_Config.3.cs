@@ -392,6 +392,7 @@ namespace Valralio.SDM
 
                 for (j = 0; j < 4; j++)
                 {
+                    dst_ref = 7777;
                     if (cf.source_channel[j] < this.DEVICE_logbuffer_size)
                     {
                         for (int x = 0; x < this.LogBuffer.Count; x++)
@@ -448,6 +449,7 @@ namespace Valralio.SDM
 
                 for (j = 0; j < 4; j++)
                 {
+                    dst_ref = 7777;
                     if (cf.source_channel[j] < this.DEVICE_logbuffer_size)
                     {
                         for (int x = 0; x < this.LogBuffer.Count; x++)

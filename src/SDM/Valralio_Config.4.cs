@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using Valralio.DataTypes;
-using Valralio.SDM.LOGS;
 
 namespace Valralio.SDM
 {
@@ -995,6 +994,7 @@ namespace Valralio.SDM
                                         break;
                                     }
                                 case "SDM300":
+                                case var unit when unit == bv.eia(60847):
                                     {
                                         retval = DEVICE_TYPE_SDM300;
                                         ok = true;
@@ -1025,14 +1025,22 @@ namespace Valralio.SDM
                                         break;
                                     }
                                 case "SDM700":
+                                case var unit when unit == bv.eia(57315):
                                     {
                                         retval = DEVICE_TYPE_SDM700;
                                         ok = true;
                                         break;
                                     }
                                 case "VMU900":
+                                case var unit when unit == bv.eia(46340):
                                     {
                                         retval = DEVICE_TYPE_VMU900;
+                                        ok = true;
+                                        break;
+                                    }
+                                case "RIM200":
+                                    {
+                                        retval = DEVICE_TYPE_RIM200;
                                         ok = true;
                                         break;
                                     }

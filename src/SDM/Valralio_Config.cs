@@ -20,6 +20,8 @@ namespace Valralio.SDM
 
         public const int DEVICE_TYPE_SDM102 = 102;
 
+        public const int DEVICE_TYPE_RIM200 = 200;
+
         public const int DEVICE_TYPE_SDM300 = 300;
         public const int DEVICE_TYPE_SDM301 = 301;
 
@@ -553,7 +555,7 @@ namespace Valralio.SDM
                 {
                     // 48 bytes per transmit message, counted across all buses like the receive
                     // table.
-                    if (p < DEVICE_max_can_rx_items)
+                    if (p < DEVICE_max_can_tx_messages)
                     {
                         Byte[] fram_data_part = new Byte[48];
                         // The port is copied onto the message before it is serialized, so each

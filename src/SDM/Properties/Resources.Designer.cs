@@ -13,5 +13,155 @@ namespace Valralio.SDM.Properties {
         
         internal Resources() {
         }
+        
+        internal static string cstr_txt_files {
+            get {
+                return "Text files (*.txt)|*.txt";
+            }
+        }
+        
+        internal static string cstr_analogs {
+            get {
+                return "ANALOGS";
+            }
+        }
+        
+        internal static string cstr_aux {
+            get {
+                return "AUX OUTPUTS";
+            }
+        }
+        
+        internal static string cstr_can_input {
+            get {
+                return "CAN INPUT";
+            }
+        }
+        
+        internal static string cstr_can_setup {
+            get {
+                return "CAN SETUP";
+            }
+        }
+        
+        internal static string cstr_can_output {
+            get {
+                return "CAN OUTPUT";
+            }
+        }
+        
+        internal static string cstr_chart_labels {
+            get {
+                return "CHART LABELS";
+            }
+        }
+        
+        internal static string cstr_custom_alarms {
+            get {
+                return "CUSTOM ALARMS";
+            }
+        }
+        
+        internal static string cstr_data_sets {
+            get {
+                return "DATA SETS";
+            }
+        }
+        
+        internal static string cstr_digitals {
+            get {
+                return "DIGITALS";
+            }
+        }
+        
+        internal static string cstr_frequency {
+            get {
+                return "FREQUENCY";
+            }
+        }
+        
+        internal static string cstr_internal {
+            get {
+                return "INTERNAL";
+            }
+        }
+        
+        internal static string cstr_limits {
+            get {
+                return "LIMITS";
+            }
+        }
+        
+        internal static string cstr_review_factors {
+            get {
+                return "REVIEW FACTORS";
+            }
+        }
+        
+        internal static string cstr_math {
+            get {
+                return "MATH CHANNELS";
+            }
+        }
+        
+        internal static string cstr_pages_config {
+            get {
+                return "PAGES CONFIG";
+            }
+        }
+        
+        internal static string cstr_pages_total {
+            get {
+                return "PAGES TOTAL";
+            }
+        }
+        
+        internal static string cstr_pages_list {
+            get {
+                return "PAGES LIST";
+            }
+        }
+        
+        internal static string cstr_page_names {
+            get {
+                return "PAGE NAMES";
+            }
+        }
+        
+        internal static string cstr_settings {
+            get {
+                return "SETTINGS";
+            }
+        }
+        
+        internal static string cstr_rs232_can_lin_modes {
+            get {
+                return "RS232 CAN LIN MODES";
+            }
+        }
+        
+        internal static string cstr_rx217 {
+            get {
+                return "RS232 INPUT";
+            }
+        }
+        
+        internal static string cstr_rs232_setup {
+            get {
+                return "RS232 SETUP";
+            }
+        }
+        
+        internal static string cstr_colon {
+            get {
+                return ": ";
+            }
+        }
+        
+        internal static string cstr_space {
+            get {
+                return " ";
+            }
+        }
     }
 }

@@ -1,0 +1,110 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Valralio.DataTypes
+{
+    /// <summary>
+    /// The plainest editor: one row per public field of an object (numbers, text, flags and
+    /// their arrays), written back when OK is pressed. A value that does not convert to its
+    /// field's type is refused with a message and the form stays open.
+    /// </summary>
+    public class Field_Edit_FORM : Form
+    {
+        private readonly object target;
+        private readonly DataGridView grid = new DataGridView();
+        public bool result = false;
+
+        public Field_Edit_FORM(object _target, string title)
+        {
+            target = _target;
+            Text = title;
+            Width = 460;
+            Height = 560;
+            StartPosition = FormStartPosition.CenterParent;
+
+            grid.Dock = DockStyle.Fill;
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToDeleteRows = false;
+            grid.RowHeadersVisible = false;
+            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            grid.Columns.Add("FIELD", "Field");
+            grid.Columns.Add("VALUE", "Value");
+            grid.Columns[0].ReadOnly = true;
+
+            foreach (FieldInfo field in target.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (field.IsInitOnly || !Is_Editable(field.FieldType))
+                    continue;
+                object value = field.GetValue(target);
+                if (field.FieldType.IsArray)
+                {
+                    Array values = (Array)value;
+                    for (int i = 0; values != null && i < values.Length; i++)
+                        grid.Rows.Add(field.Name + "[" + i + "]", Convert.ToString(values.GetValue(i)));
+                }
+                else
+                {
+                    grid.Rows.Add(field.Name, Convert.ToString(value));
+                }
+            }
+
+            FlowLayoutPanel buttons = new FlowLayoutPanel();
+            buttons.Dock = DockStyle.Bottom;
+            buttons.FlowDirection = FlowDirection.RightToLeft;
+            buttons.Height = 36;
+            Button cancel = new Button();
+            cancel.Text = "Cancel";
+            cancel.Click += (s, e) => Close();
+            Button ok = new Button();
+            ok.Text = "OK";
+            ok.Click += (s, e) => { if (Apply()) { result = true; Close(); } };
+            buttons.Controls.Add(cancel);
+            buttons.Controls.Add(ok);
+
+            Controls.Add(grid);
+            Controls.Add(buttons);
+        }
+
+        private static bool Is_Editable(Type type)
+        {
+            Type element = type.IsArray ? type.GetElementType() : type;
+            return element.IsPrimitive || element == typeof(string);
+        }
+
+        /// <summary>
+        /// Writes every row back; false, with a message, at the first value that does not convert.
+        /// </summary>
+        public bool Apply()
+        {
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                string name = (string)row.Cells[0].Value;
+                string text = Convert.ToString(row.Cells[1].Value);
+                int index = -1;
+                if (name.EndsWith("]"))
+                {
+                    index = int.Parse(name.Substring(name.IndexOf('[') + 1).TrimEnd(']'));
+                    name = name.Substring(0, name.IndexOf('['));
+                }
+                FieldInfo field = target.GetType().GetField(name);
+                Type type = (index >= 0) ? field.FieldType.GetElementType() : field.FieldType;
+                object value;
+                try
+                {
+                    value = Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("'" + text + "' is not a valid value for " + row.Cells[0].Value + ".", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                if (index >= 0)
+                    ((Array)field.GetValue(target)).SetValue(value, index);
+                else
+                    field.SetValue(target, value);
+            }
+            return true;
+        }
+    }
+}
