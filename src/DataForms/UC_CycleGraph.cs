@@ -30,7 +30,6 @@ using Arction.WinForms.Charting.LookAndFeel;
 using Arction.WinForms.Charting.ColorSchemes;
 using Valralio.Functions;
 using DevExpress.Utils.Menu;
-using AutomaticUpdater;
 
 namespace Valralio.DataForms
 {

@@ -1568,7 +1568,7 @@ namespace Valralio.DataForms
 				// writes the default on failure. A key as the last token has no value, so it
 				// throws IndexOutOfRangeException, which is rethrown. The fields are only stored
 				// here and the chart is not rebuilt.
-				string[] tokens = sets.Split(new char[] { ',' });
+				string[] tokens = sets.Split(new char[] { ',', ':' });
 				int i = 0;
 				try
 				{

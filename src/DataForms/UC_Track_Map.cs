@@ -817,6 +817,8 @@ namespace Valralio.DataForms
                 {
                     // Now display the data
                     Zval = _data.Get_Column_by_Index(main_edit_idx);
+                    // With no main channel picked the column is empty; it reads as zeros along the track.
+                    Array.Resize(ref Zval, Math.Max(Zval.Length, track_points.Length));
 
                     // Both arrays are rebuilt to Zval's length before setupScaleColors fills them
                     // and Create_ZBars reads sec_mapping, so these three steps must keep this
