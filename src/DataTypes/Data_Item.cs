@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Valralio.DataTypes
@@ -154,5 +155,106 @@ namespace Valralio.DataTypes
         {
             return ((UInt32)b3 << 24) | ((UInt32)b2 << 16) | ((UInt32)b1 << 8) | b0;
         }
+
+        #region Units of logged values
+        /// <summary>
+        /// Per internal unit code (a code of 100 or more is the 32-bit form of code - 100): the
+        /// display unit choices, each as text, factor and offset from the base value, and the
+        /// decimals the base value carries. Codes not listed are plain numbers.
+        /// </summary>
+        private class Log_Unit
+        {
+            public string[] texts;
+            public double[] factors;
+            public double[] offsets;
+            public int decimals;
+
+            public Log_Unit(int _decimals, string[] _texts, double[] _factors, double[] _offsets)
+            {
+                decimals = _decimals;
+                texts = _texts;
+                factors = _factors;
+                offsets = _offsets;
+            }
+        }
+
+        private static readonly Log_Unit plain_unit = new Log_Unit(0, new[] { "" }, new[] { 1.0 }, new[] { 0.0 });
+
+        private static readonly Log_Unit[] log_units =
+        {
+            plain_unit,                                                                                     // 0 number
+            new Log_Unit(0, new[] { "rpm" }, new[] { 1.0 }, new[] { 0.0 }),                                 // 1 engine speed
+            new Log_Unit(3, new[] { "s" }, new[] { 1.0 }, new[] { 0.0 }),                                   // 2 time
+            new Log_Unit(0, new[] { "ms" }, new[] { 1.0 }, new[] { 0.0 }),                                  // 3 time
+            new Log_Unit(1, new[] { "km/h", "mph" }, new[] { 1.0, 0.621371 }, new[] { 0.0, 0.0 }),          // 4 speed
+            new Log_Unit(1, new[] { "°C", "°F" }, new[] { 1.0, 1.8 }, new[] { 0.0, 32.0 }),                 // 5 temperature
+            new Log_Unit(0, new[] { "kPa", "bar", "psi" }, new[] { 1.0, 0.01, 0.145038 }, new[] { 0.0, 0.0, 0.0 }), // 6 pressure
+            new Log_Unit(1, new[] { "%" }, new[] { 1.0 }, new[] { 0.0 }),                                   // 7 ratio
+            new Log_Unit(3, new[] { "V" }, new[] { 1.0 }, new[] { 0.0 }),                                   // 8 voltage
+            new Log_Unit(3, new[] { "λ", "AFR" }, new[] { 1.0, 14.7 }, new[] { 0.0, 0.0 }),                 // 9 lambda
+            new Log_Unit(1, new[] { "°" }, new[] { 1.0 }, new[] { 0.0 }),                                   // 10 angle
+            new Log_Unit(3, new[] { "g" }, new[] { 1.0 }, new[] { 0.0 }),                                   // 11 acceleration
+            new Log_Unit(1, new[] { "m", "ft" }, new[] { 1.0, 3.28084 }, new[] { 0.0, 0.0 }),               // 12 distance
+            new Log_Unit(7, new[] { "deg" }, new[] { 1.0 }, new[] { 0.0 }),                                 // 13 GPS position
+            new Log_Unit(1, new[] { "A" }, new[] { 1.0 }, new[] { 0.0 }),                                   // 14 current
+            new Log_Unit(1, new[] { "l/h" }, new[] { 1.0 }, new[] { 0.0 }),                                 // 15 flow
+        };
+
+        private static Log_Unit Get_Log_Unit(byte internal_units)
+        {
+            int code = internal_units;
+
+            if (code >= 100)
+            {
+                code -= 100;
+            }
+
+            if (code < log_units.Length)
+            {
+                return log_units[code];
+            }
+
+            return plain_unit;
+        }
+
+        private static int Get_Display_Choice(Log_Unit unit, byte display_units)
+        {
+            return (display_units < unit.texts.Length) ? display_units : 0;
+        }
+
+        /// <summary>
+        /// The unit text shown for a value of these internal and display units; "" when unitless.
+        /// </summary>
+        public static string Display_Units(byte internal_units, byte display_units)
+        {
+            Log_Unit unit = Get_Log_Unit(internal_units);
+            return unit.texts[Get_Display_Choice(unit, display_units)];
+        }
+
+        /// <summary>
+        /// Turns a logged base value (a fixed-point count of the unit's decimals) into the value in
+        /// its display units; for example base 1234 in km/h (one decimal) gives 123.4.
+        /// </summary>
+        public static double Get_Real_Value_from_Base(long basevalue, byte internal_units, byte display_units)
+        {
+            Log_Unit unit = Get_Log_Unit(internal_units);
+            int choice = Get_Display_Choice(unit, display_units);
+            double value = basevalue / Math.Pow(10, unit.decimals);
+
+            return (value * unit.factors[choice]) + unit.offsets[choice];
+        }
+
+        /// <summary>
+        /// The display value of a base value as text with the unit's decimals and no unit; base 0
+        /// in km/h gives "0.0".
+        /// </summary>
+        public static string Get_Real_Value_without_Units(long basevalue, byte internal_units, byte display_units)
+        {
+            Log_Unit unit = Get_Log_Unit(internal_units);
+            double value = Get_Real_Value_from_Base(basevalue, internal_units, display_units);
+
+            return value.ToString("F" + unit.decimals.ToString(), CultureInfo.InvariantCulture);
+        }
+        #endregion
     }
 }

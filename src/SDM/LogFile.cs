@@ -846,7 +846,7 @@ namespace Valralio.SDM
                 {
                     if (element.ColumnName.Equals(tempname))
                     {
-                        tempname = tempname + "-" + Data.Columns.Count + 1;
+                        tempname = tempname + "-" + (Data.Columns.Count + 1);
 
                         break;
                     }
@@ -1565,7 +1565,7 @@ namespace Valralio.SDM
                 {
                     if (element.ColumnName.Equals(tempname))
                     {
-                        tempname = tempname + "-" + Data.Columns.Count + 1;
+                        tempname = tempname + "-" + (Data.Columns.Count + 1);
 
                         break;
                     }
