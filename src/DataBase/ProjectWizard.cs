@@ -331,6 +331,7 @@ namespace Valralio.DataBase
             dim.Shadow();
             // The returned value replaces the project's track as it is, whatever it is.
             myproject.Track = db.Select_Track();
+            load_track();
             BringToFront();
             dim.Close();
         }
@@ -340,6 +341,7 @@ namespace Valralio.DataBase
             FormDim dim = new FormDim(this, 0.6);
             dim.Shadow();
             myproject.Event = db.Select_Event();
+            load_event();
             BringToFront();
             dim.Close();
         }
@@ -359,6 +361,7 @@ namespace Valralio.DataBase
             FormDim dim = new FormDim(this, 0.6);
             dim.Shadow();
             myproject.Vehicle = db.Select_Vehicle();
+            load_vehicle();
             BringToFront();
             dim.Close();
         }
@@ -368,6 +371,7 @@ namespace Valralio.DataBase
             FormDim dim = new FormDim(this, 0.6);
             dim.Shadow();
             myproject.Engine = db.Select_Engine();
+            load_engine();
             BringToFront();
 
             dim.Close();
@@ -1812,7 +1816,7 @@ namespace Valralio.DataBase
             spin_enginehours.Name = bv.eia(19393);
             spin_enginehours.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            spin_enginehours.Properties.MaxValue = new decimal(new int[] { 180, 0, 0, 0 });
+            spin_enginehours.Properties.MaxValue = new decimal(new int[] { 10000000, 0, 0, 0 });
             spin_enginehours.Properties.MinValue = new decimal(new int[] { 180, 0, 0, -2147483648 });
             spin_enginehours.Properties.ReadOnly = true;
             spin_enginehours.Size = new System.Drawing.Size(84, 20);
@@ -1835,7 +1839,7 @@ namespace Valralio.DataBase
             spin_enginekm.Name = bv.eia(19377);
             spin_enginekm.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            spin_enginekm.Properties.MaxValue = new decimal(new int[] { 180, 0, 0, 0 });
+            spin_enginekm.Properties.MaxValue = new decimal(new int[] { 10000000, 0, 0, 0 });
             spin_enginekm.Properties.MinValue = new decimal(new int[] { 180, 0, 0, -2147483648 });
             spin_enginekm.Properties.ReadOnly = true;
             spin_enginekm.Size = new System.Drawing.Size(84, 20);

@@ -87,7 +87,7 @@ namespace Valralio.DataBase
 
                         this.gridView1.DeleteRow(gridView1.FocusedRowHandle);
 
-                        this.index_db.GetCollection<Project>("projects").Delete(x => x.Id == id);
+                        this.index_db.GetCollection<Project>("projects").DeleteMany(x => x.Id == id);
 
 
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using LiteDB;
@@ -166,7 +167,7 @@ namespace Valralio.DataBase
                 var includeAddress = col.Include(x => x.Track).Include(x => x.Event).Include(x => x.Driver).Include(x => x.Vehicle).Include(x => x.Engine);
 
                 // Do a query including a reference document
-                var customers = includeAddress.FindAll();
+                var customers = includeAddress.FindAll().ToList();
 
                 // The grid is bound and the dialog shown inside the using block, while the
                 // database is still open.
@@ -193,8 +194,8 @@ namespace Valralio.DataBase
         }
 
         /// <summary>
-        /// Returns the dialog's selected_object cast to Track, or null when it is null. A non-Track
-        /// object makes the cast throw.
+        /// Returns the focused row cast to Track when the dialog returns OK (a double-click also
+        /// does), else null. A non-Track object makes the cast throw.
         /// </summary>
         public static Track Select_Track()
         {
@@ -205,7 +206,7 @@ namespace Valralio.DataBase
 
                 Select_From_Database scrsel = new Select_From_Database();
 
-                var customers = col.FindAll();
+                var customers = col.FindAll().ToList();
 
                 var bs = new BindingSource();
                 bs.DataSource = customers;
@@ -216,14 +217,14 @@ namespace Valralio.DataBase
 
                 DialogResult result = DevExpress.XtraEditors.XtraDialog.Show(scrsel, "Tracks", MessageBoxButtons.OKCancel);
 
-                var theselectedrow = scrsel.selected_object;
+                var theselectedrow = result == DialogResult.OK ? scrsel.gridView1.GetFocusedRow() : null;
                 if (theselectedrow != null) return (Track)theselectedrow;
                 else return null;
             }
         }
 
         /// <summary>
-        /// Returns the dialog's selected_object cast to Event, or null when it is null.
+        /// Returns the focused row cast to Event when the dialog returns OK, else null.
         /// </summary>
         public static Event Select_Event()
         {
@@ -234,7 +235,7 @@ namespace Valralio.DataBase
 
                 Select_From_Database scrsel = new Select_From_Database();
 
-                var customers = col.FindAll();
+                var customers = col.FindAll().ToList();
 
                 var bs = new BindingSource();
                 bs.DataSource = customers;
@@ -246,7 +247,7 @@ namespace Valralio.DataBase
                 DialogResult result = DevExpress.XtraEditors.XtraDialog.Show(scrsel, "Events", MessageBoxButtons.OKCancel);
 
 
-                var theselectedrow = scrsel.selected_object;
+                var theselectedrow = result == DialogResult.OK ? scrsel.gridView1.GetFocusedRow() : null;
                 if (theselectedrow != null) return (Event)theselectedrow;
                 else return null;
             }
@@ -265,7 +266,7 @@ namespace Valralio.DataBase
 
                 Select_From_Database scrsel = new Select_From_Database();
 
-                var customers = col.FindAll();
+                var customers = col.FindAll().ToList();
 
                 var bs = new BindingSource();
                 bs.DataSource = customers;
@@ -287,7 +288,7 @@ namespace Valralio.DataBase
         }
 
         /// <summary>
-        /// Returns the dialog's selected_object cast to Vehicle, or null when it is null.
+        /// Returns the focused row cast to Vehicle when the dialog returns OK, else null.
         /// </summary>
         public static Vehicle Select_Vehicle()
         {
@@ -298,7 +299,7 @@ namespace Valralio.DataBase
 
                 Select_From_Database scrsel = new Select_From_Database();
 
-                var customers = col.FindAll();
+                var customers = col.FindAll().ToList();
 
                 var bs = new BindingSource();
                 bs.DataSource = customers;
@@ -309,7 +310,7 @@ namespace Valralio.DataBase
 
                 DialogResult result = DevExpress.XtraEditors.XtraDialog.Show(scrsel, "Vehicles", MessageBoxButtons.OKCancel);
 
-                var theselectedrow = scrsel.selected_object;
+                var theselectedrow = result == DialogResult.OK ? scrsel.gridView1.GetFocusedRow() : null;
                 if (theselectedrow != null) return (Vehicle)theselectedrow;
                 else return null;
             }
@@ -317,7 +318,7 @@ namespace Valralio.DataBase
         }
 
         /// <summary>
-        /// Returns the dialog's selected_object cast to Engine, or null when it is null.
+        /// Returns the focused row cast to Engine when the dialog returns OK, else null.
         /// </summary>
         public static Engine Select_Engine()
         {
@@ -328,7 +329,7 @@ namespace Valralio.DataBase
 
                 Select_From_Database scrsel = new Select_From_Database();
 
-                var customers = col.FindAll();
+                var customers = col.FindAll().ToList();
 
                 var bs = new BindingSource();
                 bs.DataSource = customers;
@@ -339,7 +340,7 @@ namespace Valralio.DataBase
 
                 DialogResult result = DevExpress.XtraEditors.XtraDialog.Show(scrsel, "Engines", MessageBoxButtons.OKCancel);
 
-                var theselectedrow = scrsel.selected_object;
+                var theselectedrow = result == DialogResult.OK ? scrsel.gridView1.GetFocusedRow() : null;
                 if (theselectedrow != null) return (Engine)theselectedrow;
                 else return null;
             }

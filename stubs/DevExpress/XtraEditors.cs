@@ -270,7 +270,14 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get { return SelectedItem ?? Text; }
-            set { SelectedItem = value; if (SelectedItem == null) Text = value == null ? "" : value.ToString(); }
+            set { base.SelectedItem = value; if (base.SelectedItem == null) Text = value == null ? "" : value.ToString(); }
+        }
+
+        /// <summary>The picked item, or the typed text when it is none of the items (null when empty).</summary>
+        public new object SelectedItem
+        {
+            get { return base.SelectedItem ?? (Text.Length > 0 ? Text : null); }
+            set { base.SelectedItem = value; }
         }
 
         public void ShowPopup()
