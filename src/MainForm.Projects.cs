@@ -97,8 +97,8 @@ namespace Valralio
         private void Set_Open_Project(Project project)
         {
             Open_Project = project;
-            projectLabel.Text = String.Format("{0} - Track: {1}, Event: {2}, Driver: {3}, Vehicle: {4}, Engine: {5}",
-                project, project.Track, project.Event, project.Driver, project.Vehicle, project.Engine);
+            projectLabel.Text = String.Format("Project {0}: {1} ({2}, {3}, {4}, {5}, {6})",
+                project.Id, project.Comments, project.Track, project.Event, project.Driver, project.Vehicle, project.Engine);
             Text = "Valralio - " + projectLabel.Text;
         }
     }
