@@ -202,6 +202,24 @@ namespace Valralio.Tests
         }
 
         [Fact]
+        public void Wizard_skips_the_pages_of_parts_left_out_both_ways()
+        {
+            ProjectWizard wizard = new ProjectWizard(new Project(), true);
+            DevExpress.XtraWizard.WizardControl control = Field<DevExpress.XtraWizard.WizardControl>(wizard, "xtraWizard");
+            On_Dialog<ProjectWizard>(w =>
+            {
+                Field<CheckButton>(w, "radio_track").Checked = false;
+                Field<CheckButton>(w, "radio_event").Checked = false;
+                Click_Wizard(w, "Next >");
+                Assert.Same(Field<Control>(w, "wzp_track"), control.SelectedPage);
+                Click_Wizard(w, "< Back");
+                Assert.Same(Field<Control>(w, "wzp_one"), control.SelectedPage);
+                Click_Wizard(w, control.CancelText);
+            });
+            wizard.ShowDialog();
+        }
+
+        [Fact]
         public void Edit_stores_new_comments_and_keeps_the_creation_date()
         {
             Create_Store();
