@@ -92,7 +92,8 @@ namespace Valralio
         }
 
         /// <summary>
-        /// Keeps the project and shows it with its parts in the title and the status bar.
+        /// Keeps the project, shows it with its parts in the title and the status bar, and hands its
+        /// track's finish point to Data_Model, which cuts the laps there.
         /// </summary>
         private void Set_Open_Project(Project project)
         {
@@ -100,6 +101,14 @@ namespace Valralio
             projectLabel.Text = String.Format("Project {0}: {1} ({2}, {3}, {4}, {5}, {6})",
                 project.Id, project.Comments, project.Track, project.Event, project.Driver, project.Vehicle, project.Engine);
             Text = "Valralio - " + projectLabel.Text;
+            if (project.Track != null)
+            {
+                Data_Model.Set_Finish_Line(project.Track.Finishline_Latitude, project.Track.Finishline_Longitude);
+            }
+            else
+            {
+                Data_Model.Set_Finish_Line(0, 0);
+            }
         }
     }
 }

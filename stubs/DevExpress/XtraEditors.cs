@@ -11,43 +11,21 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum MessageBeepSound { None, Information, Warning, Critical, Exclamation, Question }
+    public enum MessageBeepSound { Warning, Critical, Exclamation }
 
-    public enum PopupCloseMode { Normal, Cancel, Immediate, CloseUpKey }
+    public enum PopupCloseMode { Normal }
 
-    public enum FormBorderEffect { Default, None, Shadow, Glow }
+    public enum FormBorderEffect { Default }
 
     /// <summary>A plain Form.</summary>
     public class XtraForm : Form
     {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public FormBorderEffect FormBorderEffect { get; set; }
-    }
-
-    /// <summary>A plain UserControl.</summary>
-    public class XtraUserControl : UserControl
-    {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
     /// <summary>Forwards to MessageBox.Show.</summary>
     public static class XtraMessageBox
     {
-        public static DialogResult Show(string text)
-        {
-            return MessageBox.Show(text);
-        }
-
-        public static DialogResult Show(string text, string caption)
-        {
-            return MessageBox.Show(text, caption);
-        }
-
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
-        {
-            return MessageBox.Show(text, caption, buttons);
-        }
-
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return MessageBox.Show(text, caption, buttons, icon);
@@ -59,7 +37,7 @@ namespace DevExpress.XtraEditors
     {
     }
 
-    /// <summary>Shows a control in a modal dialog with OK/Cancel (or the given) buttons.</summary>
+    /// <summary>Shows a control in a modal dialog with OK and Cancel buttons (the only buttons the project asks for).</summary>
     public static class XtraDialog
     {
         public static DialogResult Show(Control content, string caption)
@@ -72,16 +50,12 @@ namespace DevExpress.XtraEditors
             using (XtraDialogForm form = new XtraDialogForm())
             {
                 FlowLayoutPanel bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-                DialogResult[] results = buttons == MessageBoxButtons.OK ? new[] { DialogResult.OK }
-                    : buttons == MessageBoxButtons.YesNo ? new[] { DialogResult.No, DialogResult.Yes }
-                    : new[] { DialogResult.Cancel, DialogResult.OK };
-                foreach (DialogResult r in results)
-                {
-                    Button b = new Button { Text = r.ToString(), DialogResult = r };
-                    bar.Controls.Add(b);
-                    if (r == DialogResult.OK || r == DialogResult.Yes) form.AcceptButton = b;
-                    if (r == DialogResult.Cancel || r == DialogResult.No) form.CancelButton = b;
-                }
+                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+                bar.Controls.Add(cancel);
+                bar.Controls.Add(ok);
+                form.AcceptButton = ok;
+                form.CancelButton = cancel;
                 form.Text = caption;
                 form.StartPosition = FormStartPosition.CenterParent;
                 form.ClientSize = new Size(content.Width, content.Height + bar.Height);
@@ -124,7 +98,7 @@ namespace DevExpress.XtraEditors
             Appearance = new AppearanceObject(this);
         }
 
-        public new AppearanceObject Appearance { get; }
+        public AppearanceObject Appearance { get; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public DefaultBoolean ShowFocusRectangle { get; set; }
     }
@@ -140,6 +114,7 @@ namespace DevExpress.XtraEditors
         }
 
         public new AppearanceObject Appearance { get; }
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public int GroupIndex { get; set; } = -1;
 
         protected override void OnClick(EventArgs e)
@@ -179,22 +154,6 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; }
         public AppearanceObject AppearanceCaption { get; }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
-
-    /// <summary>A Panel.</summary>
-    public class PanelControl : Panel, ISupportInitialize
-    {
-        public PanelControl()
-        {
-            Appearance = new AppearanceObject(this);
-        }
-
-        public AppearanceObject Appearance { get; }
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -267,12 +226,6 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemComboBox Properties { get; }
 
-        public object EditValue
-        {
-            get { return SelectedItem ?? Text; }
-            set { base.SelectedItem = value; if (base.SelectedItem == null) Text = value == null ? "" : value.ToString(); }
-        }
-
         /// <summary>The picked item, or the typed text when it is none of the items (null when empty).</summary>
         public new object SelectedItem
         {
@@ -294,7 +247,7 @@ namespace DevExpress.XtraEditors
         protected override void OnDropDownClosed(EventArgs e)
         {
             base.OnDropDownClosed(e);
-            Properties.Raise_CloseUp(new CloseUpEventArgs(SelectedItem));
+            Properties.Raise_CloseUp(new CloseUpEventArgs());
         }
     }
 
@@ -385,8 +338,6 @@ namespace DevExpress.XtraEditors
             this.box = box;
             this.index = index;
         }
-
-        public object Value { get { return box.Base_Items[index]; } }
 
         public CheckState CheckState
         {

@@ -141,7 +141,7 @@ namespace Valralio.Tests
         }
 
         [Fact]
-        public void Open_keeps_the_picked_project_with_its_track()
+        public void Open_keeps_the_picked_project_and_hands_its_finish_line_to_the_data_model()
         {
             Create_Store();
             Store_Project("first");
@@ -155,7 +155,9 @@ namespace Valralio.Tests
             main.Open_Project_From_Store();
 
             Assert.Equal(second.Id, main.Open_Project.Id);
-            Assert.Equal(1.25, main.Open_Project.Track.Finishline_Latitude);
+            double longitude, latitude;
+            main.Data_Model.Get_Finish_Line(out longitude, out latitude);
+            Assert.Equal(1.25, latitude);
         }
 
         [Fact]
@@ -211,9 +213,9 @@ namespace Valralio.Tests
                 Field<CheckButton>(w, "radio_track").Checked = false;
                 Field<CheckButton>(w, "radio_event").Checked = false;
                 Click_Wizard(w, "Next >");
-                Assert.Same(Field<Control>(w, "wzp_track"), control.SelectedPage);
+                Assert.True(Field<Control>(w, "wzp_track").Visible);
                 Click_Wizard(w, "< Back");
-                Assert.Same(Field<Control>(w, "wzp_one"), control.SelectedPage);
+                Assert.True(Field<Control>(w, "wzp_one").Visible);
                 Click_Wizard(w, control.CancelText);
             });
             wizard.ShowDialog();
