@@ -226,6 +226,13 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemComboBox Properties { get; }
 
+        /// <summary>The picked item, or the typed text when it is none of the items (null when empty).</summary>
+        public new object SelectedItem
+        {
+            get { return base.SelectedItem ?? (Text.Length > 0 ? Text : null); }
+            set { base.SelectedItem = value; }
+        }
+
         public void ShowPopup()
         {
             DroppedDown = true;
