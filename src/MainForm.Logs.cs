@@ -65,6 +65,13 @@ namespace Valralio
             try
             {
                 loaded = log.Load_Binary_SDL_File(path);
+                if (!loaded)
+                {
+                    // A recording saved by Log > Download is encrypted.
+                    MemoryStream plain = nb.CryptoHelp.DecryptFileInMemory(path, Analysis.DeviceLogfileDownload.encryptionkey);
+                    log.Clear_File();
+                    loaded = log.Load_Binary_SDL_from_Memory(ref plain);
+                }
             }
             catch (Exception)
             {

@@ -30,6 +30,7 @@ namespace Valralio
 
             Add_Project_Menu();
             Add_Log_Menu();
+            Add_Download_Menu();
             Add_Views_Menu();
             Add_Device_Menu();
             Add_Layout_Menu();
@@ -37,6 +38,7 @@ namespace Valralio
 
         partial void Add_Project_Menu();
         partial void Add_Log_Menu();
+        partial void Add_Download_Menu();
         partial void Add_Views_Menu();
         partial void Add_Device_Menu();
         partial void Add_Layout_Menu();

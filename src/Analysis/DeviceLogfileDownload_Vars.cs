@@ -27,7 +27,7 @@ namespace Valralio.Analysis
         /// <summary>
         /// This key is passed to every EncryptFileInMemory call when logs are saved.
         /// </summary>
-        private string encryptionkey = "ENCRYPTION_KEY_PLACEHOLDER";
+        internal const string encryptionkey = "ENCRYPTION_KEY_PLACEHOLDER";
         #endregion
     }
 }

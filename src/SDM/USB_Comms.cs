@@ -144,6 +144,53 @@ namespace Valralio.SDM
             return 1;
         }
 
+        /// <summary>
+        /// Reads recording index of the last list page by page into the log file's pages,
+        /// reporting progress to the worker and stopping when it is asked to cancel.
+        /// </summary>
+        public static void Download_Selected_File(int index, ref LogFile logfile, ref BackgroundWorker worker)
+        {
+            file_download_status_msgs.Clear();
+            if (index < 0 || index >= recordings.Count || Open_Port() == false)
+            {
+                file_download_status_msgs.Add("Error in downloading log file.");
+                return;
+            }
+            Logger.Recording recording = recordings[index];
+            try
+            {
+                byte[] first = new byte[1];
+                device.Read(recording, 0, first, 1);
+                // The 0xAA layout is kept in 4096-byte pages, the legacy layout in 256-byte pages.
+                int page_size = (first[0] == 0xAA) ? 4096 : 256;
+                long pages = (recording.Length + page_size - 1) / page_size;
+                int reported = -1;
+                for (long p = 0; p < pages; p++)
+                {
+                    if (worker.CancellationPending)
+                    {
+                        file_download_status_msgs.Add("Download cancelled.");
+                        file_download_status_msgs.Add("Error in downloading log file.");
+                        return;
+                    }
+                    LogPage page = new LogPage((UInt16)page_size);
+                    device.Read(recording, p * page_size, page.raw, page_size);
+                    logfile.RawData.Add(page);
+                    int percent = (int)((p + 1) * 100 / pages);
+                    if (percent != reported)
+                        worker.ReportProgress(percent);
+                    reported = percent;
+                }
+            }
+            catch (Exception)
+            {
+                file_download_status_msgs.Add("Error in downloading log file.");
+                return;
+            }
+            logfile.raw_data_loaded_ok = true;
+            file_download_status_msgs.Add("Log file downloaded.");
+        }
+
         static string Kbytes(long bytes)
         {
             return ((bytes + 1023) / 1024).ToString();
