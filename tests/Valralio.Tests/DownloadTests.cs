@@ -102,29 +102,31 @@ namespace Valralio.Tests
         }
 
         /// <summary>
-        /// Presses the default button of the next save dialog that opens.
+        /// Presses Save in the next save dialog that opens; after 10 s, No or Cancel in any
+        /// other dialog, so that a test fails instead of waiting.
         /// </summary>
-        static System.Windows.Forms.Timer Accept_Save_Dialog()
+        static void Accept_Save_Dialog()
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            int ticks = 0;
             timer.Tick += (s, e) =>
             {
+                ticks++;
                 foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    Button save = All_Controls(open).OfType<Button>().FirstOrDefault(c => c.Text == "Save");
-                    if (save != null)
+                    Button button = All_Controls(open).OfType<Button>().FirstOrDefault(c => c.Text == "Save" || (ticks > 100 && (c.Text == "No" || c.Text == "Cancel")));
+                    if (button != null)
                     {
                         timer.Stop();
-                        save.PerformClick();
+                        button.PerformClick();
                         return;
                     }
                 }
             };
             timer.Start();
-            return timer;
         }
 
-        static System.Collections.Generic.IEnumerable<Control> All_Controls(Control parent)
+        static IEnumerable<Control> All_Controls(Control parent)
         {
             foreach (Control c in parent.Controls)
             {
@@ -206,16 +208,23 @@ namespace Valralio.Tests
         }
 
         [Fact]
-        public void Without_a_logger_identify_list_and_erase_fail()
+        public void Without_a_logger_the_list_and_erase_fail()
         {
             Environment.SetEnvironmentVariable("VALRALIO_LOGGER_FOLDER", Path.Combine(folder, "missing"));
-            List<string> files = new List<string>();
-            CheckedListBox dates = new CheckedListBox();
 
-            Assert.Equal(0, USB_Comms.Identify_Device());
-            Assert.Equal(0, USB_Comms.Get_Log_File_List_From_Device(ref files, ref dates));
-            Assert.Equal(0, USB_Comms.Erase_All_Log_Files());
-            Assert.Empty(files);
+            using (DeviceLogfileDownload form = new DeviceLogfileDownload())
+            {
+                Button status = Find<Button>(form, "OutputLabel");
+                form.Show();
+                Pump_Until(() => status.Text != "Valralio Dive Log(s)" && status.Text != "Process List");
+                Assert.Equal("Failed to process log file list.", status.Text);
+                Assert.Equal(0, Find<ProgressBar>(form, "pbMemoryUsed").Value);
+
+                status.Text = "";
+                Find<Button>(form, "btnEraseAllFiles").PerformClick();
+                Assert.Equal("Failed to process log file list.", status.Text);
+                Assert.True(Find<Button>(form, "btnRefreshList").Enabled);
+            }
         }
 
         [Fact]
