@@ -33,6 +33,8 @@ namespace Valralio
             Add_Download_Menu();
             Add_Views_Menu();
             Add_Device_Menu();
+            Add_Device_Editors_Menu();
+            Add_Protocols_Menu();
             Add_Layout_Menu();
         }
 
@@ -41,6 +43,8 @@ namespace Valralio
         partial void Add_Download_Menu();
         partial void Add_Views_Menu();
         partial void Add_Device_Menu();
+        partial void Add_Device_Editors_Menu();
+        partial void Add_Protocols_Menu();
         partial void Add_Layout_Menu();
 
         /// <summary>
