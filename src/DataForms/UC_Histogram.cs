@@ -841,13 +841,13 @@ namespace Valralio.DataForms
         public override string Get_Settings()
         {
             string ret = "";
-            ret += bv.CompareModeActive;
+            ret += bv.CompareModeActive + bv.CommaText;
             ret += compare_mode.ToString() + bv.CommaText;
-            ret += bv.HistogramChannelIndex;
+            ret += bv.HistogramChannelIndex + bv.CommaText;
             ret += sel_channel_index.ToString() + bv.CommaText;
-            ret += bv.HistogramChannelFunction;
+            ret += bv.HistogramChannelFunction + bv.CommaText;
             ret += sel_channel_func.ToString() + bv.CommaText;
-            ret += bv.HistogramChannelName;
+            ret += bv.HistogramChannelName + bv.CommaText;
             ret += sel_channel_name + bv.CommaText;
             return ret;
         }
