@@ -8,7 +8,7 @@ namespace Valralio.DataTypes
     /// 12 source, 13 destination, 14-15 uid, 16-17 multiplier, 18-19 divider, 20-21 offset, 22 bit
     /// mask for flags (units 49), 24-31 label.
     /// </summary>
-    public class CAN_Data_Item : Data_Item
+    public partial class CAN_Data_Item : Data_Item
     {
         public UInt32 id = 0;
         public byte start_byte = 0;

@@ -8,7 +8,7 @@ namespace Valralio.DataTypes
     /// 8 instance, 9-10 uid, 11-12 multiplier, 13-14 divider, 15-16 offset, 17 bit mask for flags,
     /// 18-31 label.
     /// </summary>
-    public class RS232_Data_Item : Data_Item
+    public partial class RS232_Data_Item : Data_Item
     {
         public UInt16 start_byte = 0;
         public short length = 1;

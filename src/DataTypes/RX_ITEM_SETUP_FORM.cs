@@ -122,6 +122,7 @@ namespace Valralio.DataTypes
 
             //This call is required by the Windows Form Designer.
             InitializeComponent();
+            Create_Item_Controls();
 
             // The form keeps the caller's object, so edits made here reach the caller; the
             // Data_Item made by the field initializer is dropped.
@@ -135,6 +136,7 @@ namespace Valralio.DataTypes
 
             //This call is required by the Windows Form Designer.
             InitializeComponent();
+            Create_Item_Controls();
 
             this.parameter = passed_parameter;
 

@@ -5,7 +5,6 @@ using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.SeriesXY;
 using Arction.WinForms.Charting.Views.ViewXY;
-using AutomaticUpdater;
 using DevExpress.XtraEditors;
 using LiteDB;
 using System.IO.Compression;

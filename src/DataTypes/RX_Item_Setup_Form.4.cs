@@ -130,6 +130,8 @@ namespace Valralio.DataTypes
 
         private void canmsggrid_cellvalidate(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            // Column 0 holds the message id, not a data byte.
+            if (e.ColumnIndex < 1) return;
             try
             {
 

@@ -117,19 +117,22 @@ namespace Valralio.DataTypes
         private void Add()
         {
             Data_Item item;
+            RX_Item_Setup_FORM form;
             if (mycanprotocol != null)
             {
                 CAN_Data_Item can = new CAN_Data_Item();
                 can.type = (mycanprotocol.hardware.CAN_Port == 2) ? Conversion.CAN2_CONVERSION : Conversion.CAN1_CONVERSION;
                 item = can;
+                form = new RX_Item_Setup_FORM(ref can);
             }
             else
             {
-                item = new RS232_Data_Item();
+                RS232_Data_Item serial = new RS232_Data_Item();
+                item = serial;
+                form = new RX_Item_Setup_FORM(ref serial);
             }
-            Field_Edit_FORM form = new Field_Edit_FORM(item, "New RX item");
             form.ShowDialog();
-            if (form.result)
+            if (form.result == 1)
             {
                 rows.Add(item);
                 Sync();
