@@ -7,7 +7,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Valralio.Forms;
 using DevExpress.XtraBars.Docking;
 using Valralio.Shared.PublishSubscribe;
 using DevExpress.XtraGrid;

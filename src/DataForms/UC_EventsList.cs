@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Valralio.Shared.PublishSubscribe;
-using Valralio.Functions;
 using Valralio.Data;
 using Valralio.Data.Messages;
 using DevExpress.XtraBars;
@@ -19,7 +18,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Tab;
-using AutomaticUpdater;
 
 
 

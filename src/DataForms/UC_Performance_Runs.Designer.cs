@@ -1,7 +1,4 @@
-using Valralio.Analysis;
 using Valralio.Data;
-using Valralio.Object;
-using Valralio.Engine.Integrators;
 
 namespace Valralio.DataForms
 {

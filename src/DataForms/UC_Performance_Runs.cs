@@ -1,12 +1,9 @@
-using Valralio.Analysis;
 using Valralio.Data;
-using Valralio.Object;
 using System;
-using Valralio.Engine.Integrators;
 
 namespace Valralio.DataForms
 {
-    public partial class UC_Performance_Runs : Valralio.Object.UC_BaseData
+    public partial class UC_Performance_Runs : UC_BaseData
     {
         #region "vars"
 
@@ -60,9 +57,9 @@ namespace Valralio.DataForms
 
         private void Populate_Data()
         {
-            // The runs are loaded only when an events list exists, so a data set without one
-            // leaves the grid untouched.
-            if (_data != null && _data.Get_Events_List() != null)
+            // The runs are loaded only when a performance runs list exists, so a data set without
+            // one leaves the grid untouched.
+            if (_data != null && _data.Get_Performance_Runs() != null)
             {
                 // Paired with EndUpdate below so the grid redraws once after all options change.
                 this.DataGrid_Data.BeginUpdate();

@@ -144,14 +144,22 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
             grid.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
             grid.DataError += (s, e) => e.ThrowException = false;
+            grid.DataBindingComplete += (s, e) => Show_Groups();
+            grid.RowPrePaint += (s, e) => { if (Starts_Group(Group_Column(), e.RowIndex)) e.Graphics.TranslateTransform(0, Group_Height / 2); };
+            grid.RowPostPaint += Grid_RowPostPaint;
         }
 
-        /// <summary>Binds the grid to the GridControl's DataSource, adding a column for each new field.</summary>
+        /// <summary>Binds the grid to the GridControl's DataSource, adding a column for each new field; a column whose field is gone is hidden until it comes back.</summary>
         internal void Bind()
         {
             object source = GridControl.DataSource;
             rows = source == null ? new object[0] : ListBindingHelper.GetList(source) as IList ?? new object[0];
             PropertyDescriptorCollection fields = source == null ? PropertyDescriptorCollection.Empty : ListBindingHelper.GetListItemProperties(source);
+            foreach (GridColumn gone in Columns.Where(c => c.Property != null && fields.Find(c.FieldName, false) == null))
+            {
+                gone.Property = null;
+                gone.Shown.Visible = false;
+            }
             foreach (PropertyDescriptor p in fields)
             {
                 GridColumn column = Columns[p.Name];
@@ -165,6 +173,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                     column.Shown.ReadOnly = isBool;
                     grid.Columns.Add(column.Shown);
                     Columns.Add(column);
+                }
+                else if (column.Property == null)
+                {
+                    column.Shown.Visible = true;
                 }
                 column.Property = p;
             }
@@ -289,7 +301,44 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 c.SortMode = OptionsCustomization.AllowSort && !(c is DataGridViewCheckBoxColumn) ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
             }
+            Show_Groups();
             grid.Invalidate();
+        }
+
+        const int Group_Height = 20;
+
+        /// <summary>The first grouped column (lowest GroupIndex), or null.</summary>
+        GridColumn Group_Column()
+        {
+            return Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).FirstOrDefault();
+        }
+
+        bool Starts_Group(GridColumn by, int row)
+        {
+            return by != null && (row == 0 || !Equals(Get_Value(row, by), Get_Value(row - 1, by)));
+        }
+
+        /// <summary>Makes room above the first row of each group for its caption (its cells are drawn lower).</summary>
+        void Show_Groups()
+        {
+            GridColumn by = Group_Column();
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                bool starts = Starts_Group(by, row.Index);
+                row.Height = grid.RowTemplate.Height + (starts ? Group_Height : 0);
+            }
+        }
+
+        /// <summary>Draws the group caption, GroupFormat with {0} the column caption and {1} the value.</summary>
+        void Grid_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        {
+            GridColumn by = Group_Column();
+            if (!Starts_Group(by, e.RowIndex)) return;
+            e.Graphics.ResetTransform();
+            Rectangle band = new Rectangle(e.RowBounds.X, e.RowBounds.Y, e.RowBounds.Width, Group_Height);
+            string text = string.Format(GroupFormat ?? "{0}: {1}", by.Caption, GetRowCellDisplayText(e.RowIndex, by.FieldName));
+            e.Graphics.FillRectangle(SystemBrushes.Control, band);
+            TextRenderer.DrawText(e.Graphics, text, grid.Font, band, SystemColors.ControlText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
         }
 
         public GridViewInfo GetViewInfo()

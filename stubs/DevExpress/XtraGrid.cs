@@ -113,6 +113,7 @@ namespace DevExpress.XtraGrid.Columns
     public class GridColumn
     {
         internal DataGridViewColumn Shown;
+        /// <summary>The field in the bound rows; null while DataSource has no such field.</summary>
         internal PropertyDescriptor Property;
         RepositoryItem defaultEdit;
 
@@ -123,7 +124,7 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public RepositoryItem ColumnEdit { get; set; }
 
-        /// <summary>Grouping is not shown: a grouped column stays a plain column.</summary>
+        /// <summary>Rows are not reordered: each run of equal values gets the group caption above its first row.</summary>
         public int GroupIndex { get; set; } = -1;
 
         /// <summary>ColumnEdit, or the editor the field's type gets (a check box for bool).</summary>
