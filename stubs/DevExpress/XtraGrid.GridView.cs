@@ -147,6 +147,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.DataBindingComplete += (s, e) => Show_Groups();
             grid.RowPrePaint += (s, e) => { if (Starts_Group(Group_Column(), e.RowIndex)) e.Graphics.TranslateTransform(0, Group_Height / 2); };
             grid.RowPostPaint += Grid_RowPostPaint;
+            // ShowIndicator set after the last LayoutChanged shows from the next drawing on.
+            grid.Paint += (s, e) => { if (grid.RowHeadersVisible != OptionsView.ShowIndicator) grid.RowHeadersVisible = OptionsView.ShowIndicator; };
         }
 
         /// <summary>Binds the grid to the GridControl's DataSource, adding a column for each new field; a column whose field is gone is hidden until it comes back.</summary>
