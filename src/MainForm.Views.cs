@@ -178,6 +178,7 @@ namespace Valralio
             foreach (UC_BaseData view in Open_Views)
             {
                 view.Set_Theme(theme);
+                view.Invalidate(true);
             }
         }
 
