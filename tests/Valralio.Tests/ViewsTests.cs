@@ -13,6 +13,9 @@ using Valralio.DataForms;
 using Valralio.Shared.PublishSubscribe;
 using Xunit;
 
+// The windows of these tests and others share MainForm.User_Data_Folder: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Valralio.Tests
 {
     /// <summary>
@@ -27,6 +30,9 @@ namespace Valralio.Tests
         public ViewsTests()
         {
             Directory.CreateDirectory(dir);
+            // A store is there, so the window's start asks nothing.
+            File.WriteAllBytes(Path.Combine(dir, "Projects.db"), new byte[0]);
+            MainForm.User_Data_Folder = dir;
             form.Show();
         }
 
