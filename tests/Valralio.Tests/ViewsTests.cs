@@ -13,9 +13,6 @@ using Valralio.DataForms;
 using Valralio.Shared.PublishSubscribe;
 using Xunit;
 
-// The windows of these tests and others share MainForm.User_Data_Folder: one test at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Valralio.Tests
 {
     /// <summary>
@@ -30,10 +27,6 @@ namespace Valralio.Tests
         public ViewsTests()
         {
             Directory.CreateDirectory(dir);
-            // A store is there, so the window's start asks nothing.
-            File.WriteAllBytes(Path.Combine(dir, "Projects.db"), new byte[0]);
-            MainForm.User_Data_Folder = dir;
-            form.Show();
         }
 
         public void Dispose()
@@ -246,7 +239,6 @@ namespace Valralio.Tests
 
             using (MainForm again = new MainForm())
             {
-                again.Show();
                 again.Restore_Layout(path);
 
                 Assert.Equal(new[] { typeof(UC_Runs_Laps), typeof(Recording_View) }, again.Open_Views.Select(v => v.GetType()));
