@@ -174,6 +174,17 @@ namespace Valralio.Tests
             public override void Apply_Settings(string sets) { Calls.Add("settings " + sets); }
         }
 
+        /// <summary>A view whose Unsubscribe_All forgets its subscription (as UC_Tuning_Map's does).</summary>
+        public class Forgetful_View : Recording_View
+        {
+            public Forgetful_View(PublisherSubscriber pubSub, IChildFormRequests parentinterface, ref DockPanel parentpanel, int initial_theme)
+                : base(pubSub, parentinterface, ref parentpanel, initial_theme)
+            {
+            }
+
+            public override void Unsubscribe_All() { }
+        }
+
         static ToolStripMenuItem Menu_Item(ToolStripMenuItem menu, string text)
         {
             return menu.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == text);
@@ -216,14 +227,17 @@ namespace Valralio.Tests
         {
             Open_Two_Logs();
             Recording_View view = (Recording_View)form.Open_View(typeof(Recording_View), null, null);
+            Recording_View forgetful = (Recording_View)form.Open_View(typeof(Forgetful_View), null, null);
             UC_BaseData values = form.Open_View(typeof(UC_ChannelsAtCursorTable), null, null);
 
             form.Close_View(view);
+            form.Close_View(forgetful);
             form.Close_View(values);
             form.Cursor_Track.Value = 9;
 
             Assert.DoesNotContain("cursor 9", view.Calls);
-            Assert.True(view.IsDisposed && values.IsDisposed);
+            Assert.DoesNotContain("cursor 9", forgetful.Calls);
+            Assert.True(view.IsDisposed && forgetful.IsDisposed && values.IsDisposed);
             Assert.Empty(form.Open_Views);
         }
 
