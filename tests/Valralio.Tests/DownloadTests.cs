@@ -102,10 +102,11 @@ namespace Valralio.Tests
         }
 
         /// <summary>
-        /// Presses Save in the next save dialog that opens; after 10 s, No or Cancel in any
-        /// other dialog, so that a test fails instead of waiting.
+        /// Presses Save in the next save dialog that opens, with its file name put in the folder
+        /// given (Mono's dialog starts in the last folder any program used); after 10 s, No or
+        /// Cancel in any other dialog, so that a test fails instead of waiting.
         /// </summary>
-        static void Accept_Save_Dialog()
+        static void Accept_Save_Dialog(string folder)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             int ticks = 0;
@@ -118,6 +119,8 @@ namespace Valralio.Tests
                     if (button != null)
                     {
                         timer.Stop();
+                        foreach (ComboBox name in All_Controls(open).OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown))
+                            name.Text = Path.Combine(folder, Path.GetFileName(name.Text));
                         button.PerformClick();
                         return;
                     }
@@ -159,7 +162,7 @@ namespace Valralio.Tests
                 Assert.Equal((used * 100 / (8 << 20) + 1) + "% Used, " + ((used + 1023) / 1024) + " KB, 2 Logs", Find<Button>(form, "OutputLabel").Text);
 
                 list.SetItemChecked(1, true);
-                Accept_Save_Dialog();
+                Accept_Save_Dialog(saved);
                 Find<Button>(form, "btnShowLog").PerformClick();
                 Pump_Until(() => !form.Visible);
                 to_open = form.files_to_open_after_download;
