@@ -471,6 +471,7 @@ namespace Valralio.SDM
             ADDR_NOTES = 13600;
             ADDR_CAN_RS232_MODES = 13728;
             ADDR_ENG_LOG_PARAMETERS = 13744;
+            ADDR_SETTINGS_RANGE_END = 0x35F0;
             ADDR_ALARMS_CUSTOM = 32768;
             ADDR_ACCEL_OFFSET_LONG = 32768;
             ADDR_ACCEL_OFFSET_LAT = 32768;

@@ -29,6 +29,7 @@ namespace Valralio.SDM
             report.Dock = DockStyle.Fill;
             report.Font = new System.Drawing.Font("Courier New", 9);
             report.Text = Build_Report(config);
+            Shown += (s, e) => report.Select(0, 0);
 
             FlowLayoutPanel buttons = new FlowLayoutPanel();
             buttons.Dock = DockStyle.Bottom;

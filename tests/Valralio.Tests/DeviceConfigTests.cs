@@ -28,13 +28,15 @@ namespace Valralio.Tests
             byte[] image = new byte[65536];
             first.Convert_Settings_To_Array(ref image);
 
+            // The .lcf file holds the image up to ADDR_SETTINGS_RANGE_END.
+            int end = first.ADDR_SETTINGS_RANGE_END;
+            Assert.True(end > 0, device.Name + " saves no part of its image");
             Valralio_Config second = (Valralio_Config)Activator.CreateInstance(device);
-            Array.Copy(image, second.fram_buffer_config_read, image.Length);
+            Array.Copy(image, second.fram_buffer_config_read, end);
             second.Convert_Array_To_Settings();
             byte[] again = new byte[65536];
             second.Convert_Settings_To_Array(ref again);
 
-            int end = first.ADDR_SETTINGS_RANGE_END;
             for (int i = 0; i < end; i++)
             {
                 Assert.True(image[i] == again[i], device.Name + " differs at 0x" + i.ToString("X4") + ": " + image[i] + " then " + again[i]);
