@@ -32,8 +32,14 @@ namespace Valralio.DataTypes
         {
             get
             {
-                if (ref_config != null && source < ref_config.LogBuffer.Count)
-                    return ((Data_Item)ref_config.LogBuffer[source]).label;
+                if (ref_config != null)
+                {
+                    foreach (Data_Item item in ref_config.LogBuffer)
+                    {
+                        if (item.reference_idx == source)
+                            return item.label;
+                    }
+                }
                 return "--";
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -32,7 +33,8 @@ namespace Valralio.DataTypes
             grid.Columns.Add("VALUE", "Value");
             grid.Columns[0].ReadOnly = true;
 
-            foreach (FieldInfo field in target.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            // Fields of the base classes first, so the common ones (label, enable, units) lead.
+            foreach (FieldInfo field in target.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).OrderBy(f => Depth(f.DeclaringType)))
             {
                 if (field.IsInitOnly || !Is_Editable(field.FieldType))
                     continue;
@@ -64,6 +66,13 @@ namespace Valralio.DataTypes
 
             Controls.Add(grid);
             Controls.Add(buttons);
+        }
+
+        private static int Depth(Type type)
+        {
+            int depth = 0;
+            for (Type t = type.BaseType; t != null; t = t.BaseType) depth++;
+            return depth;
         }
 
         private static bool Is_Editable(Type type)

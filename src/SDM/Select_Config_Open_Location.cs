@@ -15,7 +15,7 @@ namespace Valralio.SDM
         {
             Text = "Open Configuration From";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = false;
             MinimizeBox = false;
             Width = 280;

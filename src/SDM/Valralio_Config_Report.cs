@@ -20,7 +20,7 @@ namespace Valralio.SDM
             Text = "Configuration Report";
             Width = 720;
             Height = 640;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
 
             report.Multiline = true;
             report.ReadOnly = true;
