@@ -412,7 +412,7 @@ namespace Valralio.DataTypes
             this.DELETE_BUT.Size = new Size(72, 24);
             this.DELETE_BUT.TabIndex = 69;
             this.DELETE_BUT.TabStop = false;
-            this.DELETE_BUT.Text = "";
+            this.DELETE_BUT.Text = "Delete All";
             this.DELETE_BUT.Click += new EventHandler(this.DELETE_BUT_Click);
             //
             // PROTOCOL_INFO
@@ -425,7 +425,7 @@ namespace Valralio.DataTypes
             this.PROTOCOL_INFO.Size = new Size(72, 24);
             this.PROTOCOL_INFO.TabIndex = 68;
             this.PROTOCOL_INFO.TabStop = false;
-            this.PROTOCOL_INFO.Text = "";
+            this.PROTOCOL_INFO.Text = "Info";
             this.PROTOCOL_INFO.Click += new EventHandler(this.PROTOCOL_INFO_Click);
             //
             // EDIT_BUTTON
@@ -437,7 +437,7 @@ namespace Valralio.DataTypes
             this.EDIT_BUTTON.Size = new Size(72, 24);
             this.EDIT_BUTTON.TabIndex = 54;
             this.EDIT_BUTTON.TabStop = false;
-            this.EDIT_BUTTON.Text = "";
+            this.EDIT_BUTTON.Text = "Edit";
             this.EDIT_BUTTON.Click += new EventHandler(this.EDIT_BUTTON_Click);
             //
             // EXPORT_BUTTON
@@ -449,7 +449,7 @@ namespace Valralio.DataTypes
             this.EXPORT_BUTTON.Size = new Size(72, 24);
             this.EXPORT_BUTTON.TabIndex = 67;
             this.EXPORT_BUTTON.TabStop = false;
-            this.EXPORT_BUTTON.Text = "";
+            this.EXPORT_BUTTON.Text = "Export XML";
             this.EXPORT_BUTTON.Click += new EventHandler(this.EXPORT_BUTTON_Click);
             //
             // IMPORT_BUTTON
@@ -461,7 +461,7 @@ namespace Valralio.DataTypes
             this.IMPORT_BUTTON.Size = new Size(72, 24);
             this.IMPORT_BUTTON.TabIndex = 66;
             this.IMPORT_BUTTON.TabStop = false;
-            this.IMPORT_BUTTON.Text = "";
+            this.IMPORT_BUTTON.Text = "Import XML";
             this.IMPORT_BUTTON.Click += new EventHandler(this.IMPORT_BUTTON_Click);
             //
             // DISCARD_BUTTON
@@ -473,7 +473,7 @@ namespace Valralio.DataTypes
             this.DISCARD_BUTTON.Size = new Size(72, 24);
             this.DISCARD_BUTTON.TabIndex = 65;
             this.DISCARD_BUTTON.TabStop = false;
-            this.DISCARD_BUTTON.Text = "";
+            this.DISCARD_BUTTON.Text = "Discard";
             this.DISCARD_BUTTON.Click += new EventHandler(this.DISCARD_BUTTON_Click);
             //
             // CONTINUE_BUT
@@ -485,7 +485,7 @@ namespace Valralio.DataTypes
             this.CONTINUE_BUT.Size = new Size(72, 24);
             this.CONTINUE_BUT.TabIndex = 64;
             this.CONTINUE_BUT.TabStop = false;
-            this.CONTINUE_BUT.Text = "";
+            this.CONTINUE_BUT.Text = "Save";
             this.CONTINUE_BUT.Click += new EventHandler(this.CONTINUE_BUT_Click);
             //
             // FW_VERSION_LABEL
@@ -510,7 +510,7 @@ namespace Valralio.DataTypes
             this.ACTION_BUTTON.Size = new Size(72, 24);
             this.ACTION_BUTTON.TabIndex = 53;
             this.ACTION_BUTTON.TabStop = false;
-            this.ACTION_BUTTON.Text = "";
+            this.ACTION_BUTTON.Text = "Delete";
             this.ACTION_BUTTON.Click += new EventHandler(this.ACTION_BUTTON_Click);
             //
             // ADD_BUT
@@ -522,7 +522,7 @@ namespace Valralio.DataTypes
             this.ADD_BUT.Size = new Size(93, 24);
             this.ADD_BUT.TabIndex = 52;
             this.ADD_BUT.TabStop = false;
-            this.ADD_BUT.Text = "";
+            this.ADD_BUT.Text = "Add";
             this.ADD_BUT.Click += new EventHandler(this.ADD_BUT_Click);
             //
             // can_params_grid

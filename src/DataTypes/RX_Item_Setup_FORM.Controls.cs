@@ -574,6 +574,9 @@ namespace Valralio.DataTypes
         #region Handlers the Designer wires
         private void btnOK_Load(object sender, EventArgs e)
         {
+            // The grid on the hidden message page is made now, so binding it does not wait for
+            // the page to show (and redo its columns without the form's formats).
+            IntPtr grid_handle = can_msg_grid.Handle;
             RX_Item_Setup_FORM_Load(sender, e);
         }
 
