@@ -459,5 +459,47 @@ namespace Valralio.Tests
             Assert.Equal(0x7E8u, row.emp);
             form.Close();
         }
+
+        [Fact]
+        public void Protocol_modes_skip_a_missing_bus_load_a_file_found_and_a_bus_without_loader_loads_nothing()
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Valralio_Config.PROTOCOLS_FOLDER);
+            string file = Path.Combine(folder, "LIN_FLEX_FUEL.txt");
+            using (MainForm main = new MainForm())
+            {
+                ComboBox box = new ComboBox();
+                Menu_Click(main, "Device", "New Configuration", "SDM 100");
+                main.Populate_Protocol_Modes("CAN2", box);
+                Assert.False(box.Enabled);
+
+                Menu_Click(main, "Device", "New Configuration", "VMU 900");
+                RS232_Protocol serial = (RS232_Protocol)main.Configuration.RS232_Buses[0];
+                main.Populate_Protocol_Modes("RS232", box);
+                Assert.True(box.Enabled);
+                Assert.Empty(box.Items);
+                serial.rx_mode = 7;
+                Assert.Equal(-1, main.Set_Protocol_Mode("RS232", box.SelectedIndex));
+                Assert.Equal(0, serial.rx_mode);
+
+                // LIN mode 1 reads its file: one 32-byte record per line, as hex.
+                Menu_Click(main, "Device", "New Configuration", "SDM 700");
+                LIN_Protocol lin = (LIN_Protocol)main.Configuration.LIN_Buses[0];
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(file, "0003" + "02" + "00" + "0500" + new string('0', 52) + "\n");
+                try
+                {
+                    Assert.Equal(1, main.Set_Protocol_Mode("LIN", 1));
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+                RS232_Data_Item item = lin.rx_list.Single();
+                Assert.Equal(3, item.start_byte);
+                Assert.Equal(2, item.length);
+                Assert.Equal(5, item.internal_units);
+                Assert.Equal(0, lin.hardware.RS232_Editable);
+            }
+        }
     }
 }
