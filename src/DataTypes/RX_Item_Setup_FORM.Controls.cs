@@ -10,7 +10,8 @@ namespace Valralio.DataTypes
     /// The controls of RX_Item_Setup_FORM that its Designer does not create, the handlers its
     /// Designer wires, and the form's load and save of the item. The item page holds the fields of
     /// the item's device record; the message page the Designer's controls with the message grid
-    /// and the message id; the details page the controls of the command and data type pieces.
+    /// and the message id; the details page the other controls of the command, data type and
+    /// limits pieces.
     /// </summary>
     public partial class RX_Item_Setup_FORM
     {
@@ -231,7 +232,10 @@ namespace Valralio.DataTypes
             csum_byte_loc_label = Make_Label("Checksum at byte");
             csum_byte_loc_upDown = Make_Number(0, 7);
             data_offset_label = Make_Label("");
-            Label14 = Make_Label("");
+            Label14 = Make_Label("Multiplier, divider, offset");
+            numeric_command_multiplier = Make_Number(-32768, 32767);
+            numeric_command_divider = Make_Number(-32768, 32767);
+            numeric_command_offset = Make_Number(-32768, 32767);
             offset_direction_label = Make_Label("Offset from the frame start");
             offset_direction_label.Visible = false;
             max_clmn_timing = Make_Label("");
@@ -247,8 +251,8 @@ namespace Valralio.DataTypes
                 { signed_checkButton, big_endian_checkButton, big_endian_simple_checkButton, direction_label },
                 { Label9, sequence_number_numericUpDown, Label10, directory_numericUpDown },
                 { Compound_checkBox, Compound_ID_comboBox, Label13, export_variable_name_maskedTextBox },
-                { Has_csum_byte_checkBox, csum_byte_loc_label, csum_byte_loc_upDown, data_offset_label },
-                { Label14, offset_direction_label, max_clmn_timing, null },
+                { Has_csum_byte_checkBox, csum_byte_loc_label, csum_byte_loc_upDown, offset_direction_label },
+                { Label14, numeric_command_multiplier, numeric_command_divider, numeric_command_offset },
             };
             for (int r = 0; r < item_layout.GetLength(0); r++)
             {
@@ -261,11 +265,15 @@ namespace Valralio.DataTypes
             }
 
             // The details page: the controls of the command, data type, settings and limits pieces.
+            // Those pieces read members the project's items lack, so the page is shown disabled.
             byte_layout_panel = new TableLayoutPanel();
             byte_layout_panel.Dock = DockStyle.Fill;
             byte_layout_panel.AutoScroll = true;
             byte_layout_panel.ColumnCount = 6;
+            byte_layout_panel.Enabled = false;
             details_page.Controls.Add(byte_layout_panel);
+            Add_Detail(null, data_offset_label);
+            Add_Detail(null, max_clmn_timing);
 
             command_item_type = Add_Detail("Output type", Make_Combo(ComboBoxStyle.DropDownList));
             command_item_type.Items.AddRange(new object[] { "1 byte", "2 bytes", "3 bytes", "4 bytes" });
@@ -273,9 +281,6 @@ namespace Valralio.DataTypes
             checkbox_command_signed = Add_Detail("", new CheckBox());
             combo_command_mask = Add_Detail("Mask", Make_Combo(ComboBoxStyle.DropDown));
             checkbox_command_msb_first = Add_Detail("", new CheckBox());
-            numeric_command_offset = Add_Detail("Offset", Make_Number(-32768, 32767));
-            numeric_command_multiplier = Add_Detail("Multiplier", Make_Number(-32768, 32767));
-            numeric_command_divider = Add_Detail("Divider", Make_Number(-32768, 32767));
             masked_command_units = Add_Detail("Units text", new MaskedTextBox());
             command_item_units = Add_Detail("Units", Make_Combo(ComboBoxStyle.DropDownList));
             command_item_units.Items.AddRange(Data_Item.internal_units_options);
@@ -437,6 +442,9 @@ namespace Valralio.DataTypes
             signed_checkButton.Checked = item.is_signed == 1;
             big_endian_checkButton.Checked = item.is_little_endian == 0;
             sequence_number_numericUpDown.Value = item.instance;
+            numeric_command_multiplier.Value = item.multiplier;
+            numeric_command_divider.Value = item.divider;
+            numeric_command_offset.Value = item.offset;
             directory_numericUpDown.Value = item.uid;
             end_bit_numericUpDown.Value = Math.Min(63, (item.start_byte + item.length) * 8 - 1);
             if (parameter.internal_units == Data_Item.UNITS_FLAG)
@@ -490,6 +498,9 @@ namespace Valralio.DataTypes
 
             short length = (short)(Math.Max(0, Byte_Length_ComboBox.SelectedIndex) + 1);
             int start = Math.Max(0, Byte_Offset_ComboBox.SelectedIndex);
+            short multiplier = (short)numeric_command_multiplier.Value;
+            short divider = (short)numeric_command_divider.Value;
+            short offset = (short)numeric_command_offset.Value;
             byte is_signed = (byte)(signed_checkButton.Checked ? 1 : 0);
             byte is_little_endian = (byte)(big_endian_checkButton.Checked ? 0 : 1);
             byte bit_mask = 0;
@@ -518,6 +529,9 @@ namespace Valralio.DataTypes
                 can.start_byte = (byte)start;
                 can.length = length;
                 can.is_signed = is_signed;
+                can.multiplier = multiplier;
+                can.divider = divider;
+                can.offset = offset;
                 can.is_little_endian = is_little_endian;
                 can.instance = (byte)sequence_number_numericUpDown.Value;
                 can.uid = (UInt16)directory_numericUpDown.Value;
@@ -539,6 +553,9 @@ namespace Valralio.DataTypes
                 serial.start_byte = (UInt16)start;
                 serial.length = length;
                 serial.is_signed = is_signed;
+                serial.multiplier = multiplier;
+                serial.divider = divider;
+                serial.offset = offset;
                 serial.is_little_endian = is_little_endian;
                 serial.instance = (byte)sequence_number_numericUpDown.Value;
                 serial.uid = (UInt16)directory_numericUpDown.Value;

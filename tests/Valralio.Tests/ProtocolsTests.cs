@@ -178,6 +178,9 @@ namespace Valralio.Tests
             Field<ComboBox>(form, "Internal_Units_comboBox").SelectedIndex = units;
             Field<ComboBox>(form, "display_format_combo_box").SelectedIndex = display;
             Field<CheckBox>(form, "signed_checkButton").Checked = true;
+            Field<NumericUpDown>(form, "numeric_command_multiplier").Value = 10;
+            Field<NumericUpDown>(form, "numeric_command_divider").Value = 3;
+            Field<NumericUpDown>(form, "numeric_command_offset").Value = -40;
             Click(form, "OK");
         }
 
@@ -207,6 +210,7 @@ namespace Valralio.Tests
             Assert.Equal(1, rpm.internal_units);
             Assert.Equal(0, rpm.display_units);
             Assert.Equal(1, rpm.is_signed);
+            Assert.Equal(new short[] { 10, 3, -40 }, new[] { rpm.multiplier, rpm.divider, rpm.offset });
             Assert.Equal(6, items[0].internal_units);
             Assert.Equal(1, items[0].display_units);
         }
