@@ -7,7 +7,7 @@ namespace Valralio.DataTypes
     /// 3 pull-up, 4-5 function, 6-7 units, 8 sensor type, 9 filter, 10-25 label, 32-95 a 16-point
     /// calibration table of voltage (mV) and value pairs.
     /// </summary>
-    public class ANALOG_Input : Data_Item
+    public partial class ANALOG_Input : Data_Item
     {
         public byte input_number = 0;
         public byte pin = 0;

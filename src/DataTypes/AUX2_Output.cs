@@ -7,7 +7,7 @@ namespace Valralio.DataTypes
     /// bytes_per_aux_in_fram bytes (6 by default): 0 enable and high side, 1 output number, 2-3 the
     /// control parameter (a flag is its position plus 3000), 4 mode, 5 CAN message.
     /// </summary>
-    public class AUX2_Output : Data_Item
+    public partial class AUX2_Output : Data_Item
     {
         public int bytes_per_aux_in_fram = 6;
         public byte output_number = 0;

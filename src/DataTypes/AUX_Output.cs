@@ -5,11 +5,11 @@ namespace Valralio.DataTypes
     /// <summary>
     /// An auxiliary output switched by up to four comparisons, and its device record of
     /// bytes_per_aux_in_fram bytes (24 by default): 0 enable, 1 output number, 2 logic, 3 high side,
-    /// 4-11 the four parameters, 12-15 the four condition enables, 16-23 the four compare values.
+    /// 4-11 the four parameters, 12-15 the four conditions (bit 0 enable, bits 1-2 compare type), 16-23 the four compare values.
     /// A parameter below the log buffer size is a log position; from Logbuffer_empty_position on it
     /// is a flag.
     /// </summary>
-    public class AUX_Output : Data_Item
+    public partial class AUX_Output : Data_Item
     {
         public int bytes_per_aux_in_fram = 24;
         public byte output_number = 0;
@@ -40,7 +40,8 @@ namespace Valralio.DataTypes
             for (int c = 0; c < 4; c++)
             {
                 parameter[c] = TwoBytesToUShort(raw[4 + c * 2], raw[5 + c * 2]);
-                condition_en[c] = raw[12 + c];
+                condition_en[c] = (byte)(raw[12 + c] & 0x01);
+                compare_type[c] = (byte)((raw[12 + c] >> 1) & 0x03);
                 compare_value[c] = TwoBytesToShort(raw[16 + c * 2], raw[17 + c * 2]);
             }
         }
@@ -54,7 +55,7 @@ namespace Valralio.DataTypes
             for (int c = 0; c < 4; c++)
             {
                 TwoBytesFromUShort(parameter[c], out raw[4 + c * 2], out raw[5 + c * 2]);
-                raw[12 + c] = condition_en[c];
+                raw[12 + c] = (byte)((condition_en[c] & 0x01) | ((compare_type[c] & 0x03) << 1));
                 TwoBytesFromShort(compare_value[c], out raw[16 + c * 2], out raw[17 + c * 2]);
             }
         }

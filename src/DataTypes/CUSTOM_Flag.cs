@@ -8,7 +8,7 @@ namespace Valralio.DataTypes
     /// 3 logic, 4-11 the four source channels (a flag is its position plus 3000), 12-15 the four
     /// conditions, 16-23 the four compare values, 24-31 label.
     /// </summary>
-    public class CUSTOM_Flag : Data_Item
+    public partial class CUSTOM_Flag : Data_Item
     {
         public int bytes_per_flag_in_fram = 32;
         public UInt16 bit_mask = 0;

@@ -6,7 +6,7 @@ namespace Valralio.DataTypes
     /// One digital input and its 16-byte device record: 0 enable, 1 input number, 2 pull-up,
     /// 3 mode, 4-5 function, 6-7 units, 8 assert level, 9-15 label.
     /// </summary>
-    public class DIGITAL_Input : Data_Item
+    public partial class DIGITAL_Input : Data_Item
     {
         public byte input_number = 0;
         public byte pin = 0;

@@ -11,7 +11,7 @@ namespace Valralio.DataTypes
     /// index, limits, gauge and review ranges, log rate) and the byte helpers the device records
     /// are written with. Multi-byte values are stored high byte first.
     /// </summary>
-    public class Data_Item
+    public partial class Data_Item
     {
         /// <summary>
         /// Function names a channel can be given; entry 0 is "no function".

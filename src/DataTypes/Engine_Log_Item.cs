@@ -7,7 +7,7 @@ namespace Valralio.DataTypes
     /// One parameter of the engine log, and its 4-byte device record: 0 type, 1 enable, 2-3 the
     /// source (a log position, or a flag as its position plus 3000).
     /// </summary>
-    public class Engine_Log_Item
+    public partial class Engine_Log_Item
     {
         public const int bytes_in_fram = 4;
 

@@ -6,7 +6,7 @@ namespace Valralio.DataTypes
     /// One frequency input and its 32-byte device record: 0 enable, 1 input number, 2 pull-up,
     /// 3 logic, 4-5 function, 6-7 units, 10-11 pulses per revolution, 12-27 label.
     /// </summary>
-    public class FREQUENCY_Input : Data_Item
+    public partial class FREQUENCY_Input : Data_Item
     {
         public byte input_number = 0;
         public byte pin = 0;

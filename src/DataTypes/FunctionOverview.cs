@@ -7,7 +7,7 @@ namespace Valralio.DataTypes
     /// One row of the functions overview: a channel function and the log buffer item that gives
     /// it, if any.
     /// </summary>
-    public class FunctionOverview
+    public partial class FunctionOverview
     {
         public string name = "";
         public string description = "";

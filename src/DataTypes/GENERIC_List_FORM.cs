@@ -155,11 +155,13 @@ namespace Valralio.DataTypes
                 DataGridViewCellStyle line_cellStyle1 = new DataGridViewCellStyle();
                 line_cellStyle1.Font = new Font("Courier", font_size, FontStyle.Regular);
                 line_cellStyle1.BackColor = Color.WhiteSmoke;
+                line_cellStyle1.ForeColor = Color.Black;
                 if (alignement_middle) line_cellStyle1.Alignment = DataGridViewContentAlignment.MiddleCenter; else line_cellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
                 DataGridViewCellStyle line_cellStyle2 = new DataGridViewCellStyle();
                 line_cellStyle2.Font = new Font("Courier", font_size, FontStyle.Regular);
                 line_cellStyle2.BackColor = Color.LightGray;
+                line_cellStyle2.ForeColor = Color.Black;
                 if (alignement_middle) line_cellStyle2.Alignment = DataGridViewContentAlignment.MiddleCenter; else line_cellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
                 generic_grid.DefaultCellStyle = line_cellStyle1;
@@ -171,6 +173,7 @@ namespace Valralio.DataTypes
                DataGridViewCellStyle redcellStyle = new DataGridViewCellStyle();
                 redcellStyle.Font = new Font("Courier", font_size, FontStyle.Regular);
                 redcellStyle.BackColor = Color.LightSalmon;
+                redcellStyle.ForeColor = Color.Black;
                 if (alignement_middle) redcellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter; else redcellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
                 for (int refreshrow = 0; refreshrow < generic_grid.Rows.Count; refreshrow++)
@@ -198,6 +201,7 @@ namespace Valralio.DataTypes
                 DataGridViewCellStyle greencellStyle = new DataGridViewCellStyle();
                 greencellStyle.Font = new Font("Courier", font_size, FontStyle.Regular);
                 greencellStyle.BackColor = Color.LightGreen;
+                greencellStyle.ForeColor = Color.Black;
                 if (alignement_middle) greencellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter; else greencellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
                 for (int refreshrow = 0; refreshrow < generic_grid.Rows.Count; refreshrow++)
@@ -225,6 +229,7 @@ namespace Valralio.DataTypes
                 DataGridViewCellStyle yellowcellStyle = new DataGridViewCellStyle();
                 yellowcellStyle.Font = new Font("Courier", font_size, FontStyle.Regular);
                 yellowcellStyle.BackColor = Color.LightYellow;
+                yellowcellStyle.ForeColor = Color.Black;
                 if (alignement_middle) yellowcellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter; else yellowcellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
                 for (int refreshrow = 0; refreshrow < generic_grid.Rows.Count; refreshrow++)
@@ -252,6 +257,7 @@ namespace Valralio.DataTypes
                 DataGridViewCellStyle bluecellStyle = new DataGridViewCellStyle();
                 bluecellStyle.Font = new Font("Courier", font_size, FontStyle.Bold);
                 bluecellStyle.BackColor = Color.LightBlue;
+                bluecellStyle.ForeColor = Color.Black;
                 if (alignement_middle) bluecellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter; else bluecellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
 
@@ -285,6 +291,7 @@ namespace Valralio.DataTypes
                 DataGridViewCellStyle cellStyle_HI = new DataGridViewCellStyle();
                 cellStyle_HI.Font = new Font("Courier", font_size, FontStyle.Regular);
                 cellStyle_HI.BackColor = Color.LightGreen;
+                cellStyle_HI.ForeColor = Color.Black;
                 if (alignement_middle) cellStyle_HI.Alignment = DataGridViewContentAlignment.MiddleCenter; else cellStyle_HI.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
                 // 100 stands for "no ENABLED column found", so a column bound to ENABLED is only

@@ -7,7 +7,7 @@ namespace Valralio.DataTypes
     /// default): 0 enable, 1 function, 2-5 the two control parameters (a flag is its position plus
     /// 3000), 6 the colour for group 1, 7 the colour for group 2.
     /// </summary>
-    public class LED_RGB : Data_Item
+    public partial class LED_RGB : Data_Item
     {
         public int bytes_per_led_rgb_in_fram = 8;
         public byte led_number = 0;

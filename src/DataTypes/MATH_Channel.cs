@@ -8,7 +8,7 @@ namespace Valralio.DataTypes
     /// operand sources, 36-47 label. The low three bits of an operation say which operands are
     /// channels (1 both, 3 the first, 2 the second); a flag operand is its position plus 3000.
     /// </summary>
-    public class MATH_Channel : Data_Item
+    public partial class MATH_Channel : Data_Item
     {
         public byte[] op = new byte[6];
         public UInt16[] opsrc = new UInt16[12];

@@ -14,7 +14,7 @@ namespace Valralio.DataTypes
     /// <summary>
     /// One review dataset: its number, function, log buffer index, minimum and maximum.
     /// </summary>
-    public class Review_Dataset
+    public partial class Review_Dataset
     {
         private UInt16[] values = new UInt16[5];
         private List<object> reference_buffer;
