@@ -36,15 +36,15 @@ namespace Valralio
         }
 
         /// <summary>
-        /// A menu entry that opens an editor of the open configuration's list, or says that this
-        /// device has none of these items (the editors open nothing for an empty list).
+        /// A menu entry that opens an editor of the open configuration's list, or says that the
+        /// list is empty (the editors open nothing for an empty list).
         /// </summary>
         private void Add_Editor(ToolStripMenuItem menu, string text, Func<List<object>> list, Action show)
         {
             Add_Menu_Item(menu, text, () => With_Configuration(() =>
             {
                 if (list().Count == 0)
-                    MessageBox.Show("The " + Configuration.device_type_str + " has no " + text.TrimEnd('.').ToLower() + ".", "Device", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("This " + Configuration.device_type_str + " configuration has no " + text.TrimEnd('.').ToLower() + " (a buffer holds only enabled items).", "Device", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                     show();
             }));
