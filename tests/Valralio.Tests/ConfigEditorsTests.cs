@@ -140,6 +140,7 @@ namespace Valralio.Tests
         {
             SDM_700_Config config = new SDM_700_Config();
             string shown = null;
+            bool applied = false;
             Drive(
                 Key(Keys.Return, 2),
                 On<Field_Edit_FORM>(form =>
@@ -149,13 +150,14 @@ namespace Valralio.Tests
                     {
                         if ((string)row.Cells[0].Value == "label") row.Cells[1].Value = "OILP";
                     }
-                    Assert.True(form.Apply());
+                    applied = form.Apply();
                     form.Close();
                 }),
                 On<GENERIC_List_FORM>(list => shown = Cell(list, 2, "DEFINITION")),
                 Key(Keys.Escape, -1));
             config.Show_Analog_Inputs();
 
+            Assert.True(applied);
             Assert.Equal("OILP", shown);
             Assert.Equal("OILP", ((ANALOG_Input)Read_Back<SDM_700_Config>(config).AN_Inputs[2]).label);
         }
@@ -201,7 +203,7 @@ namespace Valralio.Tests
             ((Data_Item)config.INT_Channels[2]).enabled = 1;
             byte[] compiled = new byte[65536];
             config.Convert_Settings_To_Array(ref compiled);
-            bool refused = false;
+            bool refused = false, accepted = false;
             string button_text = null;
             Drive(
                 Key(Keys.Return, 0),
@@ -227,7 +229,7 @@ namespace Valralio.Tests
                 On<NumericDataEdit>(edit =>
                 {
                     edit.Value_Text = "-125";
-                    Assert.True(edit.Apply());
+                    accepted = edit.Apply();
                     edit.Close();
                 }),
                 On<AUX_Output_Setup_FORM>(form =>
@@ -239,6 +241,7 @@ namespace Valralio.Tests
             config.Show_Aux_Outputs();
 
             Assert.True(refused);
+            Assert.True(accepted);
             Assert.Equal("-125", button_text);
             AUX_Output output = (AUX_Output)Read_Back<SDM_500GPS_Config>(config).AUX_Outputs[0];
             Assert.Equal(-125, output.compare_value[0]);
@@ -258,6 +261,7 @@ namespace Valralio.Tests
             SDM_300_Config config = new SDM_300_Config();
             MATH_Channel channel = (MATH_Channel)config.MATH_Channels[0];
             string errors = null;
+            bool applied = false;
             Drive(
                 Key(Keys.Return, 0),
                 On<MATH_Equation_FORM>(form =>
@@ -267,18 +271,50 @@ namespace Valralio.Tests
                     errors = form.Check();
                     form.Equation_Text = first;
                     form.Label_Text = "SPEEDX";
-                    Assert.True(form.Apply());
+                    applied = form.Apply();
                     form.Close();
                 }),
                 Key(Keys.Escape, -1));
             config.Show_Math_Channels();
 
             Assert.NotEqual("", errors);
+            Assert.True(applied);
             Assert.Equal(new byte[6], channel.op);
             Assert.Equal("SPEEDX", ((MATH_Channel)Read_Back<SDM_300_Config>(config).MATH_Channels[0]).label);
             string bracket_errors;
             MATH_Equation_Parser.Evaluate_Equation("((1)", out bracket_errors);
             Assert.StartsWith(bv.eia(9613), bracket_errors);
+        }
+
+        /// <summary>
+        /// A function's source is picked from the log buffer: the picked item takes the function
+        /// and the one that had it gives it up.
+        /// </summary>
+        [Fact]
+        public void Functions_overview_moves_a_function_to_the_picked_log_item()
+        {
+            SDM_300_Config config = new SDM_300_Config();
+            ((Data_Item)config.INT_Channels[0]).enabled = 1;
+            ((Data_Item)config.INT_Channels[2]).enabled = 1;
+            ((Data_Item)config.INT_Channels[0]).function = 1;
+            byte[] compiled = new byte[65536];
+            config.Convert_Settings_To_Array(ref compiled);
+            string source = null;
+            Drive(
+                Key(Keys.Return, 0),
+                On<Pick_FORM>(pick =>
+                {
+                    pick.Controls.OfType<ListBox>().First().SelectedIndex = 2;
+                    pick.Controls.OfType<Button>().First().PerformClick();
+                }),
+                On<GENERIC_List_FORM>(list => source = Cell(list, 0, "Source")),
+                Key(Keys.Escape, -1));
+            config.Show_Functions_Overview();
+
+            Assert.Equal(((Data_Item)config.INT_Channels[2]).label, source);
+            SDM_300_Config again = Read_Back<SDM_300_Config>(config);
+            Assert.Equal(0, ((Data_Item)again.INT_Channels[0]).function);
+            Assert.Equal(1, ((Data_Item)again.INT_Channels[2]).function);
         }
     }
 }
