@@ -5,7 +5,8 @@ namespace Valralio.DataTypes
     /// <summary>
     /// An auxiliary output switched by up to four comparisons, and its device record of
     /// bytes_per_aux_in_fram bytes (24 by default): 0 enable, 1 output number, 2 logic, 3 high side,
-    /// 4-11 the four parameters, 12-15 the four conditions (bit 0 enable, bits 1-2 compare type), 16-23 the four compare values.
+    /// 4-11 the four parameters, 12-15 the four conditions (bit 0 enable, bits 1-2 compare type),
+    /// 16-23 the four compare values.
     /// A parameter below the log buffer size is a log position; from Logbuffer_empty_position on it
     /// is a flag.
     /// </summary>
