@@ -7,7 +7,7 @@ namespace Valralio.DataTypes
     /// One parameter of the engine log, and its 4-byte device record: 0 type, 1 enable, 2-3 the
     /// source (a log position, or a flag as its position plus 3000).
     /// </summary>
-    public class Engine_Log_Item
+    public partial class Engine_Log_Item
     {
         public const int bytes_in_fram = 4;
 
@@ -32,8 +32,14 @@ namespace Valralio.DataTypes
         {
             get
             {
-                if (ref_config != null && source < ref_config.LogBuffer.Count)
-                    return ((Data_Item)ref_config.LogBuffer[source]).label;
+                if (ref_config != null)
+                {
+                    foreach (Data_Item item in ref_config.LogBuffer)
+                    {
+                        if (item.reference_idx == source)
+                            return item.label;
+                    }
+                }
                 return "--";
             }
         }
