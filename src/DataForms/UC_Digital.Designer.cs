@@ -55,7 +55,10 @@ namespace Valralio.DataForms
             this.circularGauge1.Bounds = new System.Drawing.Rectangle(6, 6, 248, 248);
             this.circularGauge1.Name = "circularGauge1";
             this.circularGauge1.Needles.AddRange(new DevExpress.XtraGauges.Win.Gauges.Circular.ArcScaleNeedleComponent[] {
-            this.arcScaleNeedleTach});
+            this.arcScaleNeedleTach,
+            new DevExpress.XtraGauges.Win.Gauges.Circular.ArcScaleNeedleComponent { ArcScale = this.arcScaleTachometer }});
+            this.circularGauge1.Labels.AddRange(new DevExpress.XtraGauges.Win.Base.LabelComponent[] {
+            new DevExpress.XtraGauges.Win.Base.LabelComponent(), new DevExpress.XtraGauges.Win.Base.LabelComponent(), new DevExpress.XtraGauges.Win.Base.LabelComponent()});
             this.circularGauge1.Scales.AddRange(new DevExpress.XtraGauges.Win.Gauges.Circular.ArcScaleComponent[] {
             this.arcScaleTachometer,
             this.arcScaleInner});

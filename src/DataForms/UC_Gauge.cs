@@ -538,7 +538,7 @@ namespace Valralio.DataForms
                 // Tokens are read as key then value. Each known key uses up itself and the next
                 // token, and an unknown token is skipped on its own. A known key in the last
                 // position indexes past the array, and that exception is thrown to the caller.
-                string[] settings_array = sets.Split(',');
+                string[] settings_array = sets.Split(',', ':');
                 int i = 0;
                 try
                 {

@@ -8,7 +8,6 @@ using DevExpress.XtraBars.Docking;
 using Valralio.Data;
 using Valralio.Data.Messages;
 
-using Arction.WinForms.Charting.LightningChartUltimate;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.ChartManager;
 
@@ -99,9 +98,8 @@ namespace Valralio.DataForms
                     // interface.
                     IWMPControls2 objWMPControls2 = (IWMPControls2)axWindowsMediaPlayer1.Ctlcontrols;
 
-                    // currentPosition is in seconds of media time, and cursor_idx is assigned to
-                    // it unchanged.
-                    objWMPControls2.currentPosition = e.cursor_idx;
+                    // currentPosition is in seconds of media time, as is cursor_position.
+                    objWMPControls2.currentPosition = e.cursor_position;
                     // Pausing before the step keeps the player still afterwards, so it holds the
                     // frame at the cursor instead of playing on.
                     objWMPControls2.pause();
