@@ -20,7 +20,7 @@ namespace Valralio.SDM
             Text = "Configuration Report";
             Width = 720;
             Height = 640;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
 
             report.Multiline = true;
             report.ReadOnly = true;
@@ -29,6 +29,7 @@ namespace Valralio.SDM
             report.Dock = DockStyle.Fill;
             report.Font = new System.Drawing.Font("Courier New", 9);
             report.Text = Build_Report(config);
+            Shown += (s, e) => report.Select(0, 0);
 
             FlowLayoutPanel buttons = new FlowLayoutPanel();
             buttons.Dock = DockStyle.Bottom;
