@@ -30,6 +30,9 @@ namespace Valralio
             Tuple.Create("Channels at cursor", typeof(UC_ChannelsAtCursorTable)),
             Tuple.Create("Channels setup", typeof(UC_ChannelsSetup)),
             Tuple.Create("Performance runs", typeof(UC_Performance_Runs)),
+            Tuple.Create("Gauge", typeof(UC_Gauge)),
+            Tuple.Create("Digital", typeof(UC_Digital)),
+            Tuple.Create("Video", typeof(UC_Video)),
         };
 
         /// <summary>
