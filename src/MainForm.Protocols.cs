@@ -13,6 +13,7 @@ namespace Valralio
     {
         partial void Add_Protocols_Menu()
         {
+            deviceMenu.DropDownItems.Add(new ToolStripSeparator());
             ToolStripMenuItem busMenu = new ToolStripMenuItem("Buses");
             deviceMenu.DropDownItems.Add(busMenu);
             Add_Menu_Item(busMenu, "CAN1 RX...", () => With_Configuration(() => Configuration.Show_CAN1RX()));
