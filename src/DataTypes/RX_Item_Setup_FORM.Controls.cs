@@ -468,6 +468,8 @@ namespace Valralio.DataTypes
             else
             {
                 pages.TabPages.Remove(message_page);
+                // The export name box is hidden for serial items; so is its label.
+                Label13.Visible = export_variable_name_maskedTextBox.Visible;
             }
             initialized = true;
         }
