@@ -33,6 +33,11 @@ namespace Valralio
             Tuple.Create("Gauge", typeof(UC_Gauge)),
             Tuple.Create("Digital", typeof(UC_Digital)),
             Tuple.Create("Video", typeof(UC_Video)),
+            Tuple.Create("Navigation chart", typeof(UC_Navigationchart)),
+            Tuple.Create("Histogram", typeof(UC_Histogram)),
+            Tuple.Create("Track map", typeof(UC_Track_Map)),
+            Tuple.Create("Cycle graph", typeof(UC_CycleGraph)),
+            Tuple.Create("Tuning map", typeof(UC_Tuning_Map)),
         };
 
         /// <summary>
