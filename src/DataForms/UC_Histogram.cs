@@ -300,8 +300,8 @@ namespace Valralio.DataForms
 
         private void Refresh_Graphic_Theme(bool just_selected)
         {
-            // Nothing is drawn until a data model is set.
-            if (_data != null)
+            // Nothing is drawn until a data model with a log is set.
+            if (_data != null && _data.Get_Data_Rows_Count() > 0)
             {
                 lightningChartUltimate1.BeginUpdate();
 

@@ -968,7 +968,7 @@ namespace Valralio.DataForms
 
                 main_active = false;
 
-                if (_data != null)
+                if (_data != null && _data.Get_Data_Rows_Count() > 0)
                 {
                     this.lap_compare = false;
 

@@ -214,6 +214,24 @@ namespace Valralio.Tests
         }
 
         [Fact]
+        public void Views_opened_before_any_log_draw_nothing_until_one_is_opened()
+        {
+            using (MainForm fresh = new MainForm())
+            {
+                fresh.Open_View(typeof(UC_Histogram), null, null);
+                fresh.Open_View(typeof(UC_Track_Map), null, null);
+                fresh.Open_Views.ForEach(v => v.Set_Theme(0));
+                Assert.All(fresh.Open_Views, v => Assert.Empty(Chart(v).ViewXY.BarSeries.SelectMany(b => b.Values)));
+
+                string path = Path.Combine(dir, "later.SDL");
+                File.WriteAllBytes(path, SdlFiles.Legacy(500, Rows, 100));
+                Assert.True(fresh.Open_Log(path));
+                Assert.Equal(100.0, Chart(fresh.Open_Views[0]).ViewXY.BarSeries[0].Values.Sum(b => b.Value), 6);
+                Assert.Equal(Rows - 1, Chart(fresh.Open_Views[1]).ViewXY.FreeformPointLineSeries[2].Points.Length);
+            }
+        }
+
+        [Fact]
         public void Track_map_of_a_log_without_a_speed_channel_draws_the_track_with_zero_values()
         {
             model.Get_Channels_Table().Rows[1]["AVAILABLE"] = DataModel.Not_Available;
