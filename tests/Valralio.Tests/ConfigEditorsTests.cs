@@ -27,6 +27,22 @@ namespace Valralio.Tests
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         /// <summary>
+        /// What a driven step threw; it closes every dialog so the test ends and reports it.
+        /// </summary>
+        static Exception failure;
+
+        public ConfigEditorsTests()
+        {
+            failure = null;
+        }
+
+        static void Check_Steps()
+        {
+            if (failure != null)
+                throw new Exception("A driven step failed", failure);
+        }
+
+        /// <summary>
         /// Runs the steps one per tick while a modal editor is open; a step returns false to be
         /// tried again on the next tick (its form is not open yet). After 20 s every open dialog
         /// is closed, so that a test fails instead of waiting.
@@ -88,7 +104,19 @@ namespace Valralio.Tests
                 T form = Open<T>();
                 if (form == null || !form.Visible)
                     return false;
-                form.BeginInvoke((Action)(() => act(form)));
+                form.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        act(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                        foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                            open.Close();
+                    }
+                }));
                 return true;
             };
         }
@@ -129,6 +157,7 @@ namespace Valralio.Tests
                 On<GENERIC_List_FORM>(list => after = Cell(list, 1, "ENABLE")),
                 Key(Keys.Escape, -1));
             config.Show_Analog_Inputs();
+            Check_Steps();
 
             Assert.Equal("NO", before);
             Assert.Equal("YES", after);
@@ -156,6 +185,7 @@ namespace Valralio.Tests
                 On<GENERIC_List_FORM>(list => shown = Cell(list, 2, "DEFINITION")),
                 Key(Keys.Escape, -1));
             config.Show_Analog_Inputs();
+            Check_Steps();
 
             Assert.True(applied);
             Assert.Equal("OILP", shown);
@@ -173,6 +203,7 @@ namespace Valralio.Tests
             int rows = 0;
             Drive(Key(Keys.Space, 0), Key(Keys.Space, 2), Key(Keys.Escape, -1));
             config.Show_Intern_Channels();
+            Check_Steps();
             Drive(
                 On<GENERIC_List_FORM>(list =>
                 {
@@ -182,6 +213,7 @@ namespace Valralio.Tests
                 }),
                 Key(Keys.Escape, -1));
             config.Show_Log_Buffer();
+            Check_Steps();
 
             Assert.Equal(1, first.enabled);
             Assert.Equal(2, rows);
@@ -239,6 +271,7 @@ namespace Valralio.Tests
                 }),
                 Key(Keys.Escape, -1));
             config.Show_Aux_Outputs();
+            Check_Steps();
 
             Assert.True(refused);
             Assert.True(accepted);
@@ -276,6 +309,7 @@ namespace Valralio.Tests
                 }),
                 Key(Keys.Escape, -1));
             config.Show_Math_Channels();
+            Check_Steps();
 
             Assert.NotEqual("", errors);
             Assert.True(applied);
@@ -310,11 +344,42 @@ namespace Valralio.Tests
                 On<GENERIC_List_FORM>(list => source = Cell(list, 0, "Source")),
                 Key(Keys.Escape, -1));
             config.Show_Functions_Overview();
+            Check_Steps();
 
             Assert.Equal(((Data_Item)config.INT_Channels[2]).label, source);
             SDM_300_Config again = Read_Back<SDM_300_Config>(config);
             Assert.Equal(0, ((Data_Item)again.INT_Channels[0]).function);
             Assert.Equal(1, ((Data_Item)again.INT_Channels[2]).function);
+        }
+
+        /// <summary>
+        /// The datasets list edits copies; they are written back when it closes and saved. Each
+        /// cell names a log item by its previous index, which the saved image maps to its position.
+        /// </summary>
+        [Fact]
+        public void Review_dataset_edited_in_its_property_grid_is_written_back_and_saved()
+        {
+            SDM_300_Config config = new SDM_300_Config();
+            ((Data_Item)config.INT_Channels[0]).enabled = 1;
+            ((Data_Item)config.INT_Channels[2]).enabled = 1;
+            byte[] compiled = new byte[65536];
+            config.Convert_Settings_To_Array(ref compiled);
+            Data_Item second = (Data_Item)config.LogBuffer[1];
+            Drive(
+                Key(Keys.Return, 1),
+                On<Property_Edit_FORM>(form =>
+                {
+                    PropertyGrid grid = form.Controls.OfType<PropertyGrid>().First();
+                    System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)["Minimum"].SetValue(grid.SelectedObject, (UInt16)second.previous_idx);
+                    form.Close();
+                }),
+                Key(Keys.Escape, -1));
+            config.Show_Review_Datasets();
+            Check_Steps();
+
+            Assert.Equal(second.previous_idx, config.datasets[1, 3]);
+            SDM_300_Config again = Read_Back<SDM_300_Config>(config);
+            Assert.Equal(second.reference_idx, again.datasets[1, 3]);
         }
     }
 }
