@@ -93,7 +93,7 @@ namespace Valralio
 
         /// <summary>
         /// Keeps the project, shows it with its parts in the title and the status bar, and hands its
-        /// track's finish point to Data_Model, which cuts the laps there.
+        /// track's finish point to Data_Model, which cuts the laps there; the open views get them.
         /// </summary>
         private void Set_Open_Project(Project project)
         {
@@ -109,6 +109,7 @@ namespace Valralio
             {
                 Data_Model.Set_Finish_Line(0, 0);
             }
+            Data_Changed();
         }
     }
 }
