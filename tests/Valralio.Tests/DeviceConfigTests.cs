@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Valralio.DataTypes;
 using Valralio.SDM;
 using Xunit;
@@ -22,21 +23,32 @@ namespace Valralio.Tests
 
         [Theory]
         [MemberData(nameof(Device_Classes))]
-        public void New_configuration_image_reads_back_to_the_same_image(Type device)
+        public void New_configuration_saved_to_lcf_opens_as_its_class_with_the_same_image(Type device)
         {
             Valralio_Config first = (Valralio_Config)Activator.CreateInstance(device);
-            byte[] image = new byte[65536];
-            first.Convert_Settings_To_Array(ref image);
+            byte[] image = Image_Of(first);
+            string path = Path.Combine(Path.GetTempPath(), "valralio-" + Guid.NewGuid().ToString("N") + ".lcf");
+            string name;
+            ProtocolsTests.With_File_Dialog(path, "Save", () => first.Save_Configuration_To_File(out name));
+
+            byte[] raw = new byte[65536];
+            int type = 0;
+            // A message (unknown unit type) is answered, so the test fails instead of waiting.
+            ProtocolsTests.With_Dialog(f => f.GetType().Name == "MessageBoxForm", f => ProtocolsTests.Click(f, "OK"),
+                () => ProtocolsTests.With_Dialog<Select_Config_Open_Location>(f => ProtocolsTests.Click(f, "Documents"),
+                    () => ProtocolsTests.With_File_Dialog(path, "Open", () => type = Valralio_Config.Load_Configuration_From_File(ref raw, out name))));
+            File.Delete(path);
+
+            // As the main window's Device > Open: the class the file's unit type names, fed the image.
+            Valralio_Config second = MainForm.Create_Configuration(type);
+            Assert.IsType(device, second);
+            Array.Copy(raw, second.fram_buffer_config_read, raw.Length);
+            second.Convert_Array_To_Settings();
+            byte[] again = Image_Of(second);
 
             // The .lcf file holds the image up to ADDR_SETTINGS_RANGE_END.
             int end = first.ADDR_SETTINGS_RANGE_END;
             Assert.True(end > 0, device.Name + " saves no part of its image");
-            Valralio_Config second = (Valralio_Config)Activator.CreateInstance(device);
-            Array.Copy(image, second.fram_buffer_config_read, end);
-            second.Convert_Array_To_Settings();
-            byte[] again = new byte[65536];
-            second.Convert_Settings_To_Array(ref again);
-
             for (int i = 0; i < end; i++)
             {
                 Assert.True(image[i] == again[i], device.Name + " differs at 0x" + i.ToString("X4") + ": " + image[i] + " then " + again[i]);

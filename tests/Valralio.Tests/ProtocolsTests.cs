@@ -17,7 +17,7 @@ namespace Valralio.Tests
     [Collection("Download")]
     public class ProtocolsTests
     {
-        static IEnumerable<Control> All_Controls(Control parent)
+        internal static IEnumerable<Control> All_Controls(Control parent)
         {
             foreach (Control c in parent.Controls)
             {
@@ -32,7 +32,7 @@ namespace Valralio.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
         }
 
-        static void Click(Form form, string name)
+        internal static void Click(Form form, string name)
         {
             All_Controls(form).OfType<Button>().First(b => b.Name == name || b.Text == name).PerformClick();
         }
@@ -41,7 +41,7 @@ namespace Valralio.Tests
         /// Runs act while handle answers the next visible form that match picks; a stray dialog
         /// is cancelled after 10 s so that the test fails instead of waiting.
         /// </summary>
-        static void With_Dialog(Func<Form, bool> match, Action<Form> handle, Action act)
+        internal static void With_Dialog(Func<Form, bool> match, Action<Form> handle, Action act)
         {
             Timer timer = new Timer { Interval = 50 };
             int ticks = 0;
@@ -66,7 +66,7 @@ namespace Valralio.Tests
             timer.Stop();
         }
 
-        static void With_Dialog<T>(Action<T> handle, Action act) where T : Form
+        internal static void With_Dialog<T>(Action<T> handle, Action act) where T : Form
         {
             With_Dialog(f => f is T, f => handle((T)f), act);
         }
@@ -74,7 +74,7 @@ namespace Valralio.Tests
         /// <summary>
         /// Types path into the next file dialog and presses its Save or Open button.
         /// </summary>
-        static void With_File_Dialog(string path, string button, Action act)
+        internal static void With_File_Dialog(string path, string button, Action act)
         {
             With_Dialog(f => f.GetType().Namespace == "System.Windows.Forms", f =>
             {
