@@ -93,6 +93,7 @@ namespace Valralio
 
             Cursor_Track.ValueChanged += (s, e) => Publish_Cursor();
             Log_Opened += (s, e) => Data_Changed();
+            Data_Model.Functions_Changed += (s, e) => Data_Changed();
             PubSub.Subscribe<LapSelectionChangedMessage>(On_Lap_Selection);
             PubSub.Subscribe<EventPositionMessage>(On_Event_Position);
 
@@ -102,7 +103,8 @@ namespace Valralio
 
         /// <summary>
         /// Opens a view of the given type in a new dock panel (at bounds, or the first free
-        /// slot), hands it its settings when there are any, then sets its Data.
+        /// slot), hands it its settings when there are any, then sets its Data and publishes the
+        /// cursor, so that it shows the values there.
         /// </summary>
         public UC_BaseData Open_View(Type type, string settings, Rectangle? bounds)
         {
@@ -129,6 +131,7 @@ namespace Valralio
                 view.Apply_Settings(settings);
             }
             view.Data = Data_Model;
+            Publish_Cursor();
             return view;
         }
 
@@ -200,8 +203,8 @@ namespace Valralio
         }
 
         /// <summary>
-        /// A log was opened: the cursor starts over on the new session and every view is fed the
-        /// data model again.
+        /// A log or project was opened, or a channel's function changed: the cursor starts over on
+        /// the current session and every view is fed the data model again.
         /// </summary>
         private void Data_Changed()
         {

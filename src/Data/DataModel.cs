@@ -65,6 +65,12 @@ namespace Valralio.Data
         private double finish_latitude = 0;
         private double finish_longitude = 0;
 
+        /// <summary>
+        /// Raised after a channel's function is changed through the channels table, once the
+        /// distance and the laps are worked out again.
+        /// </summary>
+        public event EventHandler Functions_Changed;
+
         #region Sessions
 
         /// <summary>
@@ -850,7 +856,8 @@ namespace Valralio.Data
 
         /// <summary>
         /// One row per channel of the current session with the function assigned to it
-        /// (AVAILABLE, or NOT AVAILABLE). Changing AVAILABLE in the table assigns that function.
+        /// (AVAILABLE, or NOT AVAILABLE). Changing AVAILABLE in the table assigns that function
+        /// and raises Functions_Changed.
         /// </summary>
         public DataTable Get_Channels_Table()
         {
@@ -885,6 +892,7 @@ namespace Valralio.Data
                         s.functions[col] = Get_Function_From_String(Convert.ToString(e.ProposedValue));
                         s.distance = Calculate_Distance(s);
                         Cut_Runs();
+                        Functions_Changed?.Invoke(this, EventArgs.Empty);
                     }
                 }
             };

@@ -81,7 +81,7 @@ namespace Valralio.Tests
         /// <summary>
         /// Runs answer on the next modal dialog the view opens, once it is shown.
         /// </summary>
-        static void Answer_Next_Dialog(Func<Form, bool> match, Action<Form> answer)
+        internal static void Answer_Next_Dialog(Func<Form, bool> match, Action<Form> answer)
         {
             Timer timer = new Timer { Interval = 50 };
             Form seen = null;
@@ -106,7 +106,7 @@ namespace Valralio.Tests
         /// <summary>
         /// Picks the named channel in the channel list the view opens next.
         /// </summary>
-        static void Pick_Channel(string name)
+        internal static void Pick_Channel(string name)
         {
             Answer_Next_Dialog(f => f is Valralio.DataTypes.Data_Input_Window_dropbox, f =>
             {
@@ -247,7 +247,7 @@ namespace Valralio.Tests
         public void Cycle_graph_plots_the_four_cycle_channels_around_the_cursor()
         {
             UC_CycleGraph cycle = Open<UC_CycleGraph>();
-            Assert.All(Chart(cycle).ViewXY.PointLineSeries, s => Assert.Equal(0, s.PointCount));
+            Assert.All(Chart(cycle).ViewXY.PointLineSeries, s => Assert.Equal(720, s.PointCount));
 
             form.Cursor_Track.Value = 200;
             var series = Chart(cycle).ViewXY.PointLineSeries;

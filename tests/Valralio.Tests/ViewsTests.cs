@@ -147,6 +147,36 @@ namespace Valralio.Tests
             Assert.Equal("Ground Speed (km/h)", Grid(setup).Rows[1].Cells[channel].Value);
         }
 
+        [Fact]
+        public void A_function_reassigned_in_channels_setup_reaches_the_open_runs_list()
+        {
+            Open_Two_Logs();
+            UC_BaseData laps = form.Open_View(typeof(UC_Runs_Laps), null, null);
+            UC_BaseData setup = form.Open_View(typeof(UC_ChannelsSetup), null, null);
+            int lat = ((DataTable)Grid(setup).DataSource).Rows.Cast<DataRow>().ToList().FindIndex(r => (string)r["AVAILABLE"] == "gps_lat");
+
+            ChartViewsTests.Pick_Channel(DataModel.Not_Available);
+            Click(Grid(setup), lat, "AVAILABLE");
+            Assert.Equal(4, form.Data_Model.Get_Runs().Count);     // the current log is one run
+            Assert.Equal(4, Grid(laps).Rows.Count);
+
+            ChartViewsTests.Pick_Channel("gps_lat");
+            Click(Grid(setup), lat, "AVAILABLE");
+            Assert.Equal(6, Grid(laps).Rows.Count);
+        }
+
+        [Fact]
+        public void A_view_opened_from_the_menu_shows_the_values_at_the_cursor()
+        {
+            Open_Two_Logs();
+            form.Cursor_Track.Value = 42;
+            ToolStripMenuItem views = form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Views");
+
+            Menu_Item(views, "Channels at cursor").PerformClick();
+
+            Assert.Equal((double)SdlFiles.Rpm(42), Value_Of(Grid(form.Open_Views.Single()), "RPM", "NUMERIC VALUE"));
+        }
+
         /// <summary>A view that records what the host does with it.</summary>
         public class Recording_View : UC_BaseData
         {
@@ -211,7 +241,7 @@ namespace Valralio.Tests
             {
                 Assert.Equal(new[] { "theme 1", "distance False", "data", "theme 0", "distance True" }, view.Calls.Where(c => !c.StartsWith("cursor")));
             }
-            Assert.Equal(new[] { "theme 0", "distance True", "data" }, third.Calls);
+            Assert.Equal(new[] { "theme 0", "distance True", "data", "cursor 0" }, third.Calls);
 
             Press(form, Keys.Control | Keys.Right);
             Assert.Equal(1, form.Cursor_Track.Value);
