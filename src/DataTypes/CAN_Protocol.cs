@@ -18,15 +18,15 @@ namespace Valralio.DataTypes
         public List<object> refLogBuffer = new List<object>();
 
         /// <summary>
-        /// A copy with its own hardware and lists, so adding or removing items on it leaves this bus
-        /// as it was.
+        /// A copy with its own hardware, lists and entries, so adding, removing or editing items on
+        /// it leaves this bus as it was.
         /// </summary>
         public CAN_Protocol Copy()
         {
             CAN_Protocol copy = (CAN_Protocol)this.MemberwiseClone();
             copy.hardware = (CAN_Hardware)hardware.MemberwiseCopy();
-            copy.rx_list = new List<CAN_Data_Item>(rx_list);
-            copy.tx_list = new List<CAN_TX_Message>(tx_list);
+            copy.rx_list = rx_list.ConvertAll(item => (CAN_Data_Item)item.MemberwiseCopy());
+            copy.tx_list = tx_list.ConvertAll(message => message.Copy());
             return copy;
         }
 

@@ -119,6 +119,23 @@ namespace Valralio.DataTypes
         }
 
         /// <summary>
+        /// A copy with its own slot arrays, so editing it leaves this message as it was.
+        /// </summary>
+        public CAN_TX_Message Copy()
+        {
+            CAN_TX_Message copy = (CAN_TX_Message)MemberwiseClone();
+            copy.is_fixed = (byte[])is_fixed.Clone();
+            copy.fixed_value = (byte[])fixed_value.Clone();
+            copy.parameter = (UInt16[])parameter.Clone();
+            copy.mask = (UInt16[])mask.Clone();
+            copy.shift = (int[])shift.Clone();
+            copy.offset = (byte[])offset.Clone();
+            copy.is_little_endian = (byte[])is_little_endian.Clone();
+            copy.is_32bit = (byte[])is_32bit.Clone();
+            return copy;
+        }
+
+        /// <summary>
         /// raw must hold at least 44 bytes. Byte 10 is not read.
         /// </summary>
         public void Build_Item_From_Raw_Data(byte[] raw)

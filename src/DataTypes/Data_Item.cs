@@ -69,6 +69,11 @@ namespace Valralio.DataTypes
 
         public string ENABLE { get { return (enabled == 1) ? "YES" : "NO"; } }
 
+        public object MemberwiseCopy()
+        {
+            return MemberwiseClone();
+        }
+
         public virtual void Set_Ref_Logbuffer(ref List<object> logbuffer)
         {
             refLogBuffer = logbuffer;

@@ -215,8 +215,11 @@ namespace Valralio.DataTypes
                 this.MessageItem_BindingSource_For_timing.Add(this.message_item);
                 this.can_msg_grid.DataSource = MessageItem_BindingSource_For_timing;
                 this.can_msg_grid.AutoGenerateColumns = true;  //This is needed if you want the columns customized
-                // Cell indexes follow the generated column order; cell 0 is left as generated,
-                // cells 1 to 8 are made editable.
+                // Cell indexes follow the generated column order; cells 1 to 8 are made editable,
+                // cell 0 stays read-only. Mono keeps every cell of a read-only row locked, so the
+                // row is unlocked and cell 0 locked again.
+                this.can_msg_grid.Rows[0].ReadOnly = false;
+                this.can_msg_grid.Rows[0].Cells[0].ReadOnly = true;
                 this.can_msg_grid.Rows[0].Cells[1].ReadOnly = false;
                 this.can_msg_grid.Rows[0].Cells[2].ReadOnly = false;
                 this.can_msg_grid.Rows[0].Cells[3].ReadOnly = false;

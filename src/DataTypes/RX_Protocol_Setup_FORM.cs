@@ -34,7 +34,7 @@ namespace Valralio.DataTypes
             myrs232protocol.rx_mode = protocol.rx_mode;
             myrs232protocol.protocol_templates = protocol.protocol_templates;
             myrs232protocol.refLogBuffer = protocol.refLogBuffer;
-            myrs232protocol.rx_list = new List<RS232_Data_Item>(protocol.rx_list);
+            myrs232protocol.rx_list = protocol.rx_list.ConvertAll(item => (RS232_Data_Item)item.MemberwiseCopy());
             rows.AddRange(myrs232protocol.rx_list);
             editable = myrs232protocol.hardware.RS232_Editable == 1;
             Build("RS232 " + protocol.hardware.RS232_Port + " RX  " + protocol.hardware.name);

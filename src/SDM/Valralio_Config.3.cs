@@ -180,8 +180,8 @@ namespace Valralio.SDM
 
         /// <summary>
         /// Re-points each of the eight parameter slots of every TX message on every CAN bus. Only
-        /// values below DEVICE_logbuffer_size are treated as log positions; all other values are
-        /// left as they are.
+        /// values below DEVICE_logbuffer_size in slots that are not fixed are treated as log
+        /// positions; all other slots are left as they are.
         /// </summary>
         private void Rematch_CAN_TX_Buffer()
         {
@@ -197,7 +197,7 @@ namespace Valralio.SDM
                     for (int k = 0; k < 8; k++)
                     {
                         ushort src_chn = 7777;
-                        if (tx_msg.parameter[k] < this.DEVICE_logbuffer_size)
+                        if (tx_msg.is_fixed[k] == 0 && tx_msg.parameter[k] < this.DEVICE_logbuffer_size)
                         {
                             for (int c = 0; c < this.LogBuffer.Count; c++)
                             {

@@ -348,6 +348,83 @@ namespace Valralio.Tests
             }
         }
 
+        static DataGridView Slots(CAN_TX_Message_Setup_FORM dialog)
+        {
+            return All_Controls(dialog).OfType<DataGridView>().First();
+        }
+
+        /// <summary>
+        /// A new configuration logs nothing, so the compile that follows the list finds no log
+        /// item at a fixed slot's parameter.
+        /// </summary>
+        [Fact]
+        public void Fixed_byte_typed_into_a_TX_message_survives_a_compile_with_an_empty_log_buffer()
+        {
+            SDM_700_Config config = new SDM_700_Config();
+            With_Dialog<CAN_TX_Protocol_Setup_FORM>(form =>
+            {
+                With_Dialog<CAN_TX_Message_Setup_FORM>(d =>
+                {
+                    Slots(d).Rows[2].Cells[1].Value = "77";
+                    Answer_Message(d, "4D0");
+                }, () => Click(form, "ADD_BUT"));
+                Click(form, "CONTINUE_BUT");
+            }, () => config.Show_CAN1TX());
+
+            Assert.Empty(config.LogBuffer);
+            Assert.Equal(0x4D, ((CAN_Protocol)Image_Round_Trip(config).CAN_Buses[0]).tx_list.Single().fixed_value[2]);
+        }
+
+        [Fact]
+        public void Discard_on_the_TX_list_leaves_an_edited_message_as_it_was()
+        {
+            SDM_700_Config config = new SDM_700_Config();
+            CAN_TX_Message message = new CAN_TX_Message(ref config.LogBuffer);
+            message.fixed_value[2] = 0x42;
+            ((CAN_Protocol)config.CAN_Buses[0]).tx_list.Add(message);
+            With_Dialog<CAN_TX_Protocol_Setup_FORM>(form =>
+            {
+                Select_Row(form, 0);
+                With_Dialog<CAN_TX_Message_Setup_FORM>(d =>
+                {
+                    Slots(d).Rows[2].Cells[1].Value = "7";
+                    Click(d, "OK");
+                }, () => Click(form, "EDIT_BUTTON"));
+                With_Dialog(f => f.GetType().Name == "MessageBoxForm", f => Click(f, "Yes"), () => Click(form, "DISCARD_BUTTON"));
+            }, () => config.Show_CAN1TX());
+
+            Assert.Equal("0x42", ((CAN_Protocol)config.CAN_Buses[0]).tx_list.Single().DATA3);
+        }
+
+        [Fact]
+        public void Cancel_on_the_RX_lists_leaves_edited_items_as_they_were()
+        {
+            SDM_700_Config config = new SDM_700_Config();
+            CAN_Data_Item can = new CAN_Data_Item();
+            can.label = "OIL";
+            ((CAN_Protocol)config.CAN_Buses[0]).rx_list.Add(can);
+            RS232_Data_Item serial = new RS232_Data_Item();
+            serial.label = "OIL";
+            ((RS232_Protocol)config.RS232_Buses[0]).rx_list.Add(serial);
+            foreach (Action show in new Action[] { config.Show_CAN1RX, config.Show_RS232_1_RX })
+            {
+                With_Dialog<RX_Protocol_Setup_FORM>(form =>
+                {
+                    DataGridView grid = Field<DataGridView>(form, "grid");
+                    grid.CurrentCell = grid.Rows[0].Cells[0];
+                    With_Dialog<RX_Item_Setup_FORM>(d =>
+                    {
+                        Field<MaskedTextBox>(d, "description_maskedTextBox").Text = "FUEL";
+                        Click(d, "OK");
+                    }, () => Click(form, "Edit"));
+                    Click(form, "Cancel");
+                }, show);
+            }
+
+            Assert.Equal("OIL", ((CAN_Protocol)config.CAN_Buses[0]).rx_list.Single().label);
+            Assert.Equal("OIL", ((RS232_Protocol)config.RS232_Buses[0]).rx_list.Single().label);
+        }
+
         static RX_Item_Setup_FORM Shown(CAN_Data_Item item)
         {
             RX_Item_Setup_FORM form = new RX_Item_Setup_FORM(ref item);
@@ -461,6 +538,21 @@ namespace Valralio.Tests
             Assert.Equal(0, grid.Rows[0].Cells[4].Value);
             Assert.False(leave(0, "7E8"));
             Assert.Equal(0x7E8u, row.emp);
+            form.Close();
+        }
+
+        [Fact]
+        public void Message_grid_data_cell_is_typed_and_checked_and_the_id_cell_stays_read_only()
+        {
+            RX_Item_Setup_FORM form = Shown(new CAN_Data_Item());
+            DataGridView grid = form.can_msg_grid;
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            Assert.False(grid.BeginEdit(true));
+            grid.CurrentCell = grid.Rows[0].Cells[4];
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = "1FF";
+            Assert.False(grid.EndEdit());
+            Assert.Equal(0, grid.Rows[0].Cells[4].Value);
             form.Close();
         }
 
