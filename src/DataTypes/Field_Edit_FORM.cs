@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -82,10 +83,12 @@ namespace Valralio.DataTypes
         }
 
         /// <summary>
-        /// Writes every row back; false, with a message, at the first value that does not convert.
+        /// Converts every row, then writes them all back; false, with a message and nothing
+        /// written, at the first value that does not convert.
         /// </summary>
         public bool Apply()
         {
+            List<Action> writes = new List<Action>();
             foreach (DataGridViewRow row in grid.Rows)
             {
                 string name = (string)row.Cells[0].Value;
@@ -109,10 +112,11 @@ namespace Valralio.DataTypes
                     return false;
                 }
                 if (index >= 0)
-                    ((Array)field.GetValue(target)).SetValue(value, index);
+                    writes.Add(() => ((Array)field.GetValue(target)).SetValue(value, index));
                 else
-                    field.SetValue(target, value);
+                    writes.Add(() => field.SetValue(target, value));
             }
+            writes.ForEach(write => write());
             return true;
         }
     }

@@ -188,7 +188,10 @@ namespace Valralio.DataTypes
     [List_Column("Duration", "DURATION")]
     public partial class CUSTOM_Flag
     {
-        public string FLAG_NUMBER { get { return bits.ToString(); } }
+        /// <summary>
+        /// The flag's number, from its bit mask: 1 for bit 0.
+        /// </summary>
+        public string FLAG_NUMBER { get { return Convert.ToString(bit_mask, 2).Length.ToString(); } }
 
         public string STARTED_AT { get { return Condition_Source(0); } }
         public string STARTED_G { get { return Condition_Value(0); } }

@@ -78,10 +78,12 @@ namespace Valralio.DataTypes
         }
 
         /// <summary>
-        /// Stores the label, and the parsed equation when it was changed and has no errors.
+        /// Stores the label, even when the equation is refused, and the parsed equation when it
+        /// was changed and has no errors.
         /// </summary>
         public bool Apply()
         {
+            channel.label = label_box.Text.Trim();
             if (!equation_box.Text.Equals(first_equation))
             {
                 string errors = Check();
@@ -93,7 +95,6 @@ namespace Valralio.DataTypes
                 Array.Copy(MATH_Equation_Parser.op, channel.op, 6);
                 Array.Copy(MATH_Equation_Parser.operands, channel.opsrc, 12);
             }
-            channel.label = label_box.Text.Trim();
             return true;
         }
     }

@@ -146,6 +146,17 @@ namespace Valralio.Tests
             return target.GetType().GetField(name, Any).GetValue(target);
         }
 
+        /// <summary>
+        /// A step that answers the open message box.
+        /// </summary>
+        static bool Close_Message()
+        {
+            Form message = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+            if (message == null) return false;
+            message.Close();
+            return true;
+        }
+
         [Fact]
         public void Space_in_a_list_toggles_the_enable_flag_and_Save_keeps_it()
         {
@@ -190,6 +201,49 @@ namespace Valralio.Tests
             Assert.True(applied);
             Assert.Equal("OILP", shown);
             Assert.Equal("OILP", ((ANALOG_Input)Read_Back<SDM_700_Config>(config).AN_Inputs[2]).label);
+        }
+
+        [Fact]
+        public void Field_editor_Cancel_after_a_refused_value_leaves_the_item_as_it_was()
+        {
+            SDM_700_Config config = new SDM_700_Config();
+            ANALOG_Input input = (ANALOG_Input)config.AN_Inputs[2];
+            string label = input.label;
+            bool refused = false;
+            Drive(
+                Key(Keys.Return, 2),
+                On<Field_Edit_FORM>(form =>
+                {
+                    DataGridView grid = form.Controls.OfType<DataGridView>().First();
+                    foreach (DataGridViewRow row in grid.Rows)
+                    {
+                        if ((string)row.Cells[0].Value == "label") row.Cells[1].Value = "OILP";
+                        if ((string)row.Cells[0].Value == "enabled") row.Cells[1].Value = "x";
+                    }
+                    form.BeginInvoke((Action)(() => refused = !form.Apply()));
+                }),
+                Close_Message,
+                On<Field_Edit_FORM>(form => ProtocolsTests.Click(form, "Cancel")),
+                Key(Keys.Escape, -1));
+            config.Show_Analog_Inputs();
+            Check_Steps();
+
+            Assert.True(refused);
+            Assert.Equal(label, input.label);
+        }
+
+        [Fact]
+        public void Custom_flags_list_shows_each_flags_own_number()
+        {
+            SDM_700_Config config = new SDM_700_Config();
+            string[] numbers = null;
+            Drive(
+                On<GENERIC_List_FORM>(list => numbers = Enumerable.Range(0, list.generic_grid.Rows.Count).Select(r => Cell(list, r, "Flag #")).ToArray()),
+                Key(Keys.Escape, -1));
+            config.Show_Custom_Flags();
+            Check_Steps();
+
+            Assert.Equal(Enumerable.Range(1, 16).Select(n => n.ToString()), numbers);
         }
 
         [Fact]
@@ -318,6 +372,29 @@ namespace Valralio.Tests
             string bracket_errors;
             MATH_Equation_Parser.Evaluate_Equation("((1)", out bracket_errors);
             Assert.StartsWith(bv.eia(9613), bracket_errors);
+        }
+
+        [Fact]
+        public void Math_channel_saves_its_label_when_its_equation_is_refused()
+        {
+            SDM_300_Config config = new SDM_300_Config();
+            bool refused = false;
+            Drive(
+                Key(Keys.Return, 0),
+                On<MATH_Equation_FORM>(form =>
+                {
+                    form.Equation_Text = "1 " + bv.eia(14030) + " 2";
+                    form.Label_Text = "SPEEDX";
+                    form.BeginInvoke((Action)(() => refused = !form.Apply()));
+                }),
+                Close_Message,
+                On<MATH_Equation_FORM>(form => form.Close()),
+                Key(Keys.Escape, -1));
+            config.Show_Math_Channels();
+            Check_Steps();
+
+            Assert.True(refused);
+            Assert.Equal("SPEEDX", ((MATH_Channel)Read_Back<SDM_300_Config>(config).MATH_Channels[0]).label);
         }
 
         /// <summary>
