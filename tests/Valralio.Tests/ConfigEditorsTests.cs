@@ -175,6 +175,13 @@ namespace Valralio.Tests
             Assert.Equal(1, ((ANALOG_Input)Read_Back<SDM_700_Config>(config).AN_Inputs[1]).enabled);
         }
 
+        /// <summary>Types the value into the field editor's row of the named field.</summary>
+        static void Set_Field(Field_Edit_FORM form, string name, string value)
+        {
+            DataGridView grid = form.Controls.OfType<DataGridView>().First();
+            grid.Rows.Cast<DataGridViewRow>().First(row => (string)row.Cells[0].Value == name).Cells[1].Value = value;
+        }
+
         [Fact]
         public void Enter_opens_the_item_editor_and_the_edit_shows_in_the_list_and_is_saved()
         {
@@ -185,11 +192,7 @@ namespace Valralio.Tests
                 Key(Keys.Return, 2),
                 On<Field_Edit_FORM>(form =>
                 {
-                    DataGridView grid = form.Controls.OfType<DataGridView>().First();
-                    foreach (DataGridViewRow row in grid.Rows)
-                    {
-                        if ((string)row.Cells[0].Value == "label") row.Cells[1].Value = "OILP";
-                    }
+                    Set_Field(form, "label", "OILP");
                     applied = form.Apply();
                     form.Close();
                 }),
@@ -214,12 +217,8 @@ namespace Valralio.Tests
                 Key(Keys.Return, 2),
                 On<Field_Edit_FORM>(form =>
                 {
-                    DataGridView grid = form.Controls.OfType<DataGridView>().First();
-                    foreach (DataGridViewRow row in grid.Rows)
-                    {
-                        if ((string)row.Cells[0].Value == "label") row.Cells[1].Value = "OILP";
-                        if ((string)row.Cells[0].Value == "enabled") row.Cells[1].Value = "x";
-                    }
+                    Set_Field(form, "label", "OILP");
+                    Set_Field(form, "enabled", "x");
                     form.BeginInvoke((Action)(() => refused = !form.Apply()));
                 }),
                 Close_Message,
