@@ -99,6 +99,9 @@ namespace Valralio
 
             KeyPreview = true;
             KeyDown += Views_KeyDown;
+            // Mono's X11 driver leaves no control with the keyboard focus once a modal dialog
+            // closes: the window gives it back to its active control when it is enabled again.
+            EnabledChanged += (s, e) => { if (Enabled) BeginInvoke((Action)(() => ActiveControl?.Focus())); };
         }
 
         /// <summary>
@@ -203,18 +206,18 @@ namespace Valralio
         }
 
         /// <summary>
-        /// A log or project was opened, or a channel's function changed: the cursor starts over on
-        /// the current session and every view is fed the data model again.
+        /// A log or project was opened, or a channel's function changed: every view is fed the data
+        /// model again, then the cursor starts over on the current session.
         /// </summary>
         private void Data_Changed()
         {
             cursor_lap1 = -1;
             cursor_lap2 = -1;
-            Set_Cursor_Range(Data_Model.Get_Data_Rows_Count());
             foreach (UC_BaseData view in Open_Views)
             {
                 view.Data = Data_Model;
             }
+            Set_Cursor_Range(Data_Model.Get_Data_Rows_Count());
         }
 
         /// <summary>
@@ -329,6 +332,20 @@ namespace Valralio
             {
                 Cursor_Track.Value = idx;
             }
+        }
+
+        /// <summary>
+        /// Ctrl+Left and Ctrl+Right go to Views_KeyDown before Mono's ContainerControl takes them
+        /// as a focus move (.NET leaves arrows with Ctrl to the control).
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            KeyEventArgs e = new KeyEventArgs(keyData);
+            if (keyData == (Keys.Control | Keys.Left) || keyData == (Keys.Control | Keys.Right))
+            {
+                Views_KeyDown(this, e);
+            }
+            return e.Handled || base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>

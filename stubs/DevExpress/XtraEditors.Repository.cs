@@ -54,7 +54,12 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CloseUpEventArgs : EventArgs
     {
-        public PopupCloseMode CloseMode { get; } = PopupCloseMode.Normal;
+        public CloseUpEventArgs(PopupCloseMode closeMode)
+        {
+            CloseMode = closeMode;
+        }
+
+        public PopupCloseMode CloseMode { get; }
     }
 
     public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);

@@ -13,7 +13,7 @@ namespace DevExpress.XtraEditors
 {
     public enum MessageBeepSound { Warning, Critical, Exclamation }
 
-    public enum PopupCloseMode { Normal }
+    public enum PopupCloseMode { Normal, Immediate }
 
     public enum FormBorderEffect { Default }
 
@@ -233,13 +233,31 @@ namespace DevExpress.XtraEditors
             set { base.SelectedItem = value; }
         }
 
+        PopupCloseMode closeMode;
+
         public void ShowPopup()
         {
             DroppedDown = true;
         }
 
+        /// <summary>An item clicked in the list: the popup's close is a pick.</summary>
+        protected override void OnSelectionChangeCommitted(EventArgs e)
+        {
+            closeMode = PopupCloseMode.Normal;
+            base.OnSelectionChangeCommitted(e);
+        }
+
+        /// <summary>Return takes the highlighted item: the popup's close is a pick.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return)
+                closeMode = PopupCloseMode.Normal;
+            base.OnKeyDown(e);
+        }
+
         protected override void OnDropDown(EventArgs e)
         {
+            closeMode = PopupCloseMode.Immediate;
             base.OnDropDown(e);
             Properties.Raise_Popup(e);
         }
@@ -247,7 +265,8 @@ namespace DevExpress.XtraEditors
         protected override void OnDropDownClosed(EventArgs e)
         {
             base.OnDropDownClosed(e);
-            Properties.Raise_CloseUp(new CloseUpEventArgs());
+            // Normal only for a pick; any other close (Escape, focus lost) is Immediate.
+            Properties.Raise_CloseUp(new CloseUpEventArgs(closeMode));
         }
     }
 

@@ -98,7 +98,7 @@ namespace Valralio.Tests
             timer.Start();
         }
 
-        static IEnumerable<Control> All_Controls(Control c)
+        internal static IEnumerable<Control> All_Controls(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All_Controls(k)));
         }

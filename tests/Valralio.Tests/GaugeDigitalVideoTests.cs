@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AxWMPLib;
 using DevExpress.XtraGauges.Win;
@@ -10,6 +11,7 @@ using DevExpress.XtraGauges.Win.Gauges.Circular;
 using Valralio.Data;
 using Valralio.Data.Messages;
 using Valralio.DataForms;
+using Valralio.DataTypes;
 using Xunit;
 
 namespace Valralio.Tests
@@ -54,7 +56,7 @@ namespace Valralio.Tests
             form.PubSub.Publish(form, new LapSelectionChangedMessage(true));
         }
 
-        static CircularGauge Dial(Control view)
+        internal static CircularGauge Dial(Control view)
         {
             GaugeControl shown = view.Controls[0].Controls.OfType<GaugeControl>().First();
             return (CircularGauge)shown.Gauges[0];
@@ -95,6 +97,26 @@ namespace Valralio.Tests
             UC_BaseData gauge = form.Open_View(typeof(UC_Gauge), sets, null);
             Assert.Equal("RPM:rpm", Dial(gauge).Labels[0].Text);
             Assert.Equal(sets, gauge.Get_Settings());
+        }
+
+        /// <summary>
+        /// A drop-down that closes without a pick, as a window manager's activation closes it,
+        /// leaves the pick list open for the channel picked then.
+        /// </summary>
+        [Fact]
+        public void Gauge_pick_list_stays_open_when_its_drop_down_closes_without_a_pick()
+        {
+            UC_BaseData gauge = form.Open_View(typeof(UC_Gauge), null, null);
+            ChartViewsTests.Answer_Next_Dialog(f => f is Data_Input_Window_dropbox, f =>
+            {
+                ChartViewsTests.All_Controls(f).OfType<ComboBox>().Single().DroppedDown = false;
+                ChartViewsTests.Pick_Channel("TPS (%)");
+            });
+
+            GaugeControl shown = gauge.Controls[0].Controls.OfType<GaugeControl>().First();
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shown, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+
+            Assert.Equal("TPS:%", Dial(gauge).Labels[0].Text);
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
+using DevExpress.XtraGauges.Win;
 using Valralio.Data;
 using Valralio.Data.Messages;
 using Valralio.DataForms;
@@ -148,17 +149,20 @@ namespace Valralio.Tests
         }
 
         [Fact]
-        public void A_function_reassigned_in_channels_setup_reaches_the_open_runs_list()
+        public void A_function_reassigned_in_channels_setup_reaches_the_open_views_at_the_first_sample()
         {
             Open_Two_Logs();
             UC_BaseData laps = form.Open_View(typeof(UC_Runs_Laps), null, null);
+            UC_BaseData gauge = form.Open_View(typeof(UC_Gauge), "chan:0,func:rpm,name:RPM,", null);
             UC_BaseData setup = form.Open_View(typeof(UC_ChannelsSetup), null, null);
             int lat = ((DataTable)Grid(setup).DataSource).Rows.Cast<DataRow>().ToList().FindIndex(r => (string)r["AVAILABLE"] == "gps_lat");
+            form.Cursor_Track.Value = 42;
 
             ChartViewsTests.Pick_Channel(DataModel.Not_Available);
             Click(Grid(setup), lat, "AVAILABLE");
             Assert.Equal(4, form.Data_Model.Get_Runs().Count);     // the current log is one run
             Assert.Equal(4, Grid(laps).Rows.Count);
+            Assert.Equal(SdlFiles.Rpm(0).ToString(), GaugeDigitalVideoTests.Dial(gauge).Labels[1].Text);
 
             ChartViewsTests.Pick_Channel("gps_lat");
             Click(Grid(setup), lat, "AVAILABLE");
@@ -249,6 +253,31 @@ namespace Valralio.Tests
 
             second.Wants_Keys = true;
             Press(form, Keys.Control | Keys.Right);
+            Assert.Equal(1, form.Cursor_Track.Value);
+        }
+
+        /// <summary>
+        /// Mono leaves the window without a focused control once the Gauge's pick list closes, and
+        /// a key reaches the focused control's ProcessCmdKey before the dialog keys that move the
+        /// focus on an arrow.
+        /// </summary>
+        [Fact]
+        public void Ctrl_Right_steps_the_cursor_after_a_gauge_channel_pick()
+        {
+            Open_Two_Logs();
+            MainForm.User_Data_Folder = dir;
+            File.WriteAllBytes(Path.Combine(dir, "Projects.db"), new byte[0]);
+            form.Show();
+            GaugeControl dial = form.Open_View(typeof(UC_Gauge), null, null).Controls[0].Controls.OfType<GaugeControl>().First();
+            dial.Focus();
+
+            ChartViewsTests.Pick_Channel("RPM (rpm)");
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dial, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+            Application.DoEvents();
+
+            Assert.True(dial.Focused);
+            object[] key = { new Message(), Keys.Control | Keys.Right };
+            Assert.True((bool)typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dial, key));
             Assert.Equal(1, form.Cursor_Track.Value);
         }
 
