@@ -56,10 +56,20 @@ namespace Valralio.Tests
             form.PubSub.Publish(form, new LapSelectionChangedMessage(true));
         }
 
+        internal static GaugeControl Shown(Control view)
+        {
+            return view.Controls[0].Controls.OfType<GaugeControl>().First();
+        }
+
         internal static CircularGauge Dial(Control view)
         {
-            GaugeControl shown = view.Controls[0].Controls.OfType<GaugeControl>().First();
-            return (CircularGauge)shown.Gauges[0];
+            return (CircularGauge)Shown(view).Gauges[0];
+        }
+
+        /// <summary>A click on the dial, as the control raises it: the gauge opens its channel list.</summary>
+        internal static void Click(GaugeControl shown)
+        {
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shown, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
         }
 
         /// <summary>Ground speed at sample k, in km/h.</summary>
@@ -113,8 +123,7 @@ namespace Valralio.Tests
                 ChartViewsTests.Pick_Channel("TPS (%)");
             });
 
-            GaugeControl shown = gauge.Controls[0].Controls.OfType<GaugeControl>().First();
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shown, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+            Click(Shown(gauge));
 
             Assert.Equal("TPS:%", Dial(gauge).Labels[0].Text);
         }

@@ -268,11 +268,11 @@ namespace Valralio.Tests
             MainForm.User_Data_Folder = dir;
             File.WriteAllBytes(Path.Combine(dir, "Projects.db"), new byte[0]);
             form.Show();
-            GaugeControl dial = form.Open_View(typeof(UC_Gauge), null, null).Controls[0].Controls.OfType<GaugeControl>().First();
+            GaugeControl dial = GaugeDigitalVideoTests.Shown(form.Open_View(typeof(UC_Gauge), null, null));
             dial.Focus();
 
             ChartViewsTests.Pick_Channel("RPM (rpm)");
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dial, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+            GaugeDigitalVideoTests.Click(dial);
             Application.DoEvents();
 
             Assert.True(dial.Focused);
