@@ -208,7 +208,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public ComboBoxItemCollection Items { get; }
         public AppearanceObject AppearanceDropDown { get; }
-        public bool AutoComplete { get; set; }
+        /// <summary>Off, a typed character selects no item (ComboBoxEdit.OnKeyPress).</summary>
+        public bool AutoComplete { get; set; } = true;
         public bool HideSelection { get; set; }
         public ResizeMode PopupResizeMode { get; set; }
 

@@ -255,6 +255,13 @@ namespace DevExpress.XtraEditors
             base.OnKeyDown(e);
         }
 
+        /// <summary>With Properties.AutoComplete off a typed character is left to the form's KeyPreview: the list does not jump to the next item it begins.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (Properties.AutoComplete)
+                base.OnKeyPress(e);
+        }
+
         protected override void OnDropDown(EventArgs e)
         {
             closeMode = PopupCloseMode.Immediate;

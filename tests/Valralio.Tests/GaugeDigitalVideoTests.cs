@@ -128,6 +128,27 @@ namespace Valralio.Tests
             Assert.Equal("TPS:%", Dial(gauge).Labels[0].Text);
         }
 
+        /// <summary>
+        /// A typed letter only filters the list, though a later match begins with it ("t" keeps
+        /// GPS Lat, Status and TPS); Return then picks the filter's first match.
+        /// </summary>
+        [Fact]
+        public void Gauge_pick_list_filters_on_typed_letters_and_picks_by_Return()
+        {
+            UC_BaseData gauge = form.Open_View(typeof(UC_Gauge), null, null);
+            ChartViewsTests.Answer_Next_Dialog(f => f is Data_Input_Window_dropbox, f =>
+            {
+                ComboBox list = ChartViewsTests.All_Controls(f).OfType<ComboBox>().Single();
+                MethodInfo window = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (int[] key in new[] { new[] { 0x0102, 't' }, new[] { 0x0100, (int)Keys.Return } })
+                    window.Invoke(list, new object[] { Message.Create(list.Handle, key[0], (IntPtr)key[1], IntPtr.Zero) });
+            });
+
+            Click(Shown(gauge));
+
+            Assert.Equal("GPS Lat:deg", Dial(gauge).Labels[0].Text);
+        }
+
         [Fact]
         public void Digital_needles_follow_the_cursor_for_both_laps()
         {
