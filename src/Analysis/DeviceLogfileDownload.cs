@@ -227,12 +227,12 @@ namespace Valralio.Analysis
         /// </summary>
         private void DWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
+            // The buffer is emptied before each file so data from the previous download is not
+            // mixed in.
+            logfile.Clear_File();
+
             if (SDM.USB_Comms.Identify_Device() == 1)
             {
-                // The buffer is emptied before each file so data from the previous download is not
-                // mixed in.
-                logfile.Clear_File();
-
                 int i;
                 for (i = 0; i < lstLogFiles.Items.Count; i++)
                 {
@@ -246,6 +246,8 @@ namespace Valralio.Analysis
                     }
                 }
             }
+            else
+                SDM.USB_Comms.file_download_status_msgs.Add("Error in downloading log file.");
         }
 
         private void DWorker_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -267,10 +269,12 @@ namespace Valralio.Analysis
 
         private void DWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Cancelled || DWorker.CancellationPending || this.IsDisposed)
+                return;
             pbMemoryUsed.EditValue = 100;
             // Errors are detected by matching this exact text in the status messages, so the
             // wording must stay identical to what USB_Comms records.
-            if (SDM.USB_Comms.file_download_status_msgs.Contains("Error in downloading log file."))
+            if (e.Error != null || SDM.USB_Comms.file_download_status_msgs.Contains("Error in downloading log file."))
             {
                 if (_cur_theme == 0)
                     OutputLabel.ForeColor = Color.OrangeRed;
@@ -295,7 +299,8 @@ namespace Valralio.Analysis
             OutputLabel.Refresh();
 
             // Saving runs on the UI thread and may show dialogs before the next download starts.
-            Save_and_Process_Downloaded_File(chkUseDateForNames.Checked, txtLogFileIdentity.Checked);
+            if (e.Error == null)
+                Save_and_Process_Downloaded_File(chkUseDateForNames.Checked, txtLogFileIdentity.Checked);
 
             // The order matters. The count is incremented and the item unchecked before the worker
             // restarts, otherwise DoWork would pick the same item again. The form only closes

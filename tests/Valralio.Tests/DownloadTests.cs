@@ -103,10 +103,11 @@ namespace Valralio.Tests
 
         /// <summary>
         /// Presses Save in the next save dialog that opens, with its file name put in the folder
-        /// given (Mono's dialog starts in the last folder any program used); after 10 s, No or
-        /// Cancel in any other dialog, so that a test fails instead of waiting.
+        /// given (Mono's dialog starts in the last folder any program used), or No in a question,
+        /// for as many dialogs as given; after 10 s, Cancel in any other dialog, so that a test
+        /// fails instead of waiting. Disposing the timer returned stops it.
         /// </summary>
-        static void Accept_Save_Dialog(string folder)
+        static System.Windows.Forms.Timer Accept_Save_Dialog(string folder, int dialogs = 1)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             int ticks = 0;
@@ -115,10 +116,11 @@ namespace Valralio.Tests
                 ticks++;
                 foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    Button button = All_Controls(open).OfType<Button>().FirstOrDefault(c => c.Text == "Save" || (ticks > 100 && (c.Text == "No" || c.Text == "Cancel")));
+                    Button button = All_Controls(open).OfType<Button>().FirstOrDefault(c => c.Text == "Save" || c.Text == "No" || (ticks > 100 && c.Text == "Cancel"));
                     if (button != null)
                     {
-                        timer.Stop();
+                        if (--dialogs == 0)
+                            timer.Stop();
                         foreach (ComboBox name in All_Controls(open).OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown))
                             name.Text = Path.Combine(folder, Path.GetFileName(name.Text));
                         button.PerformClick();
@@ -127,6 +129,7 @@ namespace Valralio.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         static IEnumerable<Control> All_Controls(Control parent)
@@ -228,6 +231,64 @@ namespace Valralio.Tests
                 Assert.Equal("Failed to process log file list.", status.Text);
                 Assert.True(Find<Button>(form, "btnRefreshList").Enabled);
             }
+        }
+
+        /// <summary>
+        /// Starts a download of the two recordings and waits, without running what the worker
+        /// posts back, until the first is read from the logger.
+        /// </summary>
+        static void Download_Both_Until_The_First_Is_Read(DeviceLogfileDownload form, CheckedListBox list)
+        {
+            list.SetItemChecked(0, true);
+            list.SetItemChecked(1, true);
+            USB_Comms.file_download_status_msgs.Clear();
+            Find<Button>(form, "btnSaveAll").PerformClick();
+            Assert.True(SpinWait.SpinUntil(() => USB_Comms.file_download_status_msgs.Contains("Log file downloaded."), 20000));
+        }
+
+        [Fact]
+        public void A_logger_unplugged_after_the_first_of_two_recordings_fails_the_second_instead_of_saving_the_first_again()
+        {
+            Recording("Race.SDL", SdlFiles.Legacy(500, 20, 40), new DateTime(2026, 3, 1, 9, 0, 0));
+            Recording("Practice.SDL", SdlFiles.Legacy(500, 30, 40), new DateTime(2026, 3, 2, 9, 0, 0));
+
+            using (DeviceLogfileDownload form = new DeviceLogfileDownload())
+            {
+                CheckedListBox list = Find<CheckedListBox>(form, "lstLogFiles");
+                Button status = Find<Button>(form, "OutputLabel");
+                form.Show();
+                Pump_Until(() => list.Items.Count == 2);
+                Download_Both_Until_The_First_Is_Read(form, list);
+                USB_Comms.Close_Serial_Port();
+                Environment.SetEnvironmentVariable("VALRALIO_LOGGER_FOLDER", Path.Combine(folder, "missing"));
+
+                Accept_Save_Dialog(saved, 2);
+                Pump_Until(() => Find<Button>(form, "btnSaveAll").Enabled);
+
+                Assert.Equal("Error in downloading log file.", status.Text);
+                Assert.Single(Directory.GetFiles(saved));
+            }
+        }
+
+        [Fact]
+        public void A_download_closed_midway_saves_nothing_more()
+        {
+            Recording("Race.SDL", SdlFiles.Legacy(500, 20, 40), new DateTime(2026, 3, 1, 9, 0, 0));
+            Recording("Practice.SDL", SdlFiles.Legacy(500, 30, 40), new DateTime(2026, 3, 2, 9, 0, 0));
+            DeviceLogfileDownload form = new DeviceLogfileDownload();
+            CheckedListBox list = Find<CheckedListBox>(form, "lstLogFiles");
+            form.Show();
+            Pump_Until(() => list.Items.Count == 2);
+            Download_Both_Until_The_First_Is_Read(form, list);
+
+            form.Close();
+            using (Accept_Save_Dialog(saved, 2))
+            {
+                Thread.Sleep(200);
+                Pump_Until(() => context.Posted.IsEmpty);
+            }
+
+            Assert.Empty(Directory.GetFiles(saved));
         }
 
         [Fact]
