@@ -67,7 +67,7 @@ namespace Valralio.DataBase
                 selected_object = this.gridView1.GetFocusedRow();
 
                 // Exact type match, so rows of a type derived from Project are not deleted.
-                if (selected_object != null && selected_object.GetType() == typeof(Project))
+                if (index_db != null && selected_object != null && selected_object.GetType() == typeof(Project))
                 {
                     DialogResult dialogResult = MBox.ShowMessage("Are you sure you want to delete this project?", "Delete Project",true, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBeepSound.Exclamation);
                     if (dialogResult == DialogResult.Yes)
