@@ -1064,6 +1064,11 @@ namespace Valralio.DataForms
 				_chart.ViewXY.Bands[0].SetValues(runs[start_lap_index].Get_Start_Distance(), runs[start_lap_index].Get_Finish_Distance());
 			}
 
+			if (finish_lap_index < 0)
+			{
+				return;
+			}
+
 			if (!distance_mode)
 			{
 				// If the a index and b index are different:
