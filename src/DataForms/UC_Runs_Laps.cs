@@ -67,6 +67,7 @@ namespace Valralio.DataForms
 				
 				// Clears focus so the next focus change is reported as new.
 				LapListGV.FocusedRowHandle = -1;
+				_LastFocusedRow = -1;
 			}
 		}
 		
@@ -266,8 +267,9 @@ namespace Valralio.DataForms
 			{
 				if (selectedRows.Length != 0 &&	selectedRows[0] >= 0) 
 				{
-					// Publishes only when the row differs from the last one. Because
-					// _LastFocusedRow starts at 0, focusing row 0 first publishes nothing.
+					// Publishes only when the row differs from the last one. The Data setter
+					// resets _LastFocusedRow with the focus, so the first focus after a load
+					// always publishes.
 					if (selectedRows[0] != _LastFocusedRow)
 					{
 						LapCurrentView dmsg = new Valralio.Data.Messages.LapCurrentView(selectedRows[0]);					                

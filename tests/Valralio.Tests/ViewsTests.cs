@@ -76,6 +76,11 @@ namespace Valralio.Tests
             List<BaseRun> runs = form.Data_Model.Get_Runs();
             Assert.Equal(runs.Count, Grid(laps).Rows.Count);
             Assert.Equal(6, runs.Count);
+            List<int> range = new List<int>();
+            form.PubSub.Subscribe<DataRangeChangedMessage>(m => range.AddRange(new[] { m.startidx, m.endidx }));
+
+            Click(Grid(laps), 0, "_S");     // the first lap focused shows its range
+            Assert.Equal(new[] { runs[0].Get_Start_Index(), runs[0].Get_Finish_Index() }, range);
 
             Click(Grid(laps), 0, "SEL");
             Click(Grid(laps), 3, "SEL");
