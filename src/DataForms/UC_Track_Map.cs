@@ -1198,6 +1198,8 @@ namespace Valralio.DataForms
                 {
                     // Compare mode always starts in normal display mode.
                     mode = dmode.normal;
+                    runA_idx = -1;
+                    runB_idx = -1;
 
                     List<BaseRun> sel = _data.Get_Runs();
                     // Run A is the first selected run coloured green, and run B is the first
