@@ -1412,7 +1412,7 @@ namespace Valralio.DataForms
                                         // For example, "1000-6000/500" gives (6000 - 1000) / 500 =
                                         // 10 steps, which makes 11 breakpoints: 1000, 1500, ...
                                         // 6000. The check keeps the total at 32 or fewer.
-                                        if (((int)((ex3 - ex2) / ex1)) < 32)
+                                        if ((ex3 - ex2) / ex1 >= 0 && (ex3 - ex2) / ex1 < 32)
                                         {
                                             max_n = (int)((ex3 - ex2) / ex1) + 1;
 
@@ -1496,7 +1496,7 @@ namespace Valralio.DataForms
                                         // For example, "20-100/20" gives 4 steps, which makes 5
                                         // breakpoints: 20, 40, 60, 80, 100. The total stays at 24
                                         // or fewer.
-                                        if (((int)((ex3 - ex2) / ex1)) < 24)
+                                        if ((ex3 - ex2) / ex1 >= 0 && (ex3 - ex2) / ex1 < 24)
                                         {
                                             max_n2 = (int)((ex3 - ex2) / ex1) + 1;
                                             for (int i = 0; i < max_n2; i++)

@@ -294,6 +294,13 @@ namespace Valralio.Tests
                 }
             }
             Assert.Contains(cells, c => c.Title.Text != "");
+
+            // A range whose end is below its start changes nothing.
+            Type_Answer("7000-3000/1000");
+            lc.ViewXY.XAxes[0].OnMouseDoubleClick(Click());
+            Type_Answer("90-0/10");
+            lc.ViewXY.YAxes[0].OnMouseDoubleClick(Click());
+            Assert.Equal(5 * 10, lc.ViewXY.PolygonSeries.Count);
         }
 
         [Fact]
