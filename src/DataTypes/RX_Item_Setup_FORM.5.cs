@@ -27,18 +27,18 @@ namespace Valralio.DataTypes
                         case 2:
                             // Keeps the last byte read at index 7 or below. If start_byte is out
                             // of range, the value stays 0.
-                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 6 )
+                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 7 )
                                 value = current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte ] +
                                     current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte + 1 ] * 256;
                             break;
                         case 3:
-                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 5 )
+                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 6 )
                                 value = current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte ] +
                                     current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte + 1 ] * 256 +
                                     current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte + 2 ] * 65536;
                             break;
                         case 4:
-                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 4 )
+                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 5 )
                                 value = current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte ] +
                                     current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte + 1 ] * 256 +
                                     current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte + 2 ] * 65536 +
@@ -52,18 +52,18 @@ namespace Valralio.DataTypes
                             value = current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte ];
                             break;
                         case 2:
-                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 6 )
+                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 7 )
                                 value = current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte ] * 256 +
                                     current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte + 1 ];
                             break;
                         case 3:
-                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 5 )
+                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 6 )
                                 value = current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte ] * 65536 +
                                     current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte + 1 ] * 256 +
                                     current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte + 2 ];
                             break;
                         case 4:
-                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 4 )
+                            if ( ( (CAN_Data_Item)rx_item ).start_byte < 5 )
                                 value = current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte ] * 16777216L +
                                     current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte + 1 ] * 65536 +
                                     current_rx.data [ ( (CAN_Data_Item)rx_item ).start_byte + 2 ] * 256 +
@@ -109,7 +109,7 @@ namespace Valralio.DataTypes
             }
             else if ( item.length == 4 && item.signed == false ) // Unsigned Int
             {
-                unsigned_lower = 0; unsigned_upper = 268435455;
+                unsigned_lower = 0; unsigned_upper = 4294967295;
                 unsigned_lower &= item.mask;
                 unsigned_upper &= item.mask;
                 value &= item.mask;
