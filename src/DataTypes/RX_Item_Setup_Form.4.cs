@@ -124,6 +124,8 @@ namespace Valralio.DataTypes
 
             inputbitdetect.Visible = false;
             inputbitdetect.Enabled = false;
+
+            f_settingscontrol_change = false;
         }
 
 
