@@ -2092,7 +2092,7 @@ namespace Valralio.SDM
                 // Columns are matched by name. The result is "" when the name is not in Data.
                 if (QuickData.Columns[column].ColumnName.Equals(Data.Columns[i].ColumnName))
                 {
-                    return (DataDoubleFormat[i]);
+                    return ((i < DataDoubleFormat.Count) ? DataDoubleFormat[i] : "#########0");
                 }
             }
 
