@@ -967,6 +967,8 @@ namespace Valralio.SDM
                         ret = 1;
                         break;
                 }
+
+                Compile_Configuration();
             }
             return ret;
         }
