@@ -1267,6 +1267,7 @@ namespace Valralio.SDM
                     default:
                         break;
                 }
+                Compile_Configuration();
             }
             return ret;
         }
