@@ -338,6 +338,7 @@ namespace Valralio.SDM
                     led_out = (LED_RGB)LED_Outputs[i];
                     for (int j = 0; j < 2; j++)
                     {
+                        channel_idx = 7777;
                         if (led_out.control_parameter[j] < DEVICE_logbuffer_size)
                         {
                             for (int k = 0; k < LogBuffer.Count; k++)
@@ -879,7 +880,6 @@ namespace Valralio.SDM
                             if (c0 >= 2)
                             {
                                 ((Data_Item)this.LogBuffer[k]).log_rate = (byte)(c0 - 1);
-                                break;
                             }
                         }
                     }
