@@ -1086,6 +1086,7 @@ namespace Valralio.SDM
             }
             catch (Exception err)
             {
+                retval = 0;
                 MessageBox.Show(err.Message, "Error in selected config file", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
 

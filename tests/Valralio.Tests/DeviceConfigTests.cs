@@ -32,11 +32,7 @@ namespace Valralio.Tests
             ProtocolsTests.With_File_Dialog(path, "Save", () => first.Save_Configuration_To_File(out name));
 
             byte[] raw = new byte[65536];
-            int type = 0;
-            // A message (unknown unit type) is answered, so the test fails instead of waiting.
-            ProtocolsTests.With_Dialog(f => f.GetType().Name == "MessageBoxForm", f => ProtocolsTests.Click(f, "OK"),
-                () => ProtocolsTests.With_Dialog<Select_Config_Open_Location>(f => ProtocolsTests.Click(f, "Documents"),
-                    () => ProtocolsTests.With_File_Dialog(path, "Open", () => type = Valralio_Config.Load_Configuration_From_File(ref raw, out name))));
+            int type = Load(path, raw);
             File.Delete(path);
 
             // As the main window's Device > Open: the class the file's unit type names, fed the image.
@@ -53,6 +49,36 @@ namespace Valralio.Tests
             {
                 Assert.True(image[i] == again[i], device.Name + " differs at 0x" + i.ToString("X4") + ": " + image[i] + " then " + again[i]);
             }
+        }
+
+        /// <summary>
+        /// Device > Open on path, with the dialogs answered; a message (an unknown unit type, an
+        /// error in the file) is answered, so the test fails instead of waiting.
+        /// </summary>
+        private static int Load(string path, byte[] raw)
+        {
+            string name;
+            int type = 0;
+            ProtocolsTests.With_Dialog(f => f.GetType().Name == "MessageBoxForm", f => ProtocolsTests.Click(f, "OK"),
+                () => ProtocolsTests.With_Dialog<Select_Config_Open_Location>(f => ProtocolsTests.Click(f, "Documents"),
+                    () => ProtocolsTests.With_File_Dialog(path, "Open", () => type = Valralio_Config.Load_Configuration_From_File(ref raw, out name))));
+            return type;
+        }
+
+        [Fact]
+        public void An_lcf_with_a_row_that_is_not_hex_opens_nothing()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "valralio-" + Guid.NewGuid().ToString("N") + ".lcf");
+            string name;
+            ProtocolsTests.With_File_Dialog(path, "Save", () => new SDM_700_Config().Save_Configuration_To_File(out name));
+            string[] lines = File.ReadAllLines(path);
+            lines[4] = "not hex";
+            File.WriteAllLines(path, lines);
+
+            int type = Load(path, new byte[65536]);
+            File.Delete(path);
+
+            Assert.Equal(0, type);
         }
 
         private static byte[] Image_Of(Valralio_Config config)
