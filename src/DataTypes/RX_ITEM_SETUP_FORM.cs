@@ -74,7 +74,7 @@ namespace Valralio.DataTypes
         /// <summary>
         /// The single row shown in the timing grid.
         /// </summary>
-        private ah message_item = new ah(bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111));
+        private Message_Item_Row message_item = new Message_Item_Row(bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111), bv.eia(24111));
 
         private bool Is_Data_changed = false;
 
@@ -209,7 +209,7 @@ namespace Valralio.DataTypes
 
                 //Were building the timing columns here
 
-                this.MessageItem_BindingSource_For_timing.DataSource = typeof(ah);
+                this.MessageItem_BindingSource_For_timing.DataSource = typeof(Message_Item_Row);
                 // The one row must be added and bound before any Rows[0] access below, or the grid
                 // has no row to index.
                 this.MessageItem_BindingSource_For_timing.Add(this.message_item);

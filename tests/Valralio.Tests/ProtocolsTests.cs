@@ -521,7 +521,7 @@ namespace Valralio.Tests
             item.id = 0x7E8;
             RX_Item_Setup_FORM form = Shown(item);
             DataGridView grid = form.can_msg_grid;
-            ah row = (ah)((BindingSource)grid.DataSource)[0];
+            Message_Item_Row row = (Message_Item_Row)((BindingSource)grid.DataSource)[0];
             Assert.Equal(0x7E8u, row.emp);
             MethodInfo validate = form.GetType().GetMethod("canmsggrid_cellvalidate", BindingFlags.NonPublic | BindingFlags.Instance);
             Func<int, string, bool> leave = (column, text) =>

@@ -5,7 +5,7 @@ namespace Valralio.DataTypes
     /// Values are kept as given (text at first, numbers once set), so the grid's formats apply to
     /// numbers only.
     /// </summary>
-    public class ah
+    public class Message_Item_Row
     {
         public object emp { get; set; }
         public object DATA0 { get; set; }
@@ -17,7 +17,7 @@ namespace Valralio.DataTypes
         public object DATA6 { get; set; }
         public object DATA7 { get; set; }
 
-        public ah(string id, string d0, string d1, string d2, string d3, string d4, string d5, string d6, string d7)
+        public Message_Item_Row(string id, string d0, string d1, string d2, string d3, string d4, string d5, string d6, string d7)
         {
             emp = id;
             DATA0 = d0;
