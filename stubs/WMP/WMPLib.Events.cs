@@ -1,7 +1,8 @@
 // Stands in for the player's type library (WMPLib, part of a host program): the event interfaces,
-// their delegates and the sink helpers that src/br.cs, src/WmpCoreEventsProvider.cs and src/WMPLib/
-// implement or call. Each event interface carries the Guid its provider looks up on the player's
-// connection point container. The events carry no arguments: nothing in the project reads any.
+// their delegates and the sink helpers that src/WmpOcxEventsProvider.cs,
+// src/WmpCoreEventsProvider.cs and src/WMPLib/ implement or call. Each event interface carries
+// the Guid its provider looks up on the player's connection point container. The events carry no
+// arguments: nothing in the project reads any.
 using System.Runtime.InteropServices;
 
 namespace WMPLib

@@ -17,7 +17,7 @@ namespace Valralio.Tests
     {
         public static IEnumerable<object[]> Providers()
         {
-            yield return Case("br", "PlayStateChange", p => p.Ctlcontrols.play());
+            yield return Case("WmpOcxEventsProvider", "PlayStateChange", p => p.Ctlcontrols.play());
             yield return Case("WmpCoreEventsProvider", "PositionChange", p => p.Ctlcontrols.currentPosition = 2);
             yield return Case("WMPLib.IWMPRegionalButtonEvents_EventProvider", "onmouseover",
                 p => p.Raise_Event<IWMPRegionalButtonEvents>(s => s.onmouseover()));

@@ -6,7 +6,7 @@ using System;
 /// sink list are created on the first add. They are released when a removal leaves the list empty.
 /// All accessors lock on this instance, so adds and removes run one at a time.
 /// </summary>
-internal sealed class br : WMPLib._WMPOCXEvents_Event, IDisposable
+internal sealed class WmpOcxEventsProvider : WMPLib._WMPOCXEvents_Event, IDisposable
 {
     // Declare IConnectionPoint.
     private System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint;
@@ -22,7 +22,7 @@ internal sealed class br : WMPLib._WMPOCXEvents_Event, IDisposable
     /// <summary>
     /// Events of the player whose connection point container is given (the player control).
     /// </summary>
-    public br(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer container)
+    public WmpOcxEventsProvider(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer container)
     {
         connectionPointContainer = container;
     }
