@@ -68,7 +68,7 @@ namespace Valralio
                 if (!loaded)
                 {
                     // A recording saved by Log > Download is encrypted.
-                    MemoryStream plain = nb.CryptoHelp.DecryptFileInMemory(path, Analysis.DeviceLogfileDownload.encryptionkey);
+                    MemoryStream plain = Shared.Helpers.CryptoHelp.DecryptFileInMemory(path, Analysis.DeviceLogfileDownload.encryptionkey);
                     log.Clear_File();
                     loaded = log.Load_Binary_SDL_from_Memory(ref plain);
                 }

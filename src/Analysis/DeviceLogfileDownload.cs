@@ -388,7 +388,7 @@ namespace Valralio.Analysis
                                 ms.Write(logfile.RawData[i].raw, 0, logfile.RawData[i].raw.Length);
                             }
 
-                            nb.CryptoHelp.EncryptFileInMemory(ms, result_s, encryptionkey);
+                            Shared.Helpers.CryptoHelp.EncryptFileInMemory(ms, result_s, encryptionkey);
                             ms.SetLength(0);
                             if (open_files_after_download == true)
                             {

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Security.Cryptography;
 
-namespace nb
+namespace Valralio.Shared.Helpers
 {
     /// <summary>
     /// Saves downloaded recordings encrypted (AES-256, key derived from the pass phrase with a
