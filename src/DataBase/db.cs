@@ -164,16 +164,16 @@ namespace Valralio.DataBase
                 var col = db.GetCollection<Project>("Projects");
 
                 // Create your Include expressions
-                var includeAddress = col.Include(x => x.Track).Include(x => x.Event).Include(x => x.Driver).Include(x => x.Vehicle).Include(x => x.Engine);
+                var projects_with_parts = col.Include(x => x.Track).Include(x => x.Event).Include(x => x.Driver).Include(x => x.Vehicle).Include(x => x.Engine);
 
                 // Do a query including a reference document
-                var customers = includeAddress.FindAll().ToList();
+                var projects = projects_with_parts.FindAll().ToList();
 
                 // The grid is bound and the dialog shown inside the using block, while the
                 // database is still open.
                 Select_From_Database scrsel = new Select_From_Database(db, safepath);
                 var bs = new BindingSource();
-                bs.DataSource = customers;
+                bs.DataSource = projects;
                 scrsel.gridControl1.DataSource = bs;
                 scrsel.gridControl1.RefreshDataSource();
                 scrsel.gridView1.OptionsView.ColumnAutoWidth = true;
@@ -206,10 +206,10 @@ namespace Valralio.DataBase
 
                 Select_From_Database scrsel = new Select_From_Database();
 
-                var customers = col.FindAll().ToList();
+                var tracks = col.FindAll().ToList();
 
                 var bs = new BindingSource();
-                bs.DataSource = customers;
+                bs.DataSource = tracks;
                 scrsel.gridControl1.DataSource = bs;
                 scrsel.gridControl1.RefreshDataSource();
                 scrsel.gridView1.OptionsView.ColumnAutoWidth = true;
@@ -235,10 +235,10 @@ namespace Valralio.DataBase
 
                 Select_From_Database scrsel = new Select_From_Database();
 
-                var customers = col.FindAll().ToList();
+                var events = col.FindAll().ToList();
 
                 var bs = new BindingSource();
-                bs.DataSource = customers;
+                bs.DataSource = events;
                 scrsel.gridControl1.DataSource = bs;
                 scrsel.gridControl1.RefreshDataSource();
                 scrsel.gridView1.OptionsView.ColumnAutoWidth = true;
@@ -266,10 +266,10 @@ namespace Valralio.DataBase
 
                 Select_From_Database scrsel = new Select_From_Database();
 
-                var customers = col.FindAll().ToList();
+                var drivers = col.FindAll().ToList();
 
                 var bs = new BindingSource();
-                bs.DataSource = customers;
+                bs.DataSource = drivers;
                 scrsel.gridControl1.DataSource = bs;
                 scrsel.gridControl1.RefreshDataSource();
                 scrsel.gridView1.OptionsView.ColumnAutoWidth = true;
@@ -299,10 +299,10 @@ namespace Valralio.DataBase
 
                 Select_From_Database scrsel = new Select_From_Database();
 
-                var customers = col.FindAll().ToList();
+                var vehicles = col.FindAll().ToList();
 
                 var bs = new BindingSource();
-                bs.DataSource = customers;
+                bs.DataSource = vehicles;
                 scrsel.gridControl1.DataSource = bs;
                 scrsel.gridControl1.RefreshDataSource();
                 scrsel.gridView1.OptionsView.ColumnAutoWidth = true;
@@ -329,10 +329,10 @@ namespace Valralio.DataBase
 
                 Select_From_Database scrsel = new Select_From_Database();
 
-                var customers = col.FindAll().ToList();
+                var engines = col.FindAll().ToList();
 
                 var bs = new BindingSource();
-                bs.DataSource = customers;
+                bs.DataSource = engines;
                 scrsel.gridControl1.DataSource = bs;
                 scrsel.gridControl1.RefreshDataSource();
                 scrsel.gridView1.OptionsView.ColumnAutoWidth = true;
