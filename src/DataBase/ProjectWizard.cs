@@ -408,8 +408,8 @@ namespace Valralio.DataBase
 
                 // The editor's decimal is stored as double. load_track casts it back to decimal
                 // for display.
-                t.Location_Latitude = (double)(double)frm.nm_lat.Value;
-                t.Location_Longitude = (double)(double)frm.nm_long.Value;
+                t.Location_Latitude = (double)frm.nm_lat.Value;
+                t.Location_Longitude = (double)frm.nm_long.Value;
                 t.Comments = frm.tx_comments.Text;
 
                 if (frm.cb_beacon.SelectedItem != null)
@@ -421,10 +421,10 @@ namespace Valralio.DataBase
                     t.Beacon = "";
                 }
 
-                t.Startline_Latitude = (double)(double)frm.nm_start_lat.Value;
-                t.Startline_Longitude = (double)(double)frm.nm_start_long.Value;
-                t.Finishline_Latitude = (double)(double)frm.nm_finish_lat.Value;
-                t.Finishline_Longitude = (double)(double)frm.nm_finish_long.Value;
+                t.Startline_Latitude = (double)frm.nm_start_lat.Value;
+                t.Startline_Longitude = (double)frm.nm_start_long.Value;
+                t.Finishline_Latitude = (double)frm.nm_finish_lat.Value;
+                t.Finishline_Longitude = (double)frm.nm_finish_long.Value;
 
                 db.AddTrack(t);
 
@@ -551,8 +551,8 @@ namespace Valralio.DataBase
                     eg.Type = "";
                 }
                 eg.Build = frm.tx_build.Text;
-                eg.KM = (double)(double)frm.nm_km.Value;
-                eg.Hours = (double)(double)frm.nm_hours.Value;
+                eg.KM = (double)frm.nm_km.Value;
+                eg.Hours = (double)frm.nm_hours.Value;
                 eg.Comments = frm.tx_comments.Text;                
 
                 db.AddEngine(eg);
