@@ -236,12 +236,10 @@ namespace Valralio.Analysis
                 int i;
                 for (i = 0; i < lstLogFiles.Items.Count; i++)
                 {
-                    int index = 0;
                     if (lstLogFiles.GetItemCheckState(i) == CheckState.Checked)
                     {
-                        index = i;
-                        current_file_index = index;
-                        SDM.USB_Comms.Download_Selected_File(index, ref logfile, ref DWorker);
+                        current_file_index = i;
+                        SDM.USB_Comms.Download_Selected_File(i, ref logfile, ref DWorker);
                         break;
                     }
                 }
@@ -332,10 +330,7 @@ namespace Valralio.Analysis
         private void Save_and_Process_Downloaded_File(bool add_datetime_to_name_flag, bool add_memory_identity_to_name_flag)
         {
             // Process the downloaded datastream.
-            int result = 0;
-            
-
-            result = logfile.Process_Raw_Data();
+            int result = logfile.Process_Raw_Data();
             if (result == 0)
             {
                 // error - the last piece of data is missing the termination character
@@ -371,14 +366,14 @@ namespace Valralio.Analysis
                 mylogfilename += " - " + txtNameIfTimeNotAdded.Text.Trim();
                 mylogfilename = mylogfilename.Trim();
 
-                string result_s;
-                result_s = logfile.Select_Save_File_Location_and_Name(mylogfilename);
+                string save_path;
+                save_path = logfile.Select_Save_File_Location_and_Name(mylogfilename);
                 // A null result means no location was chosen, and nothing is written.
-                if (result_s != null)
+                if (save_path != null)
                 {
                     try
                     {
-                        if (result_s != null)
+                        if (save_path != null)
                         {
                             System.IO.MemoryStream ms = new System.IO.MemoryStream();
                             // The raw chunks are concatenated in download order into one stream,
@@ -388,13 +383,13 @@ namespace Valralio.Analysis
                                 ms.Write(logfile.RawData[i].raw, 0, logfile.RawData[i].raw.Length);
                             }
 
-                            Shared.Helpers.CryptoHelp.EncryptFileInMemory(ms, result_s, encryptionkey);
+                            Shared.Helpers.CryptoHelp.EncryptFileInMemory(ms, save_path, encryptionkey);
                             ms.SetLength(0);
                             if (open_files_after_download == true)
                             {
                                 // The path is recorded only after encryption returns, because an
                                 // exception skips this line.
-                                files_to_open_after_download.Add(result_s);
+                                files_to_open_after_download.Add(save_path);
                             }
                         }
                     }
@@ -503,7 +498,7 @@ namespace Valralio.Analysis
         /// This is wired to the list's Click event. It toggles the check of the clicked row and
         /// then clears the selection, so clicking the same row again toggles it back.
         /// </summary>
-        private void btnSelectAll_Click(object sender, EventArgs e)
+        private void lstLogFiles_Click(object sender, EventArgs e)
         {
             int last_clicked_item = lstLogFiles.SelectedIndex;
             lstLogFiles.SelectedIndex = -1;
@@ -522,17 +517,17 @@ namespace Valralio.Analysis
         {
             if (lstLogFiles.Items.Count > 0)
             {
-                int all_checked_flag = 0;
+                int checked_count = 0;
                 int i;
                 for (i = 0; i < lstLogFiles.Items.Count; i++)
                 {
                     if (lstLogFiles.Items[i].CheckState == CheckState.Checked)
-                        all_checked_flag += 1;
+                        checked_count += 1;
                 }
 
                 // The toggle goes to "none" only when every item is checked. For example, 3 of 4
                 // checked results in all 4 being checked.
-                if (all_checked_flag == lstLogFiles.Items.Count)
+                if (checked_count == lstLogFiles.Items.Count)
                 {
                     for (i = 0; i < lstLogFiles.Items.Count; i++)
                     {

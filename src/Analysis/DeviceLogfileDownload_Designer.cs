@@ -65,7 +65,7 @@ namespace Valralio.Analysis
             this.lstLogFiles.Size = new System.Drawing.Size(464, 509);
             this.lstLogFiles.TabIndex = 2;
             this.lstLogFiles.Visible = false;
-            this.lstLogFiles.Click += new System.EventHandler(this.btnSelectAll_Click);
+            this.lstLogFiles.Click += new System.EventHandler(this.lstLogFiles_Click);
             // 
             // btnRefreshList
             // 
@@ -292,7 +292,7 @@ namespace Valralio.Analysis
         #endregion
 
         /// <summary>
-        /// Its Click event is handled by btnSelectAll_Click, which toggles the clicked row's check.
+        /// Its Click event is handled by lstLogFiles_Click, which toggles the clicked row's check.
         /// </summary>
         private DevExpress.XtraEditors.CheckedListBoxControl lstLogFiles;
         private DevExpress.XtraEditors.SimpleButton btnRefreshList;
