@@ -4,8 +4,8 @@ using Valralio.BinaryFunctions.BinaryFunctions.BinaryFunctions;
 namespace Valralio.Data
 {
     /// <summary>
-    /// A timestamped event flag. STATUS text is fixed once at construction by Get_Text, while TYPE
-    /// and Get_Color read eventtype on every call.
+    /// A timestamped event flag. STATUS text is fixed once at construction by Set_Status_Text,
+    /// while TYPE and Get_Color read eventtype on every call.
     /// </summary>
     public class DataEvent
     {
@@ -38,7 +38,7 @@ namespace Valralio.Data
 
 
         /// <summary>
-        /// Get_Text does not run here, so status stays empty and eventtype stays status.
+        /// Set_Status_Text does not run here, so status stays empty and eventtype stays status.
         /// </summary>
         public DataEvent() { }
 
@@ -52,7 +52,7 @@ namespace Valralio.Data
             eventtype = DataEvent.type.undefined;
             // Must come after eventtype and value are set, because the status text depends on
             // both.
-            Get_Text();
+            Set_Status_Text();
         }
 
         public DataEvent(DateTime _tstamp, string _caption, byte _status, type _etype)
@@ -61,7 +61,7 @@ namespace Valralio.Data
             flag = _caption;
             value = _status;
             eventtype = _etype;
-            Get_Text();
+            Set_Status_Text();
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace Valralio.Data
             }
         }
 
-        private void Get_Text()
+        private void Set_Status_Text()
         {
             
             // Several types share text here: status and the default branch use the same on and off
