@@ -40,16 +40,16 @@ internal sealed class WmpOcxEventsProvider : WMPLib._WMPOCXEvents_Event, IDispos
         // The interface identifier is built from 16 bytes in the Guid(byte[]) layout, and that
         // constructor throws unless the array holds exactly 16 bytes. It is a local because
         // FindConnectionPoint takes the identifier by reference.
-        var ds = new Guid(new byte[] { 0x51, 0x2a, 0xf5, 0x6b, 0x4a, 0x39, 0xd3, 0x11, 0xb1, 0x53, 0x0, 0xc0,
+        var eventsGuid = new Guid(new byte[] { 0x51, 0x2a, 0xf5, 0x6b, 0x4a, 0x39, 0xd3, 0x11, 0xb1, 0x53, 0x0, 0xc0,
             0x4f, 0x79, 0xfa, 0xa6 });
 
         // Query for IConnectionPoint.
-        connectionPointContainer.FindConnectionPoint(ref ds, out found);
+        connectionPointContainer.FindConnectionPoint(ref eventsGuid, out found);
 
         // The fields change only after the lookup returns. A failing HRESULT from
         // FindConnectionPoint is raised as an exception, which leaves connectionPoint and sinks
         // null, so a later add tries the lookup again.
-        connectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)found;
+        connectionPoint = found;
 
         // A fresh list on every initialization. Sinks from an earlier connection were all removed
         // before that connection was released.
