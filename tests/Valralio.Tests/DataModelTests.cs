@@ -150,7 +150,7 @@ namespace Valralio.Tests
 
             // a third log closes the oldest
             model.Add_Session("c.SDL", Decode(SdlFiles.Legacy(102, 20, 40)));
-            Assert.Equal(2, model.Get_Sessions_Count());
+            Assert.Equal(DataModel.Max_Sessions, model.Get_Sessions_Count());
             Assert.Equal("b.SDL", model.Get_Runs()[0].RUN);
         }
 

@@ -166,7 +166,7 @@ namespace Valralio.Tests
             CAN_Protocol can1 = (CAN_Protocol)config.CAN_Buses[0];
             can1.rx_mode = 255;
             CAN_Data_Item bitfield = Rx(2, 47, 0x100);
-            CAN_Data_Item flag = Rx(3, 49, 0x100);
+            CAN_Data_Item flag = Rx(3, Data_Item.UNITS_FLAG, 0x100);
             CAN_Data_Item dropped = Rx(6, 50, 0x300);
             can1.rx_list.Add(Rx(5, 5, 0x200));
             can1.rx_list.Add(dropped);

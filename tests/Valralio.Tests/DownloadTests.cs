@@ -162,7 +162,7 @@ namespace Valralio.Tests
 
                 Assert.StartsWith("Log 1:  2026/03/01 09:00:00", list.Items[0].ToString());
                 Assert.StartsWith("Log 2:  2026/03/02 14:05:06", list.Items[1].ToString());
-                Assert.Equal((used * 100 / (8 << 20) + 1) + "% Used, " + ((used + 1023) / 1024) + " KB, 2 Logs", Find<Button>(form, "OutputLabel").Text);
+                Assert.Equal((used * 100 / Logger.Logger_Device.Memory_Size + 1) + "% Used, " + ((used + 1023) / 1024) + " KB, 2 Logs", Find<Button>(form, "OutputLabel").Text);
 
                 list.SetItemChecked(1, true);
                 Accept_Save_Dialog(saved);

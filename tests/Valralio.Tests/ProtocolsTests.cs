@@ -453,7 +453,7 @@ namespace Valralio.Tests
         public void RX_item_offers_flag_bits_for_units_49_and_a_hex_mask_for_other_units()
         {
             CAN_Data_Item flag = new CAN_Data_Item();
-            flag.internal_units = 49;
+            flag.internal_units = Data_Item.UNITS_FLAG;
             flag.bit_mask = 2;
             RX_Item_Setup_FORM form = Shown(flag);
             ComboBox mask = Field<ComboBox>(form, "Mask_Hex_comboBox");
