@@ -395,12 +395,12 @@ namespace Valralio.SDM
             }
             // give the logbuffer items a reference idx in the units buffer.
             Int32 reference_idx = 0;
-            // Items with internal_units at or above DEVICE_TYPE_SDM100 take two slots, and all
+            // Items with internal_units at or above 100 take two slots, and all
             // others take one. For example, units (low, high, low) give reference_idx 0, 1 and 3,
             // with 5 slots in total. The UInt16 cast only holds values up to 65535.
             for(int i = 0; i < LogBuffer.Count; i ++)
             {
-                if(((Data_Item)LogBuffer[i]).internal_units >= DEVICE_TYPE_SDM100)
+                if(((Data_Item)LogBuffer[i]).internal_units >= 100)
                 {
                     // creates a logbuffer that holds 2 data types in 1 datatype spot
                     ((Data_Item)LogBuffer[i]).reference_idx = (UInt16)reference_idx;
@@ -563,7 +563,7 @@ namespace Valralio.SDM
             // example, items (single a, double b) give Items [a, b, Weight] and types [a, b].
             for (int i = 0; i < LogBuffer.Count; i ++)
             {
-                if (((Data_Item)LogBuffer[i]).internal_units < DEVICE_TYPE_SDM100)
+                if (((Data_Item)LogBuffer[i]).internal_units < 100)
                 {
                     Data_Item.LogBuffer_Items.Add(((Data_Item)LogBuffer[i]).label);                 // one item in the list for one sample per log
                     Data_Item.LogBuffer_Items_type.Add(((Data_Item)LogBuffer[i]).SOURCE);
