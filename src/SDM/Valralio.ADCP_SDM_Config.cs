@@ -416,10 +416,10 @@ namespace Valralio.SDM
             // register the J1939 DM1 flags with their logbuffer channel
             for (int i = 0; i < LogBuffer.Count; i ++)
             {
-                // INT_Flags 0-15 take the reference_idx of the CORE_1 x1939_DM1 channel with units
+                // INT_Flags 0-15 take the reference_idx of the CORE_1 J1939_DM1 channel with units
                 // 48. If several LogBuffer entries match, the flags are added once per match and
                 // keep the last match's reference.
-                if (((Data_Item)LogBuffer[i]).SOURCE.Equals(Valralio.Objects.Valralio_Strings.CORE_1) && ((Data_Item)LogBuffer[i]).label.Equals(Valralio.Objects.Valralio_Strings.x1939_DM1) && ((Data_Item)LogBuffer[i]).internal_units == 48)
+                if (((Data_Item)LogBuffer[i]).SOURCE.Equals(Valralio.Objects.Valralio_Strings.CORE_1) && ((Data_Item)LogBuffer[i]).label.Equals(Valralio.Objects.Valralio_Strings.J1939_DM1) && ((Data_Item)LogBuffer[i]).internal_units == 48)
                 {
                     for (int j = 0; j < 16; j++)
                     {
@@ -437,7 +437,7 @@ namespace Valralio.SDM
             {
                 // Only INT_Flags 16-21 (six flags) belong to the DM2 channel. Fewer are added if
                 // INT_Flags is shorter.
-                if (((Data_Item)LogBuffer[i]).SOURCE.Equals(Valralio.Objects.Valralio_Strings.CORE_1) && ((Data_Item)LogBuffer[i]).label.Equals(Valralio.Objects.Valralio_Strings.xFTD_DM2) && ((Data_Item)LogBuffer[i]).internal_units == 48)
+                if (((Data_Item)LogBuffer[i]).SOURCE.Equals(Valralio.Objects.Valralio_Strings.CORE_1) && ((Data_Item)LogBuffer[i]).label.Equals(Valralio.Objects.Valralio_Strings.J1939_DM2) && ((Data_Item)LogBuffer[i]).internal_units == 48)
                 {
                     for (int j = 16; j < 22; j++)
                     {

@@ -91,14 +91,14 @@ namespace Valralio.SDM
             for (int i = 0; i < 16; i++)
             {
                 CUSTOM_Flag flag = new CUSTOM_Flag((UInt16)(1 << i), 16);
-                flag.label = Valralio.Objects.Valralio_Strings.x1939_DM1 + " " + (i + 1);
+                flag.label = Valralio.Objects.Valralio_Strings.J1939_DM1 + " " + (i + 1);
                 flag.enabled = 1;
                 flags.Add(flag);
             }
             for (int i = 0; i < 6; i++)
             {
                 CUSTOM_Flag flag = new CUSTOM_Flag((UInt16)(1 << i), 16);
-                flag.label = Valralio.Objects.Valralio_Strings.xFTD_DM2 + " " + (i + 1);
+                flag.label = Valralio.Objects.Valralio_Strings.J1939_DM2 + " " + (i + 1);
                 flag.enabled = 1;
                 flags.Add(flag);
             }

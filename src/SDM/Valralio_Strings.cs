@@ -11,7 +11,7 @@ namespace Valralio.Objects
         public const string User_Flags_T = "User Flags T";
         public const string User_Flags_C = "User Flags C";
         public const string Weight = "Weight";
-        public const string x1939_DM1 = "J1939 DM1";
-        public const string xFTD_DM2 = "J1939 DM2";
+        public const string J1939_DM1 = "J1939 DM1";
+        public const string J1939_DM2 = "J1939 DM2";
     }
 }
