@@ -624,7 +624,7 @@ namespace Valralio.SDM
                     else if (x == ADDR_PAGE_NAMES) writer.WriteLine(Resources.cstr_page_names);
                     else if (x == ADDR_SETTINGS) writer.WriteLine(Resources.cstr_settings);
                     else if (x == ADDR_CAN_RS232_MODES) writer.WriteLine(Resources.cstr_rs232_can_lin_modes);
-                    else if (x == ADDR_CUSTOM_RS232) writer.WriteLine(Resources.cstr_rx217);
+                    else if (x == ADDR_CUSTOM_RS232) writer.WriteLine(Resources.cstr_rs232_input);
                     else if (x == ADDR_RS232_SETUP) writer.WriteLine(Resources.cstr_rs232_setup);
                     samp_data = "";
                    

@@ -140,7 +140,7 @@ namespace Valralio.SDM.Properties {
             }
         }
         
-        internal static string cstr_rx217 {
+        internal static string cstr_rs232_input {
             get {
                 return "RS232 INPUT";
             }
