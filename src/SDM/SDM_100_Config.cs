@@ -535,14 +535,14 @@ namespace Valralio.SDM
                     // template registered with 255 in the constructor.
                     case 0xFF:
                         {
-                            CAN_Protocol page = ((CAN_Protocol)CAN_Buses[0]);
+                            CAN_Protocol can_bus = ((CAN_Protocol)CAN_Buses[0]);
                             success = 1;
                             // Clearing rx_list drops any receive items left by a previously
                             // selected template, so the list starts empty for user entry.
-                            page.rx_list.Clear();
-                            page.hardware.CAN_Editable = 1;
-                            page.hardware.CAN_Details_Visible = 1;
-                            page.hardware.name = "SD Status";
+                            can_bus.rx_list.Clear();
+                            can_bus.hardware.CAN_Editable = 1;
+                            can_bus.hardware.CAN_Details_Visible = 1;
+                            can_bus.hardware.name = "SD Status";
                             break;
                         }
                 }

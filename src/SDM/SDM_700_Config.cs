@@ -96,9 +96,9 @@ namespace Valralio.SDM
 
             // The LIN bus lists templates 0 and 1. initialise_lin_template has a case only for 1,
             // so mode 0 leaves the receive list unchanged, and there is no 255 case for this bus.
-            LIN_Protocol rs5_1 = new LIN_Protocol();
-            rs5_1.hardware.RS232_Port = 1;
-            LIN_Buses.Add(rs5_1);
+            LIN_Protocol lin_1 = new LIN_Protocol();
+            lin_1.hardware.RS232_Port = 1;
+            LIN_Buses.Add(lin_1);
 
             #region LIN Protocol Details
             ((LIN_Protocol)LIN_Buses[0]).protocol_templates.Add(new LIN_RX_Protocol_Template(bv.eia(14971), 0));

@@ -303,8 +303,8 @@ namespace Valralio.SDM
         /// =================================================================================
         public int initialise_can1_template()
         {
-            int comms_timeout = 0;
-            return comms_timeout;
+            int result = 0;
+            return result;
         }
 
         #region Colours

@@ -583,19 +583,19 @@ namespace Valralio.SDM
                 Data_Item.FlagBuffer_Items_Reference_type.Add(((Data_Item)FlagBuffer[i]).SOURCE);      // interface type for the flag
             }
             // count the items that do not have a previous link
-            Int32 previous_idx = 0;
+            Int32 unlinked_count = 0;
             // 9999 marks an item with no previous link.
             for(int i = 0; i < LogBuffer.Count; i ++)
             {
                 if (((Data_Item)LogBuffer[i]).previous_idx == 9999) // check all items for a previous value
                 {
-                    previous_idx ++;                                // if 9999 count it as a object without previous link
+                    unlinked_count ++;                                // if 9999 count it as a object without previous link
                 }
             }
             // This branch is taken when no item has a link yet, and also when LogBuffer is empty
             // (0 equals 0). Otherwise the unlinked items get new ids and the next fields are
             // rebuilt.
-            if (previous_idx == LogBuffer.Count)
+            if (unlinked_count == LogBuffer.Count)
             {
                 update_previous_idx_in_linked_list_without_last();
             }

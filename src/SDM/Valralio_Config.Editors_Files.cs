@@ -61,24 +61,24 @@ namespace Valralio.SDM
                 // Each pass recompiles first, so the next form shows the updated lists.
                 while (repeat)
                 {
-                    GENERIC_List_FORM custom_daq_form = new GENERIC_List_FORM(ref ALARMS_Custom);
-                    custom_daq_form.column_headers.Add("Alarm #");
-                    custom_daq_form.column_headers.Add("Function");
-                    custom_daq_form.bold_columns.Add(2);
-                    custom_daq_form.highlight_enabled_column_only = true;
-                    custom_daq_form.column_headers.Add("Started @");
-                    custom_daq_form.column_headers.Add("Started G");
-                    custom_daq_form.column_headers.Add("Running @");
-                    custom_daq_form.column_headers.Add("Running G");
-                    custom_daq_form.column_headers.Add("Ended @");
-                    custom_daq_form.column_headers.Add("Ended G");
-                    custom_daq_form.column_headers.Add("Duration");
-                    custom_daq_form.font_size = 10;
-                    custom_daq_form.channel_can_use_other_channels_from_the_list = true;
-                    custom_daq_form.title = "Custom Alarms";
-                    custom_daq_form.row_header_indexes_visible = true;
-                    custom_daq_form.ShowDialog();
-                    repeat = custom_daq_form.parameter_changed_force_to_recompile;
+                    GENERIC_List_FORM custom_alarms_form = new GENERIC_List_FORM(ref ALARMS_Custom);
+                    custom_alarms_form.column_headers.Add("Alarm #");
+                    custom_alarms_form.column_headers.Add("Function");
+                    custom_alarms_form.bold_columns.Add(2);
+                    custom_alarms_form.highlight_enabled_column_only = true;
+                    custom_alarms_form.column_headers.Add("Started @");
+                    custom_alarms_form.column_headers.Add("Started G");
+                    custom_alarms_form.column_headers.Add("Running @");
+                    custom_alarms_form.column_headers.Add("Running G");
+                    custom_alarms_form.column_headers.Add("Ended @");
+                    custom_alarms_form.column_headers.Add("Ended G");
+                    custom_alarms_form.column_headers.Add("Duration");
+                    custom_alarms_form.font_size = 10;
+                    custom_alarms_form.channel_can_use_other_channels_from_the_list = true;
+                    custom_alarms_form.title = "Custom Alarms";
+                    custom_alarms_form.row_header_indexes_visible = true;
+                    custom_alarms_form.ShowDialog();
+                    repeat = custom_alarms_form.parameter_changed_force_to_recompile;
                     Compile_Configuration();
                 }
             }
@@ -232,20 +232,20 @@ namespace Valralio.SDM
         {
             if (Compile_Configuration() > 0)
             {
-                GENERIC_List_FORM logbuffer_form = new GENERIC_List_FORM(ref FlagBuffer);
-                logbuffer_form.column_headers.Add("Log Item #");
-                logbuffer_form.column_headers.Add("Function");
-                logbuffer_form.column_headers.Add("Sample Rate");
-                logbuffer_form.column_headers.Add("SR Offset");
-                logbuffer_form.bold_columns.Add(2);
-                logbuffer_form.alignement_middle = false;
-                logbuffer_form.single_click_editing = true;
-                logbuffer_form.row_header_indexes_visible = true;
-                logbuffer_form.font_size = 9;
-                logbuffer_form.wrap_column_header_text = true;
-                logbuffer_form.title = "Flag Buffer";
-                logbuffer_form.filtering_enabled = true;
-                logbuffer_form.ShowDialog();
+                GENERIC_List_FORM flagbuffer_form = new GENERIC_List_FORM(ref FlagBuffer);
+                flagbuffer_form.column_headers.Add("Log Item #");
+                flagbuffer_form.column_headers.Add("Function");
+                flagbuffer_form.column_headers.Add("Sample Rate");
+                flagbuffer_form.column_headers.Add("SR Offset");
+                flagbuffer_form.bold_columns.Add(2);
+                flagbuffer_form.alignement_middle = false;
+                flagbuffer_form.single_click_editing = true;
+                flagbuffer_form.row_header_indexes_visible = true;
+                flagbuffer_form.font_size = 9;
+                flagbuffer_form.wrap_column_header_text = true;
+                flagbuffer_form.title = "Flag Buffer";
+                flagbuffer_form.filtering_enabled = true;
+                flagbuffer_form.ShowDialog();
 
                 // Recompiles so that edits made in the form take effect.
                 Compile_Configuration();
@@ -320,18 +320,18 @@ namespace Valralio.SDM
 
                     thecollection.Add(myitem);
 
-                    GENERIC_List_FORM logbuffer_form = new GENERIC_List_FORM(ref thecollection);
-                    logbuffer_form.column_headers.Add("Flag Item #");
-                    logbuffer_form.column_headers.Add("Function");
-                    logbuffer_form.column_headers.Add("Sample Rate");
-                    logbuffer_form.column_headers.Add("SR Offset");
-                    logbuffer_form.bold_columns.Add(2);
-                    logbuffer_form.alignement_middle = false;
-                    logbuffer_form.single_click_editing = true;
-                    logbuffer_form.row_header_indexes_visible = true;
-                    logbuffer_form.font_size = 9;
-                    logbuffer_form.wrap_column_header_text = true;
-                    logbuffer_form.ShowDialog();
+                    GENERIC_List_FORM flagbuffer_form = new GENERIC_List_FORM(ref thecollection);
+                    flagbuffer_form.column_headers.Add("Flag Item #");
+                    flagbuffer_form.column_headers.Add("Function");
+                    flagbuffer_form.column_headers.Add("Sample Rate");
+                    flagbuffer_form.column_headers.Add("SR Offset");
+                    flagbuffer_form.bold_columns.Add(2);
+                    flagbuffer_form.alignement_middle = false;
+                    flagbuffer_form.single_click_editing = true;
+                    flagbuffer_form.row_header_indexes_visible = true;
+                    flagbuffer_form.font_size = 9;
+                    flagbuffer_form.wrap_column_header_text = true;
+                    flagbuffer_form.ShowDialog();
 
                     Compile_Configuration();
                 }

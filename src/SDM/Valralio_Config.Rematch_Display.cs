@@ -684,21 +684,21 @@ namespace Valralio.SDM
             }
             if (this.CAN_Buses.Count > 1)
             {
-                CAN_Protocol can_prot0 = (CAN_Protocol)this.CAN_Buses[1];
-                for (int j = 0; j < can_prot0.rx_list.Count; j++)
+                CAN_Protocol can_prot1 = (CAN_Protocol)this.CAN_Buses[1];
+                for (int j = 0; j < can_prot1.rx_list.Count; j++)
                 {
-                    if (can_prot0.rx_list[j].internal_units >= 46 && can_prot0.rx_list[j].internal_units <= 48)
+                    if (can_prot1.rx_list[j].internal_units >= 46 && can_prot1.rx_list[j].internal_units <= 48)
                     {
                         // this is the start of a new bifield
                         // try to find it's other half - it must be right afterwards
                         int k = j;
 
-                        while (k < can_prot0.rx_list.Count && can_prot0.rx_list[k].id == can_prot0.rx_list[j].id &&
-                            can_prot0.rx_list[k].start_byte == can_prot0.rx_list[j].start_byte && can_prot0.rx_list[k].length == can_prot0.rx_list[j].length)
+                        while (k < can_prot1.rx_list.Count && can_prot1.rx_list[k].id == can_prot1.rx_list[j].id &&
+                            can_prot1.rx_list[k].start_byte == can_prot1.rx_list[j].start_byte && can_prot1.rx_list[k].length == can_prot1.rx_list[j].length)
                         {
-                            if (can_prot0.rx_list[k].internal_units == 49)
+                            if (can_prot1.rx_list[k].internal_units == 49)
                             {
-                                can_prot0.rx_list[k].reference_idx = can_prot0.rx_list[j].reference_idx;
+                                can_prot1.rx_list[k].reference_idx = can_prot1.rx_list[j].reference_idx;
                             }
                             k++;
                         }
@@ -707,10 +707,10 @@ namespace Valralio.SDM
             }
             if (this.RS232_Buses.Count > 0)
             {
-                RS232_Protocol can_prot0 = (RS232_Protocol)this.RS232_Buses[0];
-                for (int j = 0; j < can_prot0.rx_list.Count; j++)
+                RS232_Protocol rs232_prot = (RS232_Protocol)this.RS232_Buses[0];
+                for (int j = 0; j < rs232_prot.rx_list.Count; j++)
                 {
-                    if (can_prot0.rx_list[j].internal_units >= 46 && can_prot0.rx_list[j].internal_units <= 48)
+                    if (rs232_prot.rx_list[j].internal_units >= 46 && rs232_prot.rx_list[j].internal_units <= 48)
                     {
                         // this is the start of a new bifield
                         // try to find it's other half - it must be right afterwards
@@ -718,12 +718,12 @@ namespace Valralio.SDM
 
                         // RS232 items have no id. A neighbour counts as part of the bifield on
                         // start byte and length alone.
-                        while (k < can_prot0.rx_list.Count
-                            && can_prot0.rx_list[k].start_byte == can_prot0.rx_list[j].start_byte && can_prot0.rx_list[k].length == can_prot0.rx_list[j].length)
+                        while (k < rs232_prot.rx_list.Count
+                            && rs232_prot.rx_list[k].start_byte == rs232_prot.rx_list[j].start_byte && rs232_prot.rx_list[k].length == rs232_prot.rx_list[j].length)
                         {
-                            if (can_prot0.rx_list[k].internal_units == 49)
+                            if (rs232_prot.rx_list[k].internal_units == 49)
                             {
-                                can_prot0.rx_list[k].reference_idx = can_prot0.rx_list[j].reference_idx;
+                                rs232_prot.rx_list[k].reference_idx = rs232_prot.rx_list[j].reference_idx;
                             }
                             k++;
                         }
