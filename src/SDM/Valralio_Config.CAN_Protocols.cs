@@ -17,16 +17,16 @@ int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
 // No separator is inserted here. This relies on BaseDirectory ending with one and on the appended
 // path being relative.
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47854);
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47854);
 // File.Exists also returns false for an invalid path or one the process cannot access, so those
 // cases get the same missing-file warning.
-if (File.Exists(protocol_dir)) {
+if (File.Exists(protocol_file)) {
 // The cast assumes the entry at this index is a CAN_Protocol. Any other type throws
 // InvalidCastException before anything is loaded.
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 // The loader takes c_prot by ref, so the fields below are written to whatever object c_prot refers
 // to once loading returns.
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 // Name, speed and the two lock flags are set after the load. That way these values, not any the
 // file carries, are the ones this method leaves in place.
 c_prot.hardware.name = bv.eia(47802);
@@ -51,10 +51,10 @@ return result;
 protected int initialise_can_AEM_SERIES2(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47760);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47760);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61441);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -70,10 +70,10 @@ return result;
 protected int initialise_can_BMW_DME_DDE(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47734);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47734);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47694);
 c_prot.hardware.CAN_Speed = 3;
 c_prot.hardware.CAN_Editable = 0;
@@ -89,10 +89,10 @@ return result;
 protected int initialise_can_ECUMASTER(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47676);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47676);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61927);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -108,10 +108,10 @@ return result;
 protected int initialise_can_EFI_EURO_1_96(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47626);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47626);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48098);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -127,10 +127,10 @@ return result;
 protected int initialise_can_EMTRON(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48080);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48080);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61894);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -146,10 +146,10 @@ return result;
 protected int initialise_can_HALTECH_V2(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48044);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48044);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48003);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -165,10 +165,10 @@ return result;
 protected int initialise_can_HALTECH_V1(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47996);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47996);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47955);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -184,10 +184,10 @@ return result;
 protected int initialise_can_LINK_G4_PLUS(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47948);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47948);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47896);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -203,10 +203,10 @@ return result;
 protected int initialise_can_MaxxEcu(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47891);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47891);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(56256);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -222,10 +222,10 @@ return result;
 protected int initialise_can_MBE_9A(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47349);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47349);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47317);
 c_prot.hardware.CAN_Speed = 3;
 c_prot.hardware.CAN_Editable = 0;
@@ -241,10 +241,10 @@ return result;
 protected int initialise_can_MECTRONIK_MKE1(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47306);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47306);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61831);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -260,10 +260,10 @@ return result;
 protected int initialise_can_MECTRONIK_MKE4(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47269);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47269);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61812);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -279,10 +279,10 @@ return result;
 protected int initialise_can_MECTRONIK_MKE6(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47228);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47228);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61797);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -298,10 +298,10 @@ return result;
 protected int initialise_can_MOTEC_M1(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47191);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47191);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61731);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -317,10 +317,10 @@ return result;
 protected int initialise_can_SC_TORNADO(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47128);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47128);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61722);
 c_prot.hardware.CAN_Speed = 3;
 c_prot.hardware.CAN_Editable = 0;
@@ -336,10 +336,10 @@ return result;
 protected int initialise_can_SYBELE(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47615);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47615);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47582);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -355,10 +355,10 @@ return result;
 protected int initialise_can_syvecs_350Z(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47575);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47575);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61708);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -374,10 +374,10 @@ return result;
 protected int initialise_can_syvecs_GTR(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47533);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47533);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(63220);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -393,10 +393,10 @@ return result;
 protected int initialise_can_syvecs_VALRALIO(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47488);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47488);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(63201);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -412,10 +412,10 @@ return result;
 protected int initialise_can_VALRALIO_KNOCK(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47444);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47444);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(63197);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -431,10 +431,10 @@ return result;
 protected int initialise_can_AEM_4CH_WIDEBAND(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47395);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(47395);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(63182);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -450,10 +450,10 @@ return result;
 protected int initialise_can_MOTEC_LTC(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48892);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48892);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(63153);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -469,10 +469,10 @@ return result;
 protected int initialise_can_BOSCH_ABS(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48848);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48848);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48820);
 c_prot.hardware.CAN_Speed = 3;
 c_prot.hardware.CAN_Editable = 0;
@@ -488,10 +488,10 @@ return result;
 protected int initialise_can_HP_Powerbox(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48814);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48814);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48772);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -507,10 +507,10 @@ return result;
 protected int initialise_can_AEM_INFINITY(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48752);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48752);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48713);
 c_prot.hardware.CAN_Speed = 3;
 c_prot.hardware.CAN_Editable = 0;
@@ -526,10 +526,10 @@ return result;
 protected int initialise_can_DTA_S(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48708);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48708);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61921);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -545,10 +545,10 @@ return result;
 protected int initialise_can_Motec_M800_Dataset3(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48676);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48676);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(49138);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;
@@ -568,10 +568,10 @@ return result;
 protected int initialise_can_Motec_M800_Dataset3_small_uSDM(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(49123);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(49123);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 // This uses the same display name as initialise_can_Motec_M800_Dataset3 even though the protocol
 // file differs, so the two set-ups differ only in the file they load, not in the name shown.
 c_prot.hardware.name = bv.eia(49138);
@@ -593,10 +593,10 @@ return result;
 protected int initialise_ISO15765(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(49066);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(49066);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(49039);
 c_prot.hardware.CAN_Speed = 3;
 // Only this set-up forces CAN_Extended_ID to 0, overriding whatever the loaded file set. The other
@@ -618,10 +618,10 @@ return result;
 protected int initialise_can_EFI_EURO4(int can_bus_no) {
 int result = 0;
 if (CAN_Buses.Count > can_bus_no) {
-string protocol_dir = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48281);
-if (File.Exists(protocol_dir)) {
+string protocol_file = AppDomain.CurrentDomain.BaseDirectory + bv.eia(48281);
+if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
-CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48244);
 c_prot.hardware.CAN_Speed = 4;
 c_prot.hardware.CAN_Editable = 0;

@@ -241,11 +241,11 @@ namespace Valralio.SDM
             int result = 0;
             if (CAN_Buses.Count > can_bus_no)
             {
-                string protocol_dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PROTOCOLS_FOLDER, "CAN_SYVECS_S6PLUS_997.txt");
-                if (File.Exists(protocol_dir))
+                string protocol_file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PROTOCOLS_FOLDER, "CAN_SYVECS_S6PLUS_997.txt");
+                if (File.Exists(protocol_file))
                 {
                     CAN_Protocol c_prot = (CAN_Protocol)CAN_Buses[can_bus_no];
-                    CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, ref c_prot);
+                    CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
                     c_prot.hardware.name = "SYVECS S6+ 997";
                     c_prot.hardware.CAN_Speed = 4;
                     c_prot.hardware.CAN_Editable = 0;
@@ -300,11 +300,11 @@ namespace Valralio.SDM
             int result = 0;
             if (LIN_Buses.Count > lin_bus_no)
             {
-                string protocol_dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PROTOCOLS_FOLDER, "LIN_FLEX_FUEL.txt");
-                if (File.Exists(protocol_dir))
+                string protocol_file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PROTOCOLS_FOLDER, "LIN_FLEX_FUEL.txt");
+                if (File.Exists(protocol_file))
                 {
                     LIN_Protocol l_prot = (LIN_Protocol)LIN_Buses[lin_bus_no];
-                    RS232_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, l_prot.rx_list, Conversion.LIN_CUSTOM_CONVERSION);
+                    RS232_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, l_prot.rx_list, Conversion.LIN_CUSTOM_CONVERSION);
                     l_prot.hardware.name = "FLEX FUEL";
                     l_prot.hardware.RS232_Editable = 0;
                     l_prot.hardware.RS232_Details_Visible = 0;
@@ -327,11 +327,11 @@ namespace Valralio.SDM
             int result = 0;
             if (RS232_Buses.Count > rs232_bus_no)
             {
-                string protocol_dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PROTOCOLS_FOLDER, name + ".txt");
-                if (File.Exists(protocol_dir))
+                string protocol_file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PROTOCOLS_FOLDER, name + ".txt");
+                if (File.Exists(protocol_file))
                 {
                     RS232_Protocol r_prot = (RS232_Protocol)RS232_Buses[rs232_bus_no];
-                    RS232_Protocol.Load_Read_Only_Protocol_From_File(protocol_dir, r_prot.rx_list, Conversion.RS232_CONVERSION);
+                    RS232_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, r_prot.rx_list, Conversion.RS232_CONVERSION);
                     r_prot.hardware.name = name.Replace("RS232_", "").Replace('_', ' ');
                     r_prot.hardware.RS232_Editable = 0;
                     r_prot.hardware.RS232_Details_Visible = 0;
