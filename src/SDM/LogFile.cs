@@ -560,12 +560,12 @@ namespace Valralio.SDM
 
             // Each name takes 16 bytes, so 128 names fill 2048 bytes, or 8 pages of 256. Flags
             // therefore start at page 8.
-            int ffspage = (numvars * 16) / flashpagesize;
-            int loggedffs = 0;
-            while (loggedffs < log_flags)
+            int flag_page = (numvars * 16) / flashpagesize;
+            int parsed_flags = 0;
+            while (parsed_flags < log_flags)
             {
-                Parse_Flag_Page(RawData[ffspage], 0, ref loggedffs);
-                ffspage++;
+                Parse_Flag_Page(RawData[flag_page], 0, ref parsed_flags);
+                flag_page++;
             }
 
             if (DataLabels.Count > 0)
@@ -1733,7 +1733,7 @@ namespace Valralio.SDM
 
             while(position < (RawData.Count * flashsectorsize))
             {
-                object[] destinationi = new object[Data.Columns.Count];
+                object[] row_values = new object[Data.Columns.Count];
                 object[] previousdata = new object[Data.Columns.Count];
 
                 // ItemArray returns a copy of the last row, which supplies the carried-forward
@@ -1743,9 +1743,9 @@ namespace Valralio.SDM
                     previousdata = Data.Rows[Data.Rows.Count-1].ItemArray;
                 }
 
-                if (Decode_New_Log_Item(ref destinationi, previousdata, ref position) > 0)
+                if (Decode_New_Log_Item(ref row_values, previousdata, ref position) > 0)
                 {
-                    Data.Rows.Add(destinationi);
+                    Data.Rows.Add(row_values);
                 }
 
                 lastposition = position - datalogaddr;
