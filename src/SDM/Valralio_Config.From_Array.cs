@@ -20,7 +20,7 @@ namespace Valralio.SDM
         /// </summary>
         public void Convert_Array_To_Settings()
         {
-            int pvtr;
+            int offset;
             last_u_id = 2000;
             last_f_id = 2000;
 
@@ -28,12 +28,12 @@ namespace Valralio.SDM
             {                
                 // Each setting takes 8 bytes, read as four 16-bit values; setting 3, for example,
                 // starts at ADDR_SETTINGS + 24.
-                pvtr = ADDR_SETTINGS + p * 8;
+                offset = ADDR_SETTINGS + p * 8;
 
-                settings[p, 0] = Valralio.DataTypes.Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 0], fram_buffer_config_read[pvtr + 1]);
-                settings[p, 1] = Valralio.DataTypes.Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 2], fram_buffer_config_read[pvtr + 3]);
-                settings[p, 2] = Valralio.DataTypes.Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 4], fram_buffer_config_read[pvtr + 5]);
-                settings[p, 3] = Valralio.DataTypes.Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 6], fram_buffer_config_read[pvtr + 7]);
+                settings[p, 0] = Valralio.DataTypes.Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 0], fram_buffer_config_read[offset + 1]);
+                settings[p, 1] = Valralio.DataTypes.Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 2], fram_buffer_config_read[offset + 3]);
+                settings[p, 2] = Valralio.DataTypes.Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 4], fram_buffer_config_read[offset + 5]);
+                settings[p, 3] = Valralio.DataTypes.Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 6], fram_buffer_config_read[offset + 7]);
             }
 
             for (int p = 0; p < Settings.Count; p++)
@@ -51,20 +51,20 @@ namespace Valralio.SDM
             {
                 // Each limit record is 4 bytes: a low value, then a high value; record 5 starts at
                 // ADDR_PARAMETER_LIMITS + 20.
-                pvtr = ADDR_PARAMETER_LIMITS + g * 4;
-                ecu_limits[g, 0] = Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 0], fram_buffer_config_read[pvtr + 1]);
-                ecu_limits[g, 1] = Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 2], fram_buffer_config_read[pvtr + 3]);
+                offset = ADDR_PARAMETER_LIMITS + g * 4;
+                ecu_limits[g, 0] = Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 0], fram_buffer_config_read[offset + 1]);
+                ecu_limits[g, 1] = Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 2], fram_buffer_config_read[offset + 3]);
             }
 
             for (int g = 0; g < DEVICE_display_parameter_chart_labels; g++)
             {
                 // Each chart label record is 8 bytes holding four values. Only the first three are
                 // applied to log items later, as gauge low, mid and high.
-                pvtr = ADDR_CHART_LABELS + g * 8;
-                ecu_chart_labels[g, 0] = Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 0], fram_buffer_config_read[pvtr + 1]);
-                ecu_chart_labels[g, 1] = Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 2], fram_buffer_config_read[pvtr + 3]);
-                ecu_chart_labels[g, 2] = Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 4], fram_buffer_config_read[pvtr + 5]);
-                ecu_chart_labels[g, 3] = Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 6], fram_buffer_config_read[pvtr + 7]);
+                offset = ADDR_CHART_LABELS + g * 8;
+                ecu_chart_labels[g, 0] = Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 0], fram_buffer_config_read[offset + 1]);
+                ecu_chart_labels[g, 1] = Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 2], fram_buffer_config_read[offset + 3]);
+                ecu_chart_labels[g, 2] = Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 4], fram_buffer_config_read[offset + 5]);
+                ecu_chart_labels[g, 3] = Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 6], fram_buffer_config_read[offset + 7]);
             }
 
             // Pages are rebuilt from scratch, so reading a second image never appends to the pages
@@ -84,9 +84,9 @@ namespace Valralio.SDM
                 // The pages list holds one byte per page: a reference number matched against
                 // REF_IDX in Pages_Selection. A number with no match adds no page, so later pages
                 // shift down one position.
-                pvtr = ADDR_PAGES_LIST + u;
+                offset = ADDR_PAGES_LIST + u;
                 
-                int ref_page_num = (int)fram_buffer_config_read[pvtr];
+                int ref_page_num = (int)fram_buffer_config_read[offset];
 
                 for(int w = 0;w < Pages_Selection.Count;w++)
                 {
@@ -108,7 +108,7 @@ namespace Valralio.SDM
                 // count are skipped.
                 for (int h = 0; h < DEVICE_bytes_per_page_configuration; h+=DEVICE_bytes_per_page_setting)
                 {
-                    pvtr = ADDR_PAGES_CONFIG + g * DEVICE_bytes_per_page_configuration + h;
+                    offset = ADDR_PAGES_CONFIG + g * DEVICE_bytes_per_page_configuration + h;
                  
                     if(g < this.Display_Pages.Count)
                     {
@@ -117,12 +117,12 @@ namespace Valralio.SDM
                         if(DEVICE_bytes_per_page_setting == 1)
                         {
                             if(h < ((Display_Page_300_500)this.Display_Pages[g]).Settings.Count)
-                                ((Display_Page_300_500)this.Display_Pages[g]).Set_Setting(h, fram_buffer_config_read[pvtr]);
+                                ((Display_Page_300_500)this.Display_Pages[g]).Set_Setting(h, fram_buffer_config_read[offset]);
                         }
                         else if(DEVICE_bytes_per_page_setting == 2)
                         {
                             if(h / 2 < ((Display_Page_300_500)this.Display_Pages[g]).Settings.Count)
-                                ((Display_Page_300_500)this.Display_Pages[g]).Set_Setting(h / 2,(short)((fram_buffer_config_read[pvtr] << 8) + fram_buffer_config_read[pvtr + 1]));
+                                ((Display_Page_300_500)this.Display_Pages[g]).Set_Setting(h / 2,(short)((fram_buffer_config_read[offset] << 8) + fram_buffer_config_read[offset + 1]));
                         }
                     }
                     
@@ -137,20 +137,20 @@ namespace Valralio.SDM
             {
                 // Names use a 13-byte stride, but only 12 characters are taken, so the 13th byte
                 // of each slot is never read. Zero bytes stay in the string as '\0' characters.
-                pvtr = ADDR_PAGE_NAMES + g * 13;
+                offset = ADDR_PAGE_NAMES + g * 13;
                 char[] new_label = new char[12];
-                new_label[0] = (char)(fram_buffer_config_read[pvtr + 0]);
-                new_label[1] = (char)(fram_buffer_config_read[pvtr + 1]);
-                new_label[2] = (char)(fram_buffer_config_read[pvtr + 2]);
-                new_label[3] = (char)(fram_buffer_config_read[pvtr + 3]);
-                new_label[4] = (char)(fram_buffer_config_read[pvtr + 4]);
-                new_label[5] = (char)(fram_buffer_config_read[pvtr + 5]);
-                new_label[6] = (char)(fram_buffer_config_read[pvtr + 6]);
-                new_label[7] = (char)(fram_buffer_config_read[pvtr + 7]);
-                new_label[8] = (char)(fram_buffer_config_read[pvtr + 8]);
-                new_label[9] = (char)(fram_buffer_config_read[pvtr + 9]);
-                new_label[10] = (char)(fram_buffer_config_read[pvtr + 10]);
-                new_label[11] = (char)(fram_buffer_config_read[pvtr + 11]);
+                new_label[0] = (char)(fram_buffer_config_read[offset + 0]);
+                new_label[1] = (char)(fram_buffer_config_read[offset + 1]);
+                new_label[2] = (char)(fram_buffer_config_read[offset + 2]);
+                new_label[3] = (char)(fram_buffer_config_read[offset + 3]);
+                new_label[4] = (char)(fram_buffer_config_read[offset + 4]);
+                new_label[5] = (char)(fram_buffer_config_read[offset + 5]);
+                new_label[6] = (char)(fram_buffer_config_read[offset + 6]);
+                new_label[7] = (char)(fram_buffer_config_read[offset + 7]);
+                new_label[8] = (char)(fram_buffer_config_read[offset + 8]);
+                new_label[9] = (char)(fram_buffer_config_read[offset + 9]);
+                new_label[10] = (char)(fram_buffer_config_read[offset + 10]);
+                new_label[11] = (char)(fram_buffer_config_read[offset + 11]);
                 
                 page_names[g] =  new string(new_label);
 
@@ -169,17 +169,17 @@ namespace Valralio.SDM
                     {
                         for (int t = 1; t < ((Display_Page_300_500)this.Display_Pages[f]).Settings.Count; t++)
                         {
-                            pvtr = ADDR_ECU_CAL_NAMES + (t - 1) * 16;
-                            char[] m = new char[15];
+                            offset = ADDR_ECU_CAL_NAMES + (t - 1) * 16;
+                            char[] name_chars = new char[15];
 
                             for (int e = 0; e < 15; e++)
                             {
-                                m[e] = (char)(fram_buffer_config_read[pvtr + e]);
+                                name_chars[e] = (char)(fram_buffer_config_read[offset + e]);
                             }
 
-                            string chNotIn = new string(m);
+                            string cal_name = new string(name_chars);
 
-                            ((Valralio_Display_Page_Setting_300_500)((Display_Page_300_500)this.Display_Pages[f]).Settings[t]).label = chNotIn;
+                            ((Valralio_Display_Page_Setting_300_500)((Display_Page_300_500)this.Display_Pages[f]).Settings[t]).label = cal_name;
                            
                         }
 
@@ -193,71 +193,71 @@ namespace Valralio.SDM
             }
 
             
-            pvtr = ADDR_NOTES;
+            offset = ADDR_NOTES;
             for (int g = 0; g < notes1.Length; g++)
             {
-                notes1[g] = (char)(fram_buffer_config_read[pvtr + g]);
+                notes1[g] = (char)(fram_buffer_config_read[offset + g]);
             }
             // The second note block begins 64 bytes after the first.
-            pvtr = ADDR_NOTES + 0x40;
+            offset = ADDR_NOTES + 0x40;
             for (int g = 0; g < notes2.Length; g++)
             {
-                notes2[g] = (char)(fram_buffer_config_read[pvtr + g]);
+                notes2[g] = (char)(fram_buffer_config_read[offset + g]);
             }
 
             for (int g = 0; g < DEVICE_review_datasets_number; g++)
             {
                 // Each dataset record is 12 bytes, read as six unsigned 16-bit values.
-                pvtr = ADDR_REVIEW_DATASETS + g * 12;
-                datasets[g, 0] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[pvtr + 0], fram_buffer_config_read[pvtr + 1]);
-                datasets[g, 1] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[pvtr + 2], fram_buffer_config_read[pvtr + 3]);
-                datasets[g, 2] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[pvtr + 4], fram_buffer_config_read[pvtr + 5]);
-                datasets[g, 3] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[pvtr + 6], fram_buffer_config_read[pvtr + 7]);
-                datasets[g, 4] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[pvtr + 8], fram_buffer_config_read[pvtr + 9]);
-                datasets[g, 5] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[pvtr + 10], fram_buffer_config_read[pvtr + 11]);
+                offset = ADDR_REVIEW_DATASETS + g * 12;
+                datasets[g, 0] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[offset + 0], fram_buffer_config_read[offset + 1]);
+                datasets[g, 1] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[offset + 2], fram_buffer_config_read[offset + 3]);
+                datasets[g, 2] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[offset + 4], fram_buffer_config_read[offset + 5]);
+                datasets[g, 3] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[offset + 6], fram_buffer_config_read[offset + 7]);
+                datasets[g, 4] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[offset + 8], fram_buffer_config_read[offset + 9]);
+                datasets[g, 5] = Data_Item.TwoBytesToUShort(fram_buffer_config_read[offset + 10], fram_buffer_config_read[offset + 11]);
             }
 
             for (int g = 0; g < DEVICE_log_graph_factors; g++)
             {
                 // Each graph factor record is 4 bytes: review minimum, then review maximum.
-                pvtr = ADDR_REVIEW_GRAPH_FACTORS + g * 4;
-                log_graph_fact[g, 0] = Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 0], fram_buffer_config_read[pvtr + 1]);
-                log_graph_fact[g, 1] = Data_Item.TwoBytesToShort(fram_buffer_config_read[pvtr + 2], fram_buffer_config_read[pvtr + 3]);
+                offset = ADDR_REVIEW_GRAPH_FACTORS + g * 4;
+                log_graph_fact[g, 0] = Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 0], fram_buffer_config_read[offset + 1]);
+                log_graph_fact[g, 1] = Data_Item.TwoBytesToShort(fram_buffer_config_read[offset + 2], fram_buffer_config_read[offset + 3]);
             }            
 
             // Records are packed back to back in list order, so an item's position in AN_Inputs
             // fixes its address: item 2 starts at ADDR_ANALOGS + 288.
-            pvtr = ADDR_ANALOGS;
+            offset = ADDR_ANALOGS;
             foreach (ANALOG_Input item in AN_Inputs)
             {
                 byte[] work = new byte[144];
 
-                Array.Copy(fram_buffer_config_read, pvtr, work, 0, 144);
+                Array.Copy(fram_buffer_config_read, offset, work, 0, 144);
                 item.Build_Item_From_Raw_Data(work);
-                pvtr += 144;
+                offset += 144;
             }
 
 
-            pvtr = ADDR_DIGITALS;
+            offset = ADDR_DIGITALS;
             foreach (DIGITAL_Input item in DI_Inputs)
             {
                 byte[] work = new byte[16];
-                Array.Copy(fram_buffer_config_read, pvtr, work, 0, 16);
+                Array.Copy(fram_buffer_config_read, offset, work, 0, 16);
                 item.Build_Item_From_Raw_Data(work);
-                pvtr += 16;
+                offset += 16;
             }
 
-            pvtr = ADDR_FREQUENCY;
+            offset = ADDR_FREQUENCY;
             foreach (FREQUENCY_Input item in FREQ_Inputs)
             {
                 byte[] work = new byte[32];
-                Array.Copy(fram_buffer_config_read, pvtr, work, 0, 32);
+                Array.Copy(fram_buffer_config_read, offset, work, 0, 32);
                 item.Build_Item_From_Raw_Data(work);
-                pvtr += 32;
+                offset += 32;
             }
             
 
-            pvtr = ADDR_AUX;
+            offset = ADDR_AUX;
             if (AUX_Outputs.Count > 0)
             {              
                 // The type of the first entry picks the loop. Every entry must then be that type,
@@ -267,9 +267,9 @@ namespace Valralio.SDM
                     foreach (AUX_Output item in AUX_Outputs)
                     {
                         byte[] work = new byte[item.bytes_per_aux_in_fram];
-                        Array.Copy(fram_buffer_config_read, pvtr, work, 0, item.bytes_per_aux_in_fram);
+                        Array.Copy(fram_buffer_config_read, offset, work, 0, item.bytes_per_aux_in_fram);
                         item.Build_Item_From_Raw_Data(work);
-                        pvtr += item.bytes_per_aux_in_fram;
+                        offset += item.bytes_per_aux_in_fram;
                     }
                 }
                 else if (AUX_Outputs[0] is AUX2_Output)
@@ -277,41 +277,41 @@ namespace Valralio.SDM
                     foreach (AUX2_Output item in AUX_Outputs)
                     {
                         byte[] work = new byte[item.bytes_per_aux_in_fram];
-                        Array.Copy(fram_buffer_config_read, pvtr, work, 0, item.bytes_per_aux_in_fram);
+                        Array.Copy(fram_buffer_config_read, offset, work, 0, item.bytes_per_aux_in_fram);
                         item.Build_Item_From_Raw_Data(work);
-                        pvtr += item.bytes_per_aux_in_fram;
+                        offset += item.bytes_per_aux_in_fram;
                     }
                 }
             }
 
 
-            pvtr = ADDR_LEDS;
+            offset = ADDR_LEDS;
             if (LED_Outputs.Count > 0)
             {
                 foreach (LED_RGB item in LED_Outputs)
                 {
                     byte[] work = new byte[item.bytes_per_led_rgb_in_fram];
-                    Array.Copy(fram_buffer_config_read, pvtr, work, 0, item.bytes_per_led_rgb_in_fram);
+                    Array.Copy(fram_buffer_config_read, offset, work, 0, item.bytes_per_led_rgb_in_fram);
                     item.Build_Item_From_Raw_Data(work);
-                    pvtr += item.bytes_per_led_rgb_in_fram;
+                    offset += item.bytes_per_led_rgb_in_fram;
                 }
             }
             
 
             // Bus setups are read before the RX and TX lists, because the item and message counts
             // per bus come from these setup blocks.
-            pvtr = ADDR_CAN_SETUP;
+            offset = ADDR_CAN_SETUP;
             foreach (CAN_Protocol item in CAN_Buses)
             {
                 byte[] work = new byte[32];
-                Array.Copy(fram_buffer_config_read, pvtr, work, 0, 32);
+                Array.Copy(fram_buffer_config_read, offset, work, 0, 32);
                 item.hardware.Build_Item_From_Raw_Data(work);
-                pvtr += 32;
+                offset += 32;
             }
 
             try
             {
-                pvtr = ADDR_CAN_RX;
+                offset = ADDR_CAN_RX;
                 foreach (CAN_Protocol item in CAN_Buses)
                 {
                     // Clearing first keeps a repeated read from duplicating items.
@@ -321,7 +321,7 @@ namespace Valralio.SDM
                     {
                         CAN_Data_Item new_rx = new CAN_Data_Item();
                         byte[] work = new byte[32];
-                        Array.Copy(fram_buffer_config_read, pvtr, work, 0, 32);
+                        Array.Copy(fram_buffer_config_read, offset, work, 0, 32);
                         new_rx.Build_Item_From_Raw_Data(work);
 
                         // Only ports 1 and 2 set a conversion type; any other port leaves the
@@ -332,7 +332,7 @@ namespace Valralio.SDM
                             new_rx.type = Conversion.CAN2_CONVERSION;
 
                         item.rx_list.Add(new_rx);
-                        pvtr += 32;
+                        offset += 32;
 
                     }
                 }
@@ -345,7 +345,7 @@ namespace Valralio.SDM
             // keep the messages already added.
             try
             {
-                pvtr = ADDR_CAN_TX;
+                offset = ADDR_CAN_TX;
                 foreach (CAN_Protocol item in CAN_Buses)
                 {
                     item.tx_list.Clear();
@@ -354,10 +354,10 @@ namespace Valralio.SDM
                     {
                         CAN_TX_Message new_tx = new CAN_TX_Message(ref LogBuffer);
                         byte[] work = new byte[48];
-                        Array.Copy(fram_buffer_config_read, pvtr, work, 0, 48);
+                        Array.Copy(fram_buffer_config_read, offset, work, 0, 48);
                         new_tx.Build_Item_From_Raw_Data(work);
                         item.tx_list.Add(new_tx);
-                        pvtr += 48;
+                        offset += 48;
                     }
                 }
             }
@@ -365,18 +365,18 @@ namespace Valralio.SDM
             {
             }
 
-            pvtr = ADDR_RS232_SETUP;
+            offset = ADDR_RS232_SETUP;
             foreach (RS232_Protocol item in RS232_Buses)
             {
                 byte[] work = new byte[32];
-                Array.Copy(fram_buffer_config_read, pvtr, work, 0, 32);
+                Array.Copy(fram_buffer_config_read, offset, work, 0, 32);
                 item.hardware.Build_Item_From_Raw_Data(work);
-                pvtr += 32;
+                offset += 32;
             }
 
             try
             {
-                pvtr = ADDR_CUSTOM_RS232;
+                offset = ADDR_CUSTOM_RS232;
                 foreach (RS232_Protocol item in RS232_Buses)
                 {
                     item.rx_list.Clear();
@@ -385,12 +385,12 @@ namespace Valralio.SDM
                     {
                         RS232_Data_Item new_rx = new RS232_Data_Item();
                         byte[] work = new byte[32];
-                        Array.Copy(fram_buffer_config_read, pvtr, work, 0, 32);
+                        Array.Copy(fram_buffer_config_read, offset, work, 0, 32);
                         new_rx.Build_Item_From_Raw_Data(work);
                         new_rx.type = Conversion.RS232_CONVERSION;
 
                         item.rx_list.Add(new_rx);
-                        pvtr += 32;
+                        offset += 32;
 
                     }
                 }
@@ -400,18 +400,18 @@ namespace Valralio.SDM
             }
 
             // LIN setup blocks begin one 32-byte slot after ADDR_RS232_SETUP.
-            pvtr = ADDR_RS232_SETUP + 32;
+            offset = ADDR_RS232_SETUP + 32;
             foreach (LIN_Protocol item in LIN_Buses)
             {
                 byte[] work = new byte[32];
-                Array.Copy(fram_buffer_config_read, pvtr, work, 0, 32);
+                Array.Copy(fram_buffer_config_read, offset, work, 0, 32);
                 item.hardware.Build_Item_From_Raw_Data(work);
-                pvtr += 32;
+                offset += 32;
             }
 
             try
             {
-                pvtr = ADDR_CUSTOM_LIN;
+                offset = ADDR_CUSTOM_LIN;
                 foreach (LIN_Protocol item in LIN_Buses)
                 {
                     item.rx_list.Clear();
@@ -420,12 +420,12 @@ namespace Valralio.SDM
                     {
                         RS232_Data_Item new_rx = new RS232_Data_Item();
                         byte[] work = new byte[32];
-                        Array.Copy(fram_buffer_config_read, pvtr, work, 0, 32);
+                        Array.Copy(fram_buffer_config_read, offset, work, 0, 32);
                         new_rx.Build_Item_From_Raw_Data(work);
                         new_rx.type = Conversion.LIN_CUSTOM_CONVERSION;
 
                         item.rx_list.Add(new_rx);
-                        pvtr += 32;
+                        offset += 32;
 
                     }
                 }
@@ -434,91 +434,91 @@ namespace Valralio.SDM
             {
             }
 
-            pvtr = ADDR_FLAGS_CUSTOM;
+            offset = ADDR_FLAGS_CUSTOM;
             if (FLAGS_Custom.Count > 0)
             {
                 foreach (CUSTOM_Flag item in FLAGS_Custom)
                 {
                     byte[] work = new byte[item.bytes_per_flag_in_fram];
-                    Array.Copy(fram_buffer_config_read, pvtr, work, 0, item.bytes_per_flag_in_fram);
+                    Array.Copy(fram_buffer_config_read, offset, work, 0, item.bytes_per_flag_in_fram);
                     item.Build_Item_From_Raw_Data(work);
-                    pvtr += item.bytes_per_flag_in_fram;
+                    offset += item.bytes_per_flag_in_fram;
                 }
             }
 
-            pvtr = ADDR_ALARMS_CUSTOM;
+            offset = ADDR_ALARMS_CUSTOM;
             if (ALARMS_Custom.Count > 0)
             {
                 foreach (CUSTOM_Flag item in ALARMS_Custom)
                 {
                     byte[] work = new byte[item.bytes_per_flag_in_fram];
-                    Array.Copy(fram_buffer_config_read, pvtr, work, 0, item.bytes_per_flag_in_fram);
+                    Array.Copy(fram_buffer_config_read, offset, work, 0, item.bytes_per_flag_in_fram);
                     item.Build_Item_From_Raw_Data(work);
-                    pvtr += item.bytes_per_flag_in_fram;
+                    offset += item.bytes_per_flag_in_fram;
                 }
             }
 
-            pvtr = ADDR_INTERNS;
+            offset = ADDR_INTERNS;
             foreach (INTERN_Channel item in INT_Channels)
             {
                 byte[] work = new byte[16];
-                Array.Copy(fram_buffer_config_read, pvtr, work, 0, 16);
+                Array.Copy(fram_buffer_config_read, offset, work, 0, 16);
                 item.Build_Item_From_Raw_Data(work);
-                pvtr += 16;
+                offset += 16;
             }
 
 
             // Mode bytes: offsets 0 to 3 are CAN buses 0 to 3, offset 4 is the first RS232 bus and
             // offset 8 is the first LIN bus. Offsets 5 to 7 are not read here.
-            pvtr = ADDR_CAN_RS232_MODES;
+            offset = ADDR_CAN_RS232_MODES;
 
             if (CAN_Buses.Count > 0)
-                ((CAN_Protocol)CAN_Buses[0]).rx_mode = fram_buffer_config_read[pvtr + 0];
+                ((CAN_Protocol)CAN_Buses[0]).rx_mode = fram_buffer_config_read[offset + 0];
 
             if (CAN_Buses.Count > 1)
-                ((CAN_Protocol)CAN_Buses[1]).rx_mode = fram_buffer_config_read[pvtr + 1];
+                ((CAN_Protocol)CAN_Buses[1]).rx_mode = fram_buffer_config_read[offset + 1];
 
             if (CAN_Buses.Count > 2)
-                ((CAN_Protocol)CAN_Buses[2]).rx_mode = fram_buffer_config_read[pvtr + 2];
+                ((CAN_Protocol)CAN_Buses[2]).rx_mode = fram_buffer_config_read[offset + 2];
 
             if (CAN_Buses.Count > 3)
-                ((CAN_Protocol)CAN_Buses[3]).rx_mode = fram_buffer_config_read[pvtr + 3];
+                ((CAN_Protocol)CAN_Buses[3]).rx_mode = fram_buffer_config_read[offset + 3];
 
             if (RS232_Buses.Count > 0)
-                ((RS232_Protocol)RS232_Buses[0]).rx_mode = fram_buffer_config_read[pvtr + 4];
+                ((RS232_Protocol)RS232_Buses[0]).rx_mode = fram_buffer_config_read[offset + 4];
 
             if (LIN_Buses.Count > 0)
-                ((LIN_Protocol)LIN_Buses[0]).rx_mode = fram_buffer_config_read[pvtr + 8];
+                ((LIN_Protocol)LIN_Buses[0]).rx_mode = fram_buffer_config_read[offset + 8];
 
-            pvtr = ADDR_MATH_CHANNELS;
+            offset = ADDR_MATH_CHANNELS;
             foreach (MATH_Channel item in MATH_Channels)
             {
                 byte[] work = new byte[48];
-                Array.Copy(fram_buffer_config_read, pvtr, work, 0, 48);
+                Array.Copy(fram_buffer_config_read, offset, work, 0, 48);
                 item.Build_Item_From_Raw_Data(work);
-                pvtr += 48;
+                offset += 48;
             }
 
             
-            pvtr = ADDR_ENG_LOG_PARAMETERS;           
+            offset = ADDR_ENG_LOG_PARAMETERS;           
             foreach (Engine_Log_Item item in ENG_LOG_PARAMETERS)
             {
                 byte[] work = new byte[Engine_Log_Item.bytes_in_fram];
-                Array.Copy(fram_buffer_config_read, pvtr, work, 0, Engine_Log_Item.bytes_in_fram);
+                Array.Copy(fram_buffer_config_read, offset, work, 0, Engine_Log_Item.bytes_in_fram);
                 item.Build_Item_From_Raw_Data(work);
-                pvtr += Engine_Log_Item.bytes_in_fram;
+                offset += Engine_Log_Item.bytes_in_fram;
             }
 
 
             if(DEVICE_variable_logging)
             {
-                pvtr = ADDR_LOG_RATES_SETUP;
+                offset = ADDR_LOG_RATES_SETUP;
 
                 // One rate byte per LogBuffer position. A value below DEVICE_max_log_rate, or one
                 // with no entry in Data_Item.log_rates, is replaced by 6.
                 for(int u = 0;u < DEVICE_logbuffer_size;u++)
                 {
-                    data_log_rates[u] = fram_buffer_config_read[pvtr + u];
+                    data_log_rates[u] = fram_buffer_config_read[offset + u];
 
                     // Check value and force default if needed
                     if (data_log_rates[u] < DEVICE_max_log_rate || data_log_rates[u] >= Data_Item.log_rates.Count())
@@ -527,10 +527,10 @@ namespace Valralio.SDM
             }
 
             // Track data is a fixed 400-byte block.
-            pvtr = ADDR_TRACK_DATA;
+            offset = ADDR_TRACK_DATA;
             byte[] work_track;
             work_track = new byte[400];
-            Array.Copy(fram_buffer_config_read, pvtr, work_track, 0, 400);
+            Array.Copy(fram_buffer_config_read, offset, work_track, 0, 400);
             racetrack.Build_Item_From_Raw_Data(work_track);
 
             // Must run last, since it reads the limits, labels, factors and rates filled in above.
