@@ -776,7 +776,7 @@ namespace Valralio.SDM
             int retval = 0;
             configName = "";
             string file_name = "temp.lcf"; ;
-            string LINE_FEED = "";
+            string hex_line = "";
 
             //this is the actual data stored on the unit
             Convert_Settings_To_Array(ref fram_buffer_config_write);
@@ -791,7 +791,7 @@ namespace Valralio.SDM
             {
                 configName = Path.GetFileName(saveFileDialog1.FileName);
                 file_name = saveFileDialog1.FileName;
-                StreamWriter str_to_tsd = new StreamWriter(file_name, false);
+                StreamWriter lcf_writer = new StreamWriter(file_name, false);
 
                 // Each file line holds 16 bytes, so a settings range ending at 0x0FFF gives 4096 /
                 // 16 = 256 lines. The division truncates, so bytes past the last full 16-byte line
@@ -799,27 +799,27 @@ namespace Valralio.SDM
                 UInt32 config_end = (UInt32)((this.ADDR_SETTINGS_RANGE_END + 1) / 16);
 
                 //writing header data
-                str_to_tsd.WriteLine(device_type_str); //device type
+                lcf_writer.WriteLine(device_type_str); //device type
 
                 // Zero-padded to three digits, e.g. 7 is written as "007".
-                str_to_tsd.WriteLine(version.ToString("000")); //version code
+                lcf_writer.WriteLine(version.ToString("000")); //version code
 
                 // Zero-padded to four digits, e.g. 256 is written as "0256". The loader takes
                 // every row after the header rather than this count.
-                str_to_tsd.WriteLine(config_end.ToString("0000")); //total number of lines within the file
+                lcf_writer.WriteLine(config_end.ToString("0000")); //total number of lines within the file
 
                 // This layout must match Load_Configuration_From_File: three header lines, then
                 // one line per 16 bytes written as 32 upper-case hex digits.
                 for (UInt32 line = 0; line < config_end; line++)
                 {
-                    LINE_FEED = "";
+                    hex_line = "";
                     for (int column = 0; column < 16; column++)
-                        LINE_FEED += (fram_buffer_config_write[(line * 16) + (UInt32)column]).ToString("X2");
+                        hex_line += (fram_buffer_config_write[(line * 16) + (UInt32)column]).ToString("X2");
 
-                    str_to_tsd.WriteLine(LINE_FEED);
+                    lcf_writer.WriteLine(hex_line);
                 }
 
-                str_to_tsd.Close();
+                lcf_writer.Close();
 
             }
 
@@ -843,7 +843,7 @@ namespace Valralio.SDM
             // Returns the DEVICE_TYPE_ constant named in the file, or 0 when the user cancels
             // either dialog, the file is empty or its first line names no known type.
             int retval = 0;
-            string LINE_FEED = "";
+            string hex_line = "";
             string file_name = "";
 
             configName = "";
@@ -960,13 +960,13 @@ namespace Valralio.SDM
 
                         List<string> ListEEPROMConfiguration = new List<string>();
                         // The whole file is read into memory before any line is checked.
-                        StreamReader str_from_tsd = new StreamReader(file_name);
+                        StreamReader lcf_reader = new StreamReader(file_name);
                         string line = null;
-                        while ((line = str_from_tsd.ReadLine()) != null)
+                        while ((line = lcf_reader.ReadLine()) != null)
                         {
                             ListEEPROMConfiguration.Add(line);
                         }
-                        str_from_tsd.Close();
+                        lcf_reader.Close();
 
                         bool ok = false;
                         if (ListEEPROMConfiguration.Count > 0)
@@ -1070,12 +1070,12 @@ namespace Valralio.SDM
                             {
                                 // A row with a non-hex character throws here, and the outer
                                 // handler reports it in a message box.
-                                byte[] rx_add = StringToByteArray(ListEEPROMConfiguration[row]);
+                                byte[] row_bytes = StringToByteArray(ListEEPROMConfiguration[row]);
                                 // Only rows that decode to exactly 16 bytes (32 hex digits) are
                                 // copied. Shorter or longer rows are skipped and leave their part
                                 // of raw_data as it was.
-                                if (rx_add.Length == 16)
-                                    Array.Copy(rx_add, 0, raw_data, (row - 3) * 16, 16);
+                                if (row_bytes.Length == 16)
+                                    Array.Copy(row_bytes, 0, raw_data, (row - 3) * 16, 16);
 
                             }
                         }
