@@ -12,32 +12,6 @@ namespace Valralio.SDM
     /// </summary>
     public class SDM_500GPS_Config : Valralio_Config
     {
-        // short names for the data object configuration
-        static byte dru = 0;
-        /// <summary>
-        /// Together with dru above, these hold consecutive values from dru = 0 to dsm = 18. They
-        /// are static fields, not constants, so their values are read at run time when the Settings
-        /// entries below use them.
-        /// </summary>
-        static byte drv = 1;
-        static byte drw = 2;
-        static byte drx = 3;
-        static byte dry = 4;
-        static byte drz = 5;
-        static byte dsa = 6;
-        static byte dsb = 7;
-        static byte dsc = 8;
-        static byte dsd = 9;
-        static byte dse = 10;
-        static byte dsf = 11;
-        static byte dsg = 12;
-        static byte dsh = 13;
-        static byte dsi = 14;
-        static byte dsj = 15;
-        static byte dsk = 16;
-        static byte dsl = 17;
-        static byte dsm = 18;
-
         #region Memory allocation parameters
         /// <summary>
         /// 128 * 1024 * 1024 = 134,217,728 bytes, computed as an int constant expression. int tops
@@ -354,16 +328,16 @@ namespace Valralio.SDM
             // or removing an entry shifts every later index.
             Settings.Clear();
             Settings.Add(new Valralio_Device_Setting("Warning", 0));
-            // drv to dsm are the byte values 1 to 18 from the short names at the top. Other
-            // entries pass plain numbers such as 22 to 26, 32, 36 and 43 in the same argument.
-            Settings.Add(new Valralio_Device_Setting("Engine Speed", drv));
-            Settings.Add(new Valralio_Device_Setting("Vehicle Speed", drv));
-            Settings.Add(new Valralio_Device_Setting("Laptime", drv));
-            Settings.Add(new Valralio_Device_Setting("TargetLaptime", drv));
-            Settings.Add(new Valralio_Device_Setting("LaptimeDifference", drv));
-            Settings.Add(new Valralio_Device_Setting("Distance", drv));
-            Settings.Add(new Valralio_Device_Setting("T", drv));
-            Settings.Add(new Valralio_Device_Setting("DistancePred", drv));
+            // The value argument is a plain number, 1 to 18 for most entries here. Other
+            // entries pass numbers such as 22 to 26, 32, 36 and 43 in the same argument.
+            Settings.Add(new Valralio_Device_Setting("Engine Speed", 1));
+            Settings.Add(new Valralio_Device_Setting("Vehicle Speed", 1));
+            Settings.Add(new Valralio_Device_Setting("Laptime", 1));
+            Settings.Add(new Valralio_Device_Setting("TargetLaptime", 1));
+            Settings.Add(new Valralio_Device_Setting("LaptimeDifference", 1));
+            Settings.Add(new Valralio_Device_Setting("Distance", 1));
+            Settings.Add(new Valralio_Device_Setting("T", 1));
+            Settings.Add(new Valralio_Device_Setting("DistancePred", 1));
             Settings.Add(new Valralio_Device_Setting("Zero", "GROUP A", 0));
             Settings.Add(new Valralio_Device_Setting("Accel.Distance", 0));
             Settings.Add(new Valralio_Device_Setting("Acceleration", "GROUP B", 0));
@@ -395,57 +369,57 @@ namespace Valralio.SDM
             Settings.Add(new Valralio_Device_Setting("Temperatures", 0));
             Settings.Add(new Valralio_Device_Setting("20In10th", 0));
             Settings.Add(new Valralio_Device_Setting("Temperaturesm", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("v", drx));
+            Settings.Add(new Valralio_Device_Setting("v", 3));
             Settings.Add(new Valralio_Device_Setting("LambdaAFR", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("InjDC20Perc", dry));
-            Settings.Add(new Valralio_Device_Setting("RpmDrv20perc", dry));
-            Settings.Add(new Valralio_Device_Setting("MBoxDrv20perc", dry));
-            Settings.Add(new Valralio_Device_Setting("FuelLapDelta", dry));
-            Settings.Add(new Valralio_Device_Setting("FuelConsTarget", dry));
-            Settings.Add(new Valralio_Device_Setting("EngineSpeed", dry));
-            Settings.Add(new Valralio_Device_Setting("FuelConsTarget2", dry));
-            Settings.Add(new Valralio_Device_Setting("FuelConsLeft", dry));
-            Settings.Add(new Valralio_Device_Setting("DistOnFuel", dry));
-            Settings.Add(new Valralio_Device_Setting("FuelLapMoving", dry));
+            Settings.Add(new Valralio_Device_Setting("InjDC20Perc", 4));
+            Settings.Add(new Valralio_Device_Setting("RpmDrv20perc", 4));
+            Settings.Add(new Valralio_Device_Setting("MBoxDrv20perc", 4));
+            Settings.Add(new Valralio_Device_Setting("FuelLapDelta", 4));
+            Settings.Add(new Valralio_Device_Setting("FuelConsTarget", 4));
+            Settings.Add(new Valralio_Device_Setting("EngineSpeed", 4));
+            Settings.Add(new Valralio_Device_Setting("FuelConsTarget2", 4));
+            Settings.Add(new Valralio_Device_Setting("FuelConsLeft", 4));
+            Settings.Add(new Valralio_Device_Setting("DistOnFuel", 4));
+            Settings.Add(new Valralio_Device_Setting("FuelLapMoving", 4));
             Settings.Add(new Valralio_Device_Setting("FuLapDelta", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("EngineSpeed", drz));
+            Settings.Add(new Valralio_Device_Setting("EngineSpeed", 5));
             Settings.Add(new Valralio_Device_Setting("LongG", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("LatG", drx));
-            Settings.Add(new Valralio_Device_Setting("GTotal", drw));
+            Settings.Add(new Valralio_Device_Setting("LatG", 3));
+            Settings.Add(new Valralio_Device_Setting("GTotal", 2));
             Settings.Add(new Valralio_Device_Setting("GLong min", 0));
-            Settings.Add(new Valralio_Device_Setting("GLong max", dsa));
-            Settings.Add(new Valralio_Device_Setting("OffsetLong", dsa));
-            Settings.Add(new Valralio_Device_Setting("OffsetLat", dsa));
-            Settings.Add(new Valralio_Device_Setting("OffsetVert", dsa));
-            Settings.Add(new Valralio_Device_Setting("GForce", dsa));
-            Settings.Add(new Valralio_Device_Setting("DiffircculLap", dsa));
-            Settings.Add(new Valralio_Device_Setting("IsTargetLap1", dsa));
-            Settings.Add(new Valralio_Device_Setting("IsTargetLap2", dsa));
-            Settings.Add(new Valralio_Device_Setting("Distance", dsa));
+            Settings.Add(new Valralio_Device_Setting("GLong max", 6));
+            Settings.Add(new Valralio_Device_Setting("OffsetLong", 6));
+            Settings.Add(new Valralio_Device_Setting("OffsetLat", 6));
+            Settings.Add(new Valralio_Device_Setting("OffsetVert", 6));
+            Settings.Add(new Valralio_Device_Setting("GForce", 6));
+            Settings.Add(new Valralio_Device_Setting("DiffircculLap", 6));
+            Settings.Add(new Valralio_Device_Setting("IsTargetLap1", 6));
+            Settings.Add(new Valralio_Device_Setting("IsTargetLap2", 6));
+            Settings.Add(new Valralio_Device_Setting("Distance", 6));
             Settings.Add(new Valralio_Device_Setting("distancepred", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("Distance", dsb));
-            Settings.Add(new Valralio_Device_Setting("distancepred", dsc));
+            Settings.Add(new Valralio_Device_Setting("Distance", 7));
+            Settings.Add(new Valralio_Device_Setting("distancepred", 8));
             Settings.Add(new Valralio_Device_Setting("Laptime", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("LapAverage", dsd));
+            Settings.Add(new Valralio_Device_Setting("LapAverage", 9));
             Settings.Add(new Valralio_Device_Setting("NewBestLaptime", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("targetlaptime", dse));
+            Settings.Add(new Valralio_Device_Setting("targetlaptime", 10));
             Settings.Add(new Valralio_Device_Setting("Delta", 0));
             Settings.Add(new Valralio_Device_Setting("DownloadImpossible", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("Longitude", dsf));
+            Settings.Add(new Valralio_Device_Setting("Longitude", 11));
             Settings.Add(new Valralio_Device_Setting("Latitude", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("DownloadFinished", dsg));
+            Settings.Add(new Valralio_Device_Setting("DownloadFinished", 12));
             Settings.Add(new Valralio_Device_Setting("ZAxis", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("Orientation", dsh));
+            Settings.Add(new Valralio_Device_Setting("Orientation", 13));
 
             Settings.Add(new Valralio_Device_Setting("T1", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("T2", dsi));
+            Settings.Add(new Valralio_Device_Setting("T2", 14));
             Settings.Add(new Valralio_Device_Setting("T3", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("T4", dsj));
+            Settings.Add(new Valralio_Device_Setting("T4", 15));
             Settings.Add(new Valralio_Device_Setting("T5", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("T6", dsk));
+            Settings.Add(new Valralio_Device_Setting("T6", 16));
             Settings.Add(new Valralio_Device_Setting("T7", "GROUP B", 0));
-            Settings.Add(new Valralio_Device_Setting("T8", dsl));
-            Settings.Add(new Valralio_Device_Setting("T9", "GROUP B", dsm));
+            Settings.Add(new Valralio_Device_Setting("T8", 17));
+            Settings.Add(new Valralio_Device_Setting("T9", "GROUP B", 18));
             Settings.Add(new Valralio_Device_Setting("T10", "GROUP B", 0));
 
             Settings.Add(new Valralio_Device_Setting("Missing fuel", 22));
@@ -480,9 +454,9 @@ namespace Valralio.SDM
             this.Settings.Add(new Valralio_Device_Setting("ToF3Hz", "GROUP K", 0));
             this.Settings.Add(new Valralio_Device_Setting("ToF4Hz", 0));
             this.Settings.Add(new Valralio_Device_Setting("ToF5Hz", 0));
-            this.Settings.Add(new Valralio_Device_Setting("ToF6Hz", drv));
-            this.Settings.Add(new Valralio_Device_Setting("ToF1Dur", drw));
-            this.Settings.Add(new Valralio_Device_Setting("ToF2Dur", drx));
+            this.Settings.Add(new Valralio_Device_Setting("ToF6Hz", 1));
+            this.Settings.Add(new Valralio_Device_Setting("ToF1Dur", 2));
+            this.Settings.Add(new Valralio_Device_Setting("ToF2Dur", 3));
             this.Settings.Add(new Valralio_Device_Setting("ToF3Dur", 26));
             this.Settings.Add(new Valralio_Device_Setting("ToF4Dur", 43));
             this.Settings.Add(new Valralio_Device_Setting("ToF5Dur", "GROUP L", 0));
