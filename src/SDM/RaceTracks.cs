@@ -214,7 +214,6 @@ namespace Valralio.SDM
                 
              
                 
-              floatconv = new byte[4];
             floatconv = BitConverter.GetBytes((Single)start_latitude);
             raw[0] = floatconv[3];
             raw[1] = floatconv[2];

@@ -265,8 +265,7 @@ namespace Valralio.SDM
                 // been compiled.
                 if (selection >= 0 && selection < LogBuffer.Count)
                 {
-                    Data_Item myitem = new Data_Item();
-                    myitem = (Data_Item)LogBuffer[selection];
+                    Data_Item myitem = (Data_Item)LogBuffer[selection];
 
                     // The form edits a one-item list holding the entry read from
                     // LogBuffer[selection].
@@ -315,8 +314,7 @@ namespace Valralio.SDM
                 // been compiled.
                 if (selection >= 0 && selection < FlagBuffer.Count)
                 {
-                    Data_Item myitem = new Data_Item();
-                    myitem = (Data_Item)FlagBuffer[selection];
+                    Data_Item myitem = (Data_Item)FlagBuffer[selection];
 
                     thecollection.Add(myitem);
 
