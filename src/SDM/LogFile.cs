@@ -889,8 +889,8 @@ namespace Valralio.SDM
                     }
 
 
-                    column.ExtendedProperties.Add("IUnits", (byte)DataInternalUnits[i]);
-                    column.ExtendedProperties.Add("DUnits", (byte)DataDisplayUnits[i]);
+                    column.ExtendedProperties.Add("IUnits", DataInternalUnits[i]);
+                    column.ExtendedProperties.Add("DUnits", DataDisplayUnits[i]);
                     column.ExtendedProperties.Add("Group", "");
                     column.ExtendedProperties.Add("Source", "Airflow");
                     column.ExtendedProperties.Add("Frequency", (data_rate.ToString() + "Hz"));
@@ -1600,8 +1600,8 @@ namespace Valralio.SDM
                         column.ExtendedProperties.Add("Function", "-----");
                     }
 
-                    column.ExtendedProperties.Add("IUnits", (byte)DataInternalUnits[i]);
-                    column.ExtendedProperties.Add("DUnits", (byte)DataDisplayUnits[i]);
+                    column.ExtendedProperties.Add("IUnits", DataInternalUnits[i]);
+                    column.ExtendedProperties.Add("DUnits", DataDisplayUnits[i]);
                     column.ExtendedProperties.Add("Group", "");
 
                     if (DataSource[i] < data_source.Length)

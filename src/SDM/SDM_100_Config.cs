@@ -385,9 +385,9 @@ namespace Valralio.SDM
             Display_Pages.Add(new Display_Page_300_500((Display_Page_300_500)Pages_Selection[0]));
             Initialise_Display_Pages();
 
-            ADDR_SETTINGS_RANGE_START = Convert.ToInt32(0x000);
+            ADDR_SETTINGS_RANGE_START = 0x000;
             // 0x35F0 is 13808. That leaves 64 bytes after ADDR_ENG_LOG_PARAMETERS at 13744.
-            ADDR_SETTINGS_RANGE_END = Convert.ToInt32(0x35F0);
+            ADDR_SETTINGS_RANGE_END = 0x35F0;
 
             // Each address is the start of a block, and each block ends where the next higher
             // address begins. Moving one start changes the size of the block before it.

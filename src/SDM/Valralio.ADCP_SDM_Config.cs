@@ -38,15 +38,15 @@ namespace Valralio.SDM
                     // bus, so it persists after compiling.
                     CAN_Protocol bus = (CAN_Protocol)CAN_Buses[0];  // get the CAN bus one object
                     // sort the interfaces based on the sub interface
-                    bus.rx_list = (List<CAN_Data_Item>)bus.rx_list.OrderBy(m => m.destination).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.destination).ToList();
                     // sort the interfaces based on the sub interface then the function code
-                    bus.rx_list = (List<CAN_Data_Item>)bus.rx_list.OrderBy(m => m.source).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.source).ToList();
                     // sort the interfaces based on the sub interface then the function code
-                    bus.rx_list = (List<CAN_Data_Item>)bus.rx_list.OrderBy(m => m.function).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.function).ToList();
                     // // sort the interfaces based on the sub interface then the instance
-                    bus.rx_list = (List<CAN_Data_Item>)bus.rx_list.OrderBy(m => m.instance).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.instance).ToList();
                     // sort the complete list from CAN to make sure all the items are in the correct order despite the messages location in the list
-                    bus.rx_list = (List<CAN_Data_Item>)bus.rx_list.OrderBy(m => m.uid).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.uid).ToList();
                     // copy only the enabled messages
                     foreach (CAN_Data_Item item in bus.rx_list)
                     {
@@ -95,15 +95,15 @@ namespace Valralio.SDM
                 {
                     CAN_Protocol bus = (CAN_Protocol)CAN_Buses[1];  // get the CAN bus two object
                     // sort the interfaces based on the sub interface
-                    bus.rx_list = (List<CAN_Data_Item>)bus.rx_list.OrderBy(m => m.destination).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.destination).ToList();
                     // sort the interfaces based on the sub interface then the function code
-                    bus.rx_list = (List<CAN_Data_Item>)bus.rx_list.OrderBy(m => m.source).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.source).ToList();
                     // sort the interfaces based on the sub interface then the function code
-                    bus.rx_list = (List<CAN_Data_Item>)bus.rx_list.OrderBy(m => m.function).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.function).ToList();
                     // // sort the interfaces based on the sub interface then the instance
-                    bus.rx_list = (List<CAN_Data_Item>)bus.rx_list.OrderBy(m => m.instance).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.instance).ToList();
                     // sort the complete list from CAN to make sure all the items are in the correct order despite the messages location in the list
-                    bus.rx_list = (List<CAN_Data_Item>)bus.rx_list.OrderBy(m => m.uid).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.uid).ToList();
                     // copy only the enabled messages
                     foreach (CAN_Data_Item item in bus.rx_list)
                     {
@@ -141,11 +141,11 @@ namespace Valralio.SDM
                     // then function, then uid.
                     RS232_Protocol bus = (RS232_Protocol)RS232_Buses[0];  // get the RS232 bus one object
                     // sort all incomming messages
-                    bus.rx_list = (List<RS232_Data_Item>)bus.rx_list.OrderBy(m => m.uid).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.uid).ToList();
                     // then on the function code
-                    bus.rx_list = (List<RS232_Data_Item>)bus.rx_list.OrderBy(m => m.function).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.function).ToList();
                     // then on the instance
-                    bus.rx_list = (List<RS232_Data_Item>)bus.rx_list.OrderBy(m => m.instance).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.instance).ToList();
                     // copy only the enabled messages
                     foreach (RS232_Data_Item item in bus.rx_list)
                     {
@@ -183,11 +183,11 @@ namespace Valralio.SDM
                 {
                     LIN_Protocol bus = (LIN_Protocol)LIN_Buses[0];  // get the LIN bus one object
                     // sort all incomming messages
-                    bus.rx_list = (List<RS232_Data_Item>)bus.rx_list.OrderBy(m => m.uid).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.uid).ToList();
                     // then on the function code
-                    bus.rx_list = (List<RS232_Data_Item>)bus.rx_list.OrderBy(m => m.function).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.function).ToList();
                     // then on the instance
-                    bus.rx_list = (List<RS232_Data_Item>)bus.rx_list.OrderBy(m => m.instance).ToList();
+                    bus.rx_list = bus.rx_list.OrderBy(m => m.instance).ToList();
                     // copy only the enabled messages
                     foreach (RS232_Data_Item item in bus.rx_list)
                     {

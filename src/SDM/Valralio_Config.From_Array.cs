@@ -179,7 +179,7 @@ namespace Valralio.SDM
 
                             string cal_name = new string(name_chars);
 
-                            ((Valralio_Display_Page_Setting_300_500)((Display_Page_300_500)this.Display_Pages[f]).Settings[t]).label = cal_name;
+                            ((Display_Page_300_500)this.Display_Pages[f]).Settings[t].label = cal_name;
                            
                         }
 

@@ -92,7 +92,7 @@ namespace Valralio.SDM
 
                                 if (dst_ref != 7777)
                                 {
-                                    dstaux.parameter[j] = (ushort)dst_ref;
+                                    dstaux.parameter[j] = dst_ref;
                                 }
                                 else
                                 {
@@ -120,7 +120,7 @@ namespace Valralio.SDM
 
                                 if (dst_ref != 7777)
                                 {
-                                    dstaux.parameter[j] = (ushort)dst_ref;
+                                    dstaux.parameter[j] = dst_ref;
                                 }
                                 else
                                 {
@@ -170,7 +170,7 @@ namespace Valralio.SDM
 
                             if (src_ch != 7777)
                             {
-                                aux2.control_parameter = (ushort)src_ch;
+                                aux2.control_parameter = src_ch;
                             }
                         }
                     }
@@ -425,7 +425,7 @@ namespace Valralio.SDM
 
                         if (dst_ref != 7777)
                         {
-                            cf.source_channel[j] = (ushort)dst_ref;
+                            cf.source_channel[j] = dst_ref;
                         }
 
                     }
@@ -482,7 +482,7 @@ namespace Valralio.SDM
 
                         if (dst_ref != 7777)
                         {
-                            cf.source_channel[j] = (ushort)dst_ref;
+                            cf.source_channel[j] = dst_ref;
                         }
 
                     }
@@ -516,7 +516,7 @@ namespace Valralio.SDM
 
                     if (dst_ref != 7777)
                     {
-                        this.datasets[i, j] = (ushort)dst_ref;
+                        this.datasets[i, j] = dst_ref;
                     }
                     else
                     {
@@ -553,7 +553,7 @@ namespace Valralio.SDM
 
                     if (dst_ref != 7777)
                     {
-                        eli.source = (ushort)dst_ref;
+                        eli.source = dst_ref;
                     }
                     else
                     {
@@ -934,7 +934,7 @@ namespace Valralio.SDM
                 ggv.column_headers.Add("SOURCE");
                 ggv.column_headers.Add("DEFINITION");
                 // Column 2 is DEFINITION, counting from 0 over #, SOURCE and DEFINITION.
-                ggv.bold_columns.Add((int)2);
+                ggv.bold_columns.Add(2);
                 ggv.highlight_enabled_column_only = true;
                 ggv.column_headers.Add("ENABLE");
                 ggv.column_headers.Add("CONNECTED");
@@ -958,7 +958,7 @@ namespace Valralio.SDM
                 ggv.column_headers.Add("#");
                 ggv.column_headers.Add("SOURCE");
                 ggv.column_headers.Add("DEFINITION");
-                ggv.bold_columns.Add((int)2);
+                ggv.bold_columns.Add(2);
                 ggv.highlight_enabled_column_only = true;
                 ggv.column_headers.Add("SENSE");
                 ggv.column_headers.Add("ENABLE");
@@ -981,7 +981,7 @@ namespace Valralio.SDM
                 ggv.column_headers.Add("#");
                 ggv.column_headers.Add("SOURCE");
                 ggv.column_headers.Add("DEFINITION");
-                ggv.bold_columns.Add((int)2);
+                ggv.bold_columns.Add(2);
                 ggv.highlight_enabled_column_only = true;
                 ggv.column_headers.Add("ENABLE");
                 ggv.column_headers.Add("CONNECTED");

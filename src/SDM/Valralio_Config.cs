@@ -274,10 +274,10 @@ namespace Valralio.SDM
             {
                 i = ADDR_SETTINGS + (row * 8);
 
-                Valralio.DataTypes.Data_Item.TwoBytesFromShort((Int16)settings[row, 0], out target[i + 0], out target[i + 1]);
-                Valralio.DataTypes.Data_Item.TwoBytesFromShort((Int16)settings[row, 1], out target[i + 2], out target[i + 3]);
-                Valralio.DataTypes.Data_Item.TwoBytesFromShort((Int16)settings[row, 2], out target[i + 4], out target[i + 5]);
-                Valralio.DataTypes.Data_Item.TwoBytesFromShort((Int16)settings[row, 3], out target[i + 6], out target[i + 7]);
+                Valralio.DataTypes.Data_Item.TwoBytesFromShort(settings[row, 0], out target[i + 0], out target[i + 1]);
+                Valralio.DataTypes.Data_Item.TwoBytesFromShort(settings[row, 1], out target[i + 2], out target[i + 3]);
+                Valralio.DataTypes.Data_Item.TwoBytesFromShort(settings[row, 2], out target[i + 4], out target[i + 5]);
+                Valralio.DataTypes.Data_Item.TwoBytesFromShort(settings[row, 3], out target[i + 6], out target[i + 7]);
             }
 
             //   From ECU product frame write :
@@ -345,7 +345,7 @@ namespace Valralio.SDM
                         Byte[] chars_data_raw = System.Text.Encoding.ASCII.GetBytes(page_names[page_num]);
                         for (int ch = 0; ch < 12; ch++)
                         {
-                            if (ch < chars_data_raw.Length) target[i++] = (byte)(chars_data_raw[ch]);
+                            if (ch < chars_data_raw.Length) target[i++] = chars_data_raw[ch];
                             else
 
                                 target[i++] = 0x20;
@@ -388,7 +388,7 @@ namespace Valralio.SDM
                         for (int row2 = 1; (row2 < ((Display_Page_300_500)this.Display_Pages[row]).Settings.Count); row2++)
                         {
                             i = ADDR_ECU_CAL_NAMES + ((row2 - 1) * 16);
-                            string final_name = (((Display_Page_300_500)this.Display_Pages[row]).Settings[row2] as Valralio_Display_Page_Setting_300_500).VALUE;
+                            string final_name = ((Display_Page_300_500)this.Display_Pages[row]).Settings[row2].VALUE;
                             final_name = final_name.Trim();
                             Char[] chars_data_raw = final_name.ToCharArray();
                             // The slot is zeroed and at most 15 characters are copied, so byte 15
@@ -431,12 +431,12 @@ namespace Valralio.SDM
                 // 12 bytes per dataset, six ushorts. The count must not exceed the 20 rows of
                 // datasets.
                 i = ADDR_REVIEW_DATASETS + (row * 12);
-                Valralio.DataTypes.Data_Item.TwoBytesFromUShort((UInt16)(datasets[row, 0]), out target[i + 0], out target[i + 1]);
-                Valralio.DataTypes.Data_Item.TwoBytesFromUShort((UInt16)(datasets[row, 1]), out target[i + 2], out target[i + 3]);
-                Valralio.DataTypes.Data_Item.TwoBytesFromUShort((UInt16)(datasets[row, 2]), out target[i + 4], out target[i + 5]);
-                Valralio.DataTypes.Data_Item.TwoBytesFromUShort((UInt16)(datasets[row, 3]), out target[i + 6], out target[i + 7]);
-                Valralio.DataTypes.Data_Item.TwoBytesFromUShort((UInt16)(datasets[row, 4]), out target[i + 8], out target[i + 9]);
-                Valralio.DataTypes.Data_Item.TwoBytesFromUShort((UInt16)(datasets[row, 5]), out target[i + 10], out target[i + 11]);
+                Valralio.DataTypes.Data_Item.TwoBytesFromUShort(datasets[row, 0], out target[i + 0], out target[i + 1]);
+                Valralio.DataTypes.Data_Item.TwoBytesFromUShort(datasets[row, 1], out target[i + 2], out target[i + 3]);
+                Valralio.DataTypes.Data_Item.TwoBytesFromUShort(datasets[row, 2], out target[i + 4], out target[i + 5]);
+                Valralio.DataTypes.Data_Item.TwoBytesFromUShort(datasets[row, 3], out target[i + 6], out target[i + 7]);
+                Valralio.DataTypes.Data_Item.TwoBytesFromUShort(datasets[row, 4], out target[i + 8], out target[i + 9]);
+                Valralio.DataTypes.Data_Item.TwoBytesFromUShort(datasets[row, 5], out target[i + 10], out target[i + 11]);
             }
 
             for (int row = 0; (row < DEVICE_log_graph_factors); row++)
