@@ -1859,7 +1859,6 @@ namespace Valralio.SDM
                 string filename = dialog.FileName;
                 try
                 {
-                    filename = dialog.FileName;
                     System.IO.File.WriteAllText(filename, GenCSV());
                 }
 

@@ -953,7 +953,6 @@ namespace Valralio.SDM
                     if (result == DialogResult.OK)
                     {
 
-                        string config_file_for_read = openFileDialog1.FileName;
                         file_name = openFileDialog1.FileName;
 
                         List<string> ListEEPROMConfiguration = new List<string>();

@@ -582,7 +582,7 @@ namespace Valralio.SDM
         /// </summary>
         public void Export_Calibration_FRAM_Array()
         {
-            string filedata = Resources.cstr_txt_files;
+            string filedata;
             string samp_data = "";
             Convert_Settings_To_Array(ref fram_buffer_config_write);
 

@@ -596,7 +596,7 @@ namespace Valralio.SDM
             // when there are orphans.
             if (orphan > 0 && show_engine_log_warnings == 1)
             {
-                DialogResult dr = DevExpress.XtraEditors.XtraMessageBox.Show(
+                DevExpress.XtraEditors.XtraMessageBox.Show(
                         "One or more channels in the Engine Log Buffer are orphans and their value will be recorded as EMPTY VALUE." +
                         "You need to remove these channels from the engine log buffer.",
                         "WARNING", MessageBoxButtons.OK, MessageBoxIcon.Warning);
