@@ -187,7 +187,7 @@ namespace Valralio.SDM
             if (tempdat[0] == 0xAA)
             {
                 UInt16 llog_type = (UInt16)((tempdat[1] * 256) + tempdat[2]);
-                if(llog_type == 700 | llog_type == 702)
+                if(llog_type == Valralio_Config.DEVICE_TYPE_SDM700 | llog_type == 702)
                 {
                     UInt16 lflashsectorsize = (UInt16)((tempdat[9] * 256) + tempdat[10]);
 
@@ -203,11 +203,11 @@ namespace Valralio.SDM
                 UInt16 llog_type = (UInt16)((tempdat[0] * 256) + tempdat[1]);
                 switch (llog_type)
                 {
-                    case 102:
-                    case 500:
-                    case 501:
-                    case 502:
-                    case 900:
+                    case Valralio_Config.DEVICE_TYPE_SDM102:
+                    case Valralio_Config.DEVICE_TYPE_SDM500:
+                    case Valralio_Config.DEVICE_TYPE_SDM500GPS:
+                    case Valralio_Config.DEVICE_TYPE_SDM500PRO:
+                    case Valralio_Config.DEVICE_TYPE_VMU900:
                         UInt16 lflashsectorsize = (UInt16)((tempdat[8] * 256) + tempdat[9]);
                         UInt16 llog_version = (UInt16)((tempdat[12] * 256) + tempdat[13]);
 
@@ -246,7 +246,7 @@ namespace Valralio.SDM
                 UInt16 llog_type = (UInt16)((tempdat[1] * 256) + tempdat[2]);
                 // The 0xAA layout is split into 4096-byte pages, and the legacy layout into
                 // 256-byte pages.
-                if(llog_type == 700 | llog_type == 702)
+                if(llog_type == Valralio_Config.DEVICE_TYPE_SDM700 | llog_type == 702)
                 {
                     flashsectorsize = 4096;
                     fileok = true;
@@ -258,11 +258,11 @@ namespace Valralio.SDM
                 UInt16 llog_type = (UInt16)((tempdat[0] * 256) + tempdat[1]);
                 switch (llog_type)
                 {
-                    case 102:
-                    case 500:
-                    case 501:
-                    case 502:
-                    case 900:
+                    case Valralio_Config.DEVICE_TYPE_SDM102:
+                    case Valralio_Config.DEVICE_TYPE_SDM500:
+                    case Valralio_Config.DEVICE_TYPE_SDM500GPS:
+                    case Valralio_Config.DEVICE_TYPE_SDM500PRO:
+                    case Valralio_Config.DEVICE_TYPE_VMU900:
                         flashsectorsize = 256;
                         fileok = true;
                         break;
@@ -332,7 +332,7 @@ namespace Valralio.SDM
             if (tempdat[0] == 0xAA)
             {
                 UInt16 llog_type = (UInt16)((tempdat[1] * 256) + tempdat[2]);
-                if(llog_type == 700 | llog_type == 702)
+                if(llog_type == Valralio_Config.DEVICE_TYPE_SDM700 | llog_type == 702)
                 {
                     flashsectorsize = 4096;
                     fileok = true;
@@ -344,11 +344,11 @@ namespace Valralio.SDM
                 UInt16 llog_type = (UInt16)((tempdat[0] * 256) + tempdat[1]);
                 switch (llog_type)
                 {
-                    case 102:
-                    case 500:
-                    case 501:
-                    case 502:
-                    case 900:
+                    case Valralio_Config.DEVICE_TYPE_SDM102:
+                    case Valralio_Config.DEVICE_TYPE_SDM500:
+                    case Valralio_Config.DEVICE_TYPE_SDM500GPS:
+                    case Valralio_Config.DEVICE_TYPE_SDM500PRO:
+                    case Valralio_Config.DEVICE_TYPE_VMU900:
                         flashsectorsize = 256;
                         fileok = true;
                         break;
@@ -865,12 +865,12 @@ namespace Valralio.SDM
                     // outside the table gives "-----".
                     switch (device_type)
                     {
-                        case 100:
-                        case 102:
-                        case 300:
-                        case 301:
-                        case 500:
-                        case 501:
+                        case Valralio_Config.DEVICE_TYPE_SDM100:
+                        case Valralio_Config.DEVICE_TYPE_SDM102:
+                        case Valralio_Config.DEVICE_TYPE_SDM300:
+                        case Valralio_Config.DEVICE_TYPE_SDM301:
+                        case Valralio_Config.DEVICE_TYPE_SDM500:
+                        case Valralio_Config.DEVICE_TYPE_SDM500GPS:
                             functionindex = DataFunction[i];
                             if ((functionindex >= 0) && (functionindex < SDM_500GPS_Config.functionnames.Length))
                             {
@@ -1581,7 +1581,7 @@ namespace Valralio.SDM
                     int functionindex = 0;
 
                     // Function names are only looked up for device 700 with layout version 1.
-                    if ((device_type == 700) && (logfile_version == 1))
+                    if ((device_type == Valralio_Config.DEVICE_TYPE_SDM700) && (logfile_version == 1))
                     {
                         functionindex = DataFunction[i];
                         if ((functionindex >= 0) && (functionindex < SDM_700_Config.functionnames.Length))

@@ -42,7 +42,7 @@ namespace Valralio.SDM
             //
             // Device Type Identifier. 
             //
-            device_type = (0x64);
+            device_type = DEVICE_TYPE_SDM100;
             device_type_str = "SDM100";
             Add_SDM300500_Functions();
 

@@ -19,7 +19,7 @@ namespace Valralio.SDM
         public SDM_101_Config()
             : base()
         {   
-            device_type = 101;
+            device_type = DEVICE_TYPE_SDM101;
             device_type_str = "SDM101"; 
             Add_SDM300500_Functions();
 
