@@ -32,7 +32,7 @@ CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47802);
 // Speed code 3 is shared with the BMW DME/DDE, MBE 9A, SC Tornado, Bosch ABS, AEM Infinity and ISO
 // 15765 set-ups. Every other set-up in this file uses 4.
-c_prot.hardware.CAN_Speed = 3;
+c_prot.hardware.CAN_Speed = CANSPEED_500KB;
 // Both flags are cleared so the user can neither edit nor see the details of this fixed protocol.
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
@@ -56,7 +56,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61441);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -75,7 +75,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47694);
-c_prot.hardware.CAN_Speed = 3;
+c_prot.hardware.CAN_Speed = CANSPEED_500KB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -94,7 +94,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61927);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -113,7 +113,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48098);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -132,7 +132,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61894);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -151,7 +151,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48003);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -170,7 +170,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47955);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -189,7 +189,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47896);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -208,7 +208,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(56256);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -227,7 +227,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47317);
-c_prot.hardware.CAN_Speed = 3;
+c_prot.hardware.CAN_Speed = CANSPEED_500KB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -246,7 +246,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61831);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -265,7 +265,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61812);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -284,7 +284,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61797);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -303,7 +303,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61731);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -322,7 +322,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61722);
-c_prot.hardware.CAN_Speed = 3;
+c_prot.hardware.CAN_Speed = CANSPEED_500KB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -341,7 +341,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(47582);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -360,7 +360,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61708);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -379,7 +379,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(63220);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -398,7 +398,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(63201);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -417,7 +417,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(63197);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -436,7 +436,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(63182);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -455,7 +455,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(63153);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -474,7 +474,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48820);
-c_prot.hardware.CAN_Speed = 3;
+c_prot.hardware.CAN_Speed = CANSPEED_500KB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -493,7 +493,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48772);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -512,7 +512,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48713);
-c_prot.hardware.CAN_Speed = 3;
+c_prot.hardware.CAN_Speed = CANSPEED_500KB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -531,7 +531,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(61921);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -550,7 +550,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(49138);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -575,7 +575,7 @@ CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 // This uses the same display name as initialise_can_Motec_M800_Dataset3 even though the protocol
 // file differs, so the two set-ups differ only in the file they load, not in the name shown.
 c_prot.hardware.name = bv.eia(49138);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;
@@ -598,7 +598,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(49039);
-c_prot.hardware.CAN_Speed = 3;
+c_prot.hardware.CAN_Speed = CANSPEED_500KB;
 // Only this set-up forces CAN_Extended_ID to 0, overriding whatever the loaded file set. The other
 // set-ups keep the file's value for this field.
 c_prot.hardware.CAN_Extended_ID = 0;
@@ -623,7 +623,7 @@ if (File.Exists(protocol_file)) {
 CAN_Protocol c_prot = (CAN_Protocol) CAN_Buses[can_bus_no];
 CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
 c_prot.hardware.name = bv.eia(48244);
-c_prot.hardware.CAN_Speed = 4;
+c_prot.hardware.CAN_Speed = CANSPEED_1MB;
 c_prot.hardware.CAN_Editable = 0;
 c_prot.hardware.CAN_Details_Visible = 0;
 result = 1;

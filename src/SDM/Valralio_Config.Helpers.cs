@@ -247,7 +247,7 @@ namespace Valralio.SDM
                     CAN_Protocol c_prot = (CAN_Protocol)CAN_Buses[can_bus_no];
                     CAN_Protocol.Load_Read_Only_Protocol_From_File(protocol_file, ref c_prot);
                     c_prot.hardware.name = "SYVECS S6+ 997";
-                    c_prot.hardware.CAN_Speed = 4;
+                    c_prot.hardware.CAN_Speed = CANSPEED_1MB;
                     c_prot.hardware.CAN_Editable = 0;
                     c_prot.hardware.CAN_Details_Visible = 0;
                     result = 1;
