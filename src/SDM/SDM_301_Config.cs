@@ -707,13 +707,13 @@ namespace Valralio.SDM
                 // whatever their order in the list.
                 switch (((Valralio.DataTypes.RS232_Protocol)(RS232_Buses[0])).rx_mode)
                 {
-                    case 1:
+                    case (ushort)Valralio.DataTypes.RS232_RX_Mode_Types.RS232_RX_MODE_DTA_E48_P8:
                         result = (initialise_rs232_DTA_E48_P8(0));
                         break;
-                    case 2:
+                    case (ushort)Valralio.DataTypes.RS232_RX_Mode_Types.RS232_RX_MODE_AEM_SERIES2:
                         result = (initialise_rs232_AEM_Series2(0));
                         break;
-                    case 3:
+                    case (ushort)Valralio.DataTypes.RS232_RX_Mode_Types.RS232_RX_MODE_Link_Vipec:
                         result = (initialise_rs232_link_vipec(0));
                         break;
                     case 4:
@@ -721,20 +721,20 @@ namespace Valralio.SDM
                     case 5:
                 
                         break;
-                    case 6:
+                    case (ushort)Valralio.DataTypes.RS232_RX_Mode_Types.RS232_RX_MODE_MOTEC_M4_M48:
                         result = (initialise_rs232_Motec_M4_M48(0));
                         break;
-                    case 7:
+                    case (ushort)Valralio.DataTypes.RS232_RX_Mode_Types.RS232_RX_MODE_EMU_BLACK:
                         result = (initialise_rs232_ecumaster(0));
                         break;
-                    case 8:
+                    case (ushort)Valralio.DataTypes.RS232_RX_Mode_Types.RS232_RX_MODE_PECTEL_STACK:
                         result = (initialise_rs232_pectel_stack(0));
                         break;
-                    case 9:
+                    case (ushort)Valralio.DataTypes.RS232_RX_Mode_Types.RS232_RX_MODE_RACE_TECHNOLOGY:
                         result = (initialise_rs232_race_technology(0));
                         break;
 
-                    case 255:
+                    case (ushort)Valralio.DataTypes.RS232_RX_Mode_Types.RS232_RX_MODE_CUSTOM:
                         {
                         // As with CAN, Custom clears rx_list, makes the bus editable and visible,
                         // renames it "Custom" and reports 1.

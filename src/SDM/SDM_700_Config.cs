@@ -1285,29 +1285,29 @@ namespace Valralio.SDM
             {
                 switch (((RS232_Protocol)RS232_Buses[0]).rx_mode)
                 {
-                    case 1:
+                    case (ushort)RS232_RX_Mode_Types.RS232_RX_MODE_DTA_E48_P8:
                         ret = initialise_rs232_DTA_E48_P8(0);
                         break;
-                    case 2:
+                    case (ushort)RS232_RX_Mode_Types.RS232_RX_MODE_AEM_SERIES2:
                         ret = initialise_rs232_AEM_Series2(0);
                         break;
-                    case 3:
+                    case (ushort)RS232_RX_Mode_Types.RS232_RX_MODE_Link_Vipec:
                         ret = initialise_rs232_link_vipec(0);
                         break;
-                    case 6:
+                    case (ushort)RS232_RX_Mode_Types.RS232_RX_MODE_MOTEC_M4_M48:
                         ret = initialise_rs232_Motec_M4_M48(0);
                         break;
-                    case 7:
+                    case (ushort)RS232_RX_Mode_Types.RS232_RX_MODE_EMU_BLACK:
                         ret = initialise_rs232_ecumaster(0);
                         break;
-                    case 8:
+                    case (ushort)RS232_RX_Mode_Types.RS232_RX_MODE_PECTEL_STACK:
                         ret = initialise_rs232_pectel_stack(0);
                         break;
-                    case 9:
+                    case (ushort)RS232_RX_Mode_Types.RS232_RX_MODE_RACE_TECHNOLOGY:
                         ret = initialise_rs232_race_technology(0);
                         break;
                     // Same handling as mode 255 on the CAN buses, using the RS232_ hardware flags.
-                    case 255:
+                    case (ushort)RS232_RX_Mode_Types.RS232_RX_MODE_CUSTOM:
                         RS232_Protocol rs232 = (RS232_Protocol)RS232_Buses[0];
 
                         rs232.rx_list.Clear();
