@@ -269,82 +269,82 @@ namespace Valralio.DataTypes
             return tcode;
         }
 
-        private static string Parse_Operation(int oi, string sis)
+        private static string Parse_Operation(int index, string operation_text)
         {
             string ans = "";
 
             int operand_pos = -1;
             int opcode_length = 1;
 
-            op[oi] = 0;
+            op[index] = 0;
 
             string o1 = "", o2 = "";
 
-            if (sis == null) { return bv.eia(9541); }
+            if (operation_text == null) { return bv.eia(9541); }
             else
             {
                 // Removes the wrappers Format_Operation puts around each operation, so rebuilt
                 // text parses the same way as typed text.
-                sis = sis.Replace(bv.eia(13616), "");
-                sis = sis.Replace(bv.eia(26196), "");
+                operation_text = operation_text.Replace(bv.eia(13616), "");
+                operation_text = operation_text.Replace(bv.eia(26196), "");
                 // After trimming, the checks below take the first token found in a fixed order and
                 // split at its first occurrence. Function forms also need the closing token at the
                 // end. Reordering the checks changes which operator is taken.
-                sis = sis.Trim();
+                operation_text = operation_text.Trim();
 
                 //Several passes to determine order of parsing
-                if (sis.Contains(bv.eia(14030))) { op[oi] = 0; operand_pos = sis.IndexOf(bv.eia(14030)); }
-                else if (sis.Contains(bv.eia(24532))) { op[oi] = 1; operand_pos = sis.IndexOf(bv.eia(24532)); }
-                else if (sis.Contains(bv.eia(9011))) { op[oi] = 2; operand_pos = sis.IndexOf(bv.eia(9011)); }
-                else if (sis.Contains(bv.eia(31160))) { op[oi] = 3; operand_pos = sis.IndexOf(bv.eia(31160)); }
-                else if (sis.Contains(bv.eia(9013)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 4; operand_pos = sis.IndexOf(bv.eia(9013)); }
-                else if (sis.Contains(bv.eia(9000)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 5; operand_pos = sis.IndexOf(bv.eia(9000)); }
-                else if (sis.Contains(bv.eia(9007)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 6; operand_pos = sis.IndexOf(bv.eia(9007)); }
-                else if (sis.Contains(bv.eia(8994)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 7; operand_pos = sis.IndexOf(bv.eia(8994)); }
-                else if (sis.Contains(bv.eia(8985)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 8; operand_pos = sis.IndexOf(bv.eia(8985)); }
-                else if (sis.Contains(bv.eia(8988)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 9; operand_pos = sis.IndexOf(bv.eia(8988)); }
-                else if (sis.Contains(bv.eia(8978)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 10; operand_pos = sis.IndexOf(bv.eia(8978)); }
-                else if (sis.Contains(bv.eia(15897))) { op[oi] = 11; operand_pos = sis.IndexOf(bv.eia(15897)); }
-                else if (sis.Contains(bv.eia(15881))) { op[oi] = 12; operand_pos = sis.IndexOf(bv.eia(15881)); }
-                else if (sis.Contains(bv.eia(15900))) { op[oi] = 13; operand_pos = sis.IndexOf(bv.eia(15900)); }
-                else if (sis.Contains(bv.eia(8969)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 14; operand_pos = sis.IndexOf(bv.eia(8969)); }
-                else if (sis.Contains(bv.eia(8972)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 15; operand_pos = sis.IndexOf(bv.eia(8972)); }
-                else if (sis.Contains(bv.eia(8962)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 16; operand_pos = sis.IndexOf(bv.eia(8962)); }
-                else if (sis.Contains(bv.eia(8441)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 17; operand_pos = sis.IndexOf(bv.eia(8441)); }
-                else if (sis.Contains(bv.eia(8444)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 18; operand_pos = sis.IndexOf(bv.eia(8444)); }
-                else if (sis.Contains(bv.eia(8435)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 19; operand_pos = sis.IndexOf(bv.eia(8435)); }
-                else if (sis.Contains(bv.eia(8425))) { op[oi] = 20; operand_pos = sis.IndexOf(bv.eia(8425)); }
-                else if (sis.Contains(bv.eia(13108))) { op[oi] = 21; operand_pos = sis.IndexOf(bv.eia(13108)); }
-                else if (sis.Contains(bv.eia(8427)) && sis.EndsWith(bv.eia(26295))) { op[oi] = 22; operand_pos = sis.IndexOf(bv.eia(8427)); }
+                if (operation_text.Contains(bv.eia(14030))) { op[index] = 0; operand_pos = operation_text.IndexOf(bv.eia(14030)); }
+                else if (operation_text.Contains(bv.eia(24532))) { op[index] = 1; operand_pos = operation_text.IndexOf(bv.eia(24532)); }
+                else if (operation_text.Contains(bv.eia(9011))) { op[index] = 2; operand_pos = operation_text.IndexOf(bv.eia(9011)); }
+                else if (operation_text.Contains(bv.eia(31160))) { op[index] = 3; operand_pos = operation_text.IndexOf(bv.eia(31160)); }
+                else if (operation_text.Contains(bv.eia(9013)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 4; operand_pos = operation_text.IndexOf(bv.eia(9013)); }
+                else if (operation_text.Contains(bv.eia(9000)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 5; operand_pos = operation_text.IndexOf(bv.eia(9000)); }
+                else if (operation_text.Contains(bv.eia(9007)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 6; operand_pos = operation_text.IndexOf(bv.eia(9007)); }
+                else if (operation_text.Contains(bv.eia(8994)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 7; operand_pos = operation_text.IndexOf(bv.eia(8994)); }
+                else if (operation_text.Contains(bv.eia(8985)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 8; operand_pos = operation_text.IndexOf(bv.eia(8985)); }
+                else if (operation_text.Contains(bv.eia(8988)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 9; operand_pos = operation_text.IndexOf(bv.eia(8988)); }
+                else if (operation_text.Contains(bv.eia(8978)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 10; operand_pos = operation_text.IndexOf(bv.eia(8978)); }
+                else if (operation_text.Contains(bv.eia(15897))) { op[index] = 11; operand_pos = operation_text.IndexOf(bv.eia(15897)); }
+                else if (operation_text.Contains(bv.eia(15881))) { op[index] = 12; operand_pos = operation_text.IndexOf(bv.eia(15881)); }
+                else if (operation_text.Contains(bv.eia(15900))) { op[index] = 13; operand_pos = operation_text.IndexOf(bv.eia(15900)); }
+                else if (operation_text.Contains(bv.eia(8969)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 14; operand_pos = operation_text.IndexOf(bv.eia(8969)); }
+                else if (operation_text.Contains(bv.eia(8972)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 15; operand_pos = operation_text.IndexOf(bv.eia(8972)); }
+                else if (operation_text.Contains(bv.eia(8962)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 16; operand_pos = operation_text.IndexOf(bv.eia(8962)); }
+                else if (operation_text.Contains(bv.eia(8441)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 17; operand_pos = operation_text.IndexOf(bv.eia(8441)); }
+                else if (operation_text.Contains(bv.eia(8444)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 18; operand_pos = operation_text.IndexOf(bv.eia(8444)); }
+                else if (operation_text.Contains(bv.eia(8435)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 19; operand_pos = operation_text.IndexOf(bv.eia(8435)); }
+                else if (operation_text.Contains(bv.eia(8425))) { op[index] = 20; operand_pos = operation_text.IndexOf(bv.eia(8425)); }
+                else if (operation_text.Contains(bv.eia(13108))) { op[index] = 21; operand_pos = operation_text.IndexOf(bv.eia(13108)); }
+                else if (operation_text.Contains(bv.eia(8427)) && operation_text.EndsWith(bv.eia(26295))) { op[index] = 22; operand_pos = operation_text.IndexOf(bv.eia(8427)); }
 
                 // When no token matched, op stays 0 and both operands stay empty. This encodes as
                 // op byte 0, which counts as unused.
                 if (operand_pos > -1)
                 {
-                    switch (op[oi])
+                    switch (op[index])
                     {
                         case 0:
                             {
-                                o1 = sis.Substring(0, operand_pos);
-                                o2 = sis.Substring(operand_pos + opcode_length, sis.Length - operand_pos - opcode_length);
+                                o1 = operation_text.Substring(0, operand_pos);
+                                o2 = operation_text.Substring(operand_pos + opcode_length, operation_text.Length - operand_pos - opcode_length);
                             }
                             break;
                         case 1:
                             {
-                                o1 = sis.Substring(0, operand_pos);
-                                o2 = sis.Substring(operand_pos + opcode_length, sis.Length - operand_pos - opcode_length);
+                                o1 = operation_text.Substring(0, operand_pos);
+                                o2 = operation_text.Substring(operand_pos + opcode_length, operation_text.Length - operand_pos - opcode_length);
                             }
                             break;
                         case 2:
                             {
-                                o1 = sis.Substring(0, operand_pos);
-                                o2 = sis.Substring(operand_pos + opcode_length, sis.Length - operand_pos - opcode_length);
+                                o1 = operation_text.Substring(0, operand_pos);
+                                o2 = operation_text.Substring(operand_pos + opcode_length, operation_text.Length - operand_pos - opcode_length);
                             }
                             break;
                         case 3:
                             {
-                                o1 = sis.Substring(0, operand_pos);
-                                o2 = sis.Substring(operand_pos + opcode_length, sis.Length - operand_pos - opcode_length);
+                                o1 = operation_text.Substring(0, operand_pos);
+                                o2 = operation_text.Substring(operand_pos + opcode_length, operation_text.Length - operand_pos - opcode_length);
                             }
                             break;
                         case 4:
@@ -352,62 +352,62 @@ namespace Valralio.DataTypes
                                 // The offsets skip the function token with its opening bracket and
                                 // drop the final closing one. Cases 9, 15 and 19 use offsets one
                                 // larger for a longer token.
-                                o1 = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                o1 = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                             }
                             break;
                         case 5:
                             {
-                                o1 = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                o1 = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                             }
                             break;
                         case 6:
                             {
-                                o1 = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                o1 = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                             }
                             break;
                         case 7:
                             {
-                                o1 = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                o1 = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                             }
                             break;
                         case 8:
                             {
-                                o1 = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                o1 = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                             }
                             break;
                         case 9:
                             {
-                                o1 = sis.Substring(operand_pos + 5, sis.Length - operand_pos - 6);
+                                o1 = operation_text.Substring(operand_pos + 5, operation_text.Length - operand_pos - 6);
                             }
                             break;
                         case 10:
                             {
-                                o1 = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                o1 = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                             }
                             break;
                         case 11:
                             {
-                                o1 = sis.Substring(0, operand_pos);
-                                o2 = sis.Substring(operand_pos + opcode_length, sis.Length - operand_pos - opcode_length);
+                                o1 = operation_text.Substring(0, operand_pos);
+                                o2 = operation_text.Substring(operand_pos + opcode_length, operation_text.Length - operand_pos - opcode_length);
                             }
                             break;
                         case 12:
                             {
-                                o1 = sis.Substring(0, operand_pos);
-                                o2 = sis.Substring(operand_pos + opcode_length, sis.Length - operand_pos - opcode_length);
+                                o1 = operation_text.Substring(0, operand_pos);
+                                o2 = operation_text.Substring(operand_pos + opcode_length, operation_text.Length - operand_pos - opcode_length);
                             }
                             break;
                         case 13:
                             {
-                                o1 = sis.Substring(0, operand_pos);
-                                o2 = sis.Substring(operand_pos + opcode_length, sis.Length - operand_pos - opcode_length);
+                                o1 = operation_text.Substring(0, operand_pos);
+                                o2 = operation_text.Substring(operand_pos + opcode_length, operation_text.Length - operand_pos - opcode_length);
                             }
                             break;
                         case 14:
                             {
                                 // Two-argument forms split at the first separator. Without one, o1
                                 // stays empty and o2 gets a fixed default.
-                                string args = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                string args = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                                 if (args.Contains(bv.eia(18288)))
                                 {
                                     int comma = args.IndexOf(bv.eia(18288));
@@ -422,7 +422,7 @@ namespace Valralio.DataTypes
                             break;
                         case 15:
                             {
-                                string args = sis.Substring(operand_pos + 5, sis.Length - operand_pos - 6);
+                                string args = operation_text.Substring(operand_pos + 5, operation_text.Length - operand_pos - 6);
                                 if (args.Contains(bv.eia(18288)))
                                 {
                                     int comma = args.IndexOf(bv.eia(18288));
@@ -437,7 +437,7 @@ namespace Valralio.DataTypes
                             break;
                         case 16:
                             {
-                                string args = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                string args = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                                 if (args.Contains(bv.eia(18288)))
                                 {
                                     int comma = args.IndexOf(bv.eia(18288));
@@ -452,7 +452,7 @@ namespace Valralio.DataTypes
                             break;
                         case 17:
                             {
-                                string args = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                string args = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                                 if (args.Contains(bv.eia(18288)))
                                 {
                                     int comma = args.IndexOf(bv.eia(18288));
@@ -467,7 +467,7 @@ namespace Valralio.DataTypes
                             break;
                         case 18:
                             {
-                                string args = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                string args = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                                 if (args.Contains(bv.eia(18288)))
                                 {
                                     int comma = args.IndexOf(bv.eia(18288));
@@ -482,7 +482,7 @@ namespace Valralio.DataTypes
                             break;
                         case 19:
                             {
-                                string args = sis.Substring(operand_pos + 5, sis.Length - operand_pos - 6);
+                                string args = operation_text.Substring(operand_pos + 5, operation_text.Length - operand_pos - 6);
                                 if (args.Contains(bv.eia(18288)))
                                 {
                                     int comma = args.IndexOf(bv.eia(18288));
@@ -497,19 +497,19 @@ namespace Valralio.DataTypes
                             break;
                         case 20:
                             {
-                                o1 = sis.Substring(0, operand_pos);
-                                o2 = sis.Substring(operand_pos + opcode_length, sis.Length - operand_pos - opcode_length);
+                                o1 = operation_text.Substring(0, operand_pos);
+                                o2 = operation_text.Substring(operand_pos + opcode_length, operation_text.Length - operand_pos - opcode_length);
                             }
                             break;
                         case 21:
                             {
-                                o1 = sis.Substring(0, operand_pos);
-                                o2 = sis.Substring(operand_pos + opcode_length, sis.Length - operand_pos - opcode_length);
+                                o1 = operation_text.Substring(0, operand_pos);
+                                o2 = operation_text.Substring(operand_pos + opcode_length, operation_text.Length - operand_pos - opcode_length);
                             }
                             break;
                         case 22:
                             {
-                                string args = sis.Substring(operand_pos + 4, sis.Length - operand_pos - 5);
+                                string args = operation_text.Substring(operand_pos + 4, operation_text.Length - operand_pos - 5);
                                 if (args.Contains(bv.eia(18288)))
                                 {
                                     int comma = args.IndexOf(bv.eia(18288));
@@ -530,29 +530,29 @@ namespace Valralio.DataTypes
 
                 // Binary opcodes are shown as operand, token, operand; single-operand opcodes 4 to
                 // 10 as token then operand.
-                if (op[oi] >= 0 && op[oi] < strop.Length)
+                if (op[index] >= 0 && op[index] < opcode_tokens.Length)
                 {
-                    ans = strop[op[oi]];
-                    if ((op[oi] >= 0 && op[oi] < 4) || (op[oi] >= 20 && op[oi] <= 21))
+                    ans = opcode_tokens[op[index]];
+                    if ((op[index] >= 0 && op[index] < 4) || (op[index] >= 20 && op[index] <= 21))
                     {
-                        ans = o1 + bv.eia(31162) + strop[op[oi]] + bv.eia(31162) + o2;
+                        ans = o1 + bv.eia(31162) + opcode_tokens[op[index]] + bv.eia(31162) + o2;
                     }
-                    else if (op[oi] >= 4 && op[oi] < 11)
+                    else if (op[index] >= 4 && op[index] < 11)
                     {
-                        ans = strop[op[oi]] + bv.eia(31162) + o1;
+                        ans = opcode_tokens[op[index]] + bv.eia(31162) + o1;
                     }
-                    else if ((op[oi] >= 11 && op[oi] < 20) || op[oi] == 22)
+                    else if ((op[index] >= 11 && op[index] < 20) || op[index] == 22)
                     {
-                        ans = o1 + bv.eia(31162) + strop[op[oi]] + bv.eia(31162) + o2;
+                        ans = o1 + bv.eia(31162) + opcode_tokens[op[index]] + bv.eia(31162) + o2;
                     }
                 }
                 else
                 {
                     ans = bv.eia(15907);
                 }
-                // Encoding runs even when no opcode matched, so op[oi] is always rewritten for
+                // Encoding runs even when no opcode matched, so op[index] is always rewritten for
                 // this slot.
-                Encode_Operation(oi, o1, o2);
+                Encode_Operation(index, o1, o2);
 
                 return ans;
 
@@ -629,34 +629,34 @@ namespace Valralio.DataTypes
             }  
         }
 
-        private static void Encode_Operation(int per, string o1, string o2)
+        private static void Encode_Operation(int index, string o1, string o2)
         {
-            byte t1 = 0, t2 = 0;
-            ushort b1 = 0, b2 = 0;
+            byte type1 = 0, type2 = 0;
+            ushort ref1 = 0, ref2 = 0;
 
-            Parse_Operand(o1, out t1, out b1);
-            Parse_Operand(o2, out t2, out b2);
+            Parse_Operand(o1, out type1, out ref1);
+            Parse_Operand(o2, out type2, out ref2);
 
             byte type = 0;
 
             // Flags and sub-results share these types with data items; Decode_Operation tells them
             // apart by reference range. Two constants, or any unresolved side, leave type 0.
-            if ((t1 == 1 || t1 == 2 || t1 == 4) && (t2 == 1 || t2 == 2 || t2 == 4))
+            if ((type1 == 1 || type1 == 2 || type1 == 4) && (type2 == 1 || type2 == 2 || type2 == 4))
             {
                 type = 1; //reference, reference
             }
-            else if (t1 == 3 && (t2 == 1 || t2 == 2 || t2 == 4))
+            else if (type1 == 3 && (type2 == 1 || type2 == 2 || type2 == 4))
             {
                 type = 2; //number, reference
             }
-            else if ((t1 == 1 || t1 == 2 || t1 == 4) && t2 == 3)
+            else if ((type1 == 1 || type1 == 2 || type1 == 4) && type2 == 3)
             {
                 type = 3; //reference, number
             }
 
             // Single-operand opcodes 4 to 10 take type 1 whenever the first operand is a
             // reference, since their empty second operand never resolves.
-            if ((op[per] >= 4 && op[per] <= 10) && (t1 == 1 || t1 == 2 || t1 == 4))
+            if ((op[index] >= 4 && op[index] <= 10) && (type1 == 1 || type1 == 2 || type1 == 4))
             {
                 type = 1;
             }
@@ -664,11 +664,11 @@ namespace Valralio.DataTypes
             // The stored byte is the opcode shifted left by three plus the operand type in the low
             // three bits. Opcode 14 with type 3 gives 14 << 3 = 112, plus 3 = 115. The highest
             // opcode, 22, gives 176 plus at most 3, so the value fits a byte.
-            op[per] = (byte)(op[per] << 3);
-            op[per] = (byte)(op[per] + type);   //opcode in the high bits, operand type in the low 3 bits
+            op[index] = (byte)(op[index] << 3);
+            op[index] = (byte)(op[index] + type);   //opcode in the high bits, operand type in the low 3 bits
 
-            operands[per * 2] = b1;
-            operands[per * 2 + 1] = b2;            
+            operands[index * 2] = ref1;
+            operands[index * 2 + 1] = ref2;            
         }
 
         /// <summary>
@@ -677,7 +677,7 @@ namespace Valralio.DataTypes
         /// </summary>
         public static string Build_Equation_String(MATH_Channel _math)
         {
-            string[] tempo = new string[6];
+            string[] decoded = new string[6];
             string Ans = "";
 
             for (int i = 0; i < 6; i++)  //disassemble
@@ -692,55 +692,55 @@ namespace Valralio.DataTypes
 
             for (int i = 0; i < 6; i++)  //disassemble
             {
-                tempo[i] = Decode_Operation(i);
+                decoded[i] = Decode_Operation(i);
             }
 
             // Starts from the last non-empty operation, the outermost one, since operations are
             // numbered deepest first.
-            Ans = tempo[5];//just take last one, as the rest are nested
+            Ans = decoded[5];//just take last one, as the rest are nested
             // Walking downwards works because an operation only refers to lower-numbered ones.
             // Text inserted for marker n may hold markers below n, and later passes replace those.
             for (int i = 5; i >= 0; i--)
             {               
                 if (Ans.Length == 0)
                 {
-                    Ans = tempo[i];
+                    Ans = decoded[i];
                 }
 
                 // Only the first and last marker of each operation are read, with one digit after
                 // each. This covers two operands referring to results 1 to 9.
-                int dop = tempo[i].IndexOf(bv.eia(20314));
-                int dopp = tempo[i].LastIndexOf(bv.eia(20314));
-                int dopo = 0;
-                int dopi = 0;                
+                int first_marker = decoded[i].IndexOf(bv.eia(20314));
+                int last_marker = decoded[i].LastIndexOf(bv.eia(20314));
+                int first_ref = 0;
+                int last_ref = 0;                
 
-                // dop > 0 holds for any real marker, because Format_Operation puts a wrapper
+                // first_marker > 0 holds for any real marker, because Format_Operation puts a wrapper
                 // before it.
-                if (dop > 0)
+                if (first_marker > 0)
                 {
-                    int.TryParse(tempo[i].Substring(dop + 1, 1), out dopo);
+                    int.TryParse(decoded[i].Substring(first_marker + 1, 1), out first_ref);
                 }
 
-                if (dopp != dop && dopp > 0)
+                if (last_marker != first_marker && last_marker > 0)
                 {
-                    int.TryParse(tempo[i].Substring(dopp + 1, 1), out dopi);
+                    int.TryParse(decoded[i].Substring(last_marker + 1, 1), out last_ref);
                 }                
 
-                if (dopo > 0)
+                if (first_ref > 0)
                 {
-                    Ans = Ans.Replace(bv.eia(20314) + dopo.ToString(), tempo[dopo - 1]);
+                    Ans = Ans.Replace(bv.eia(20314) + first_ref.ToString(), decoded[first_ref - 1]);
                 }
 
-                if ((dopp != dop) && (dopi > 0))
+                if ((last_marker != first_marker) && (last_ref > 0))
                 {
-                    Ans = Ans.Replace(bv.eia(20314) + dopi.ToString(), tempo[dopi - 1]);
+                    Ans = Ans.Replace(bv.eia(20314) + last_ref.ToString(), decoded[last_ref - 1]);
                 }
             }
 
             return Ans;
         }
 
-        private static string Decode_Operation(int bt)
+        private static string Decode_Operation(int index)
         {
             string result = "";
             string operand = "";
@@ -748,82 +748,82 @@ namespace Valralio.DataTypes
 
             // The high five bits are the opcode and the low three the operand type, so 115 gives
             // opcode 14, type 3.
-            int opcode = op[bt] >> 3;
+            int opcode = op[index] >> 3;
 
-            if (opcode >= 0 && opcode < strop.Count())
+            if (opcode >= 0 && opcode < opcode_tokens.Count())
             {
-                if ((op[bt] & 7) == 1) //each type corresponds to how to interpretate the operand raw number
+                if ((op[index] & 7) == 1) //each type corresponds to how to interpretate the operand raw number
                 {
                     // Below 2000 is a data label, above 2000 a sub-result marker, from 3000 a
                     // flag. Exactly 2000 matches no branch and leaves the operand empty.
-                    if (operands[bt * 2] < 2000)
+                    if (operands[index * 2] < 2000)
                     {
-                        operand = bv.eia(8770) + Get_Label(operands[bt * 2]) + bv.eia(8770);
+                        operand = bv.eia(8770) + Get_Label(operands[index * 2]) + bv.eia(8770);
                     }
-                    else if (operands[bt * 2] > 2000 && operands[bt * 2] < 3000)
+                    else if (operands[index * 2] > 2000 && operands[index * 2] < 3000)
                     {
-                        operand = bv.eia(20314) + (operands[bt * 2] - 2000).ToString();
+                        operand = bv.eia(20314) + (operands[index * 2] - 2000).ToString();
                     }
-                    else if (operands[bt * 2] >= 3000 && (operands[bt * 2] - 3000) < Data_Item.FlagBuffer_Items.Count)
+                    else if (operands[index * 2] >= 3000 && (operands[index * 2] - 3000) < Data_Item.FlagBuffer_Items.Count)
                     {
-                        operand = bv.eia(8772) + Data_Item.FlagBuffer_Items[operands[bt * 2] - 3000] + bv.eia(8770);
+                        operand = bv.eia(8772) + Data_Item.FlagBuffer_Items[operands[index * 2] - 3000] + bv.eia(8770);
                     }
 
-                    if (operands[bt * 2 + 1] < 2000)
+                    if (operands[index * 2 + 1] < 2000)
                     {
-                        operand2 = bv.eia(8770) + Get_Label(operands[bt * 2 + 1]) + bv.eia(8770);
+                        operand2 = bv.eia(8770) + Get_Label(operands[index * 2 + 1]) + bv.eia(8770);
                     }
-                    else if (operands[bt * 2 + 1] > 2000 && operands[bt * 2 + 1] < 3000)
+                    else if (operands[index * 2 + 1] > 2000 && operands[index * 2 + 1] < 3000)
                     {
-                        operand2 = bv.eia(20314) + (operands[bt * 2 + 1] - 2000).ToString();
+                        operand2 = bv.eia(20314) + (operands[index * 2 + 1] - 2000).ToString();
                     }
-                    else if (operands[bt * 2 + 1] >= 3000 && (operands[bt * 2 + 1] - 3000) < Data_Item.FlagBuffer_Items.Count)
+                    else if (operands[index * 2 + 1] >= 3000 && (operands[index * 2 + 1] - 3000) < Data_Item.FlagBuffer_Items.Count)
                     {
-                        operand2 = bv.eia(8772) + Data_Item.FlagBuffer_Items[operands[bt * 2 + 1] - 3000] + bv.eia(8770);
+                        operand2 = bv.eia(8772) + Data_Item.FlagBuffer_Items[operands[index * 2 + 1] - 3000] + bv.eia(8770);
                     }
 
                 }
-                else if ((op[bt] & 7) == 2)
+                else if ((op[index] & 7) == 2)
                 {
                     // Type 2 puts the constant first, and type 3 puts it second.
-                    operand = operands[bt * 2].ToString();
-                    if (operands[bt * 2 + 1] < 2000)
+                    operand = operands[index * 2].ToString();
+                    if (operands[index * 2 + 1] < 2000)
                     {
-                        operand2 = bv.eia(8770) + Get_Label(operands[bt * 2 + 1]) + bv.eia(8770);
+                        operand2 = bv.eia(8770) + Get_Label(operands[index * 2 + 1]) + bv.eia(8770);
                     }
-                    else if (operands[bt * 2 + 1] > 2000 && operands[bt * 2 + 1] < 3000)
+                    else if (operands[index * 2 + 1] > 2000 && operands[index * 2 + 1] < 3000)
                     {
-                        operand2 = bv.eia(20314) + (operands[bt * 2 + 1] - 2000).ToString();
+                        operand2 = bv.eia(20314) + (operands[index * 2 + 1] - 2000).ToString();
                     }
-                    else if (operands[bt * 2 + 1] >= 3000 && (operands[bt * 2 + 1] - 3000) < Data_Item.FlagBuffer_Items.Count)
+                    else if (operands[index * 2 + 1] >= 3000 && (operands[index * 2 + 1] - 3000) < Data_Item.FlagBuffer_Items.Count)
                     {
-                        operand2 = bv.eia(8772) + Data_Item.FlagBuffer_Items[operands[bt * 2 + 1] - 3000] + bv.eia(8770);
+                        operand2 = bv.eia(8772) + Data_Item.FlagBuffer_Items[operands[index * 2 + 1] - 3000] + bv.eia(8770);
                     }
                 }
-                else if ((op[bt] & 7) == 3)
+                else if ((op[index] & 7) == 3)
                 {
 
-                    if (operands[bt * 2] < 2000)
+                    if (operands[index * 2] < 2000)
                     {
-                        operand = bv.eia(8770) + Get_Label(operands[bt * 2]) + bv.eia(8770);
+                        operand = bv.eia(8770) + Get_Label(operands[index * 2]) + bv.eia(8770);
                     }
-                    else if (operands[bt * 2] > 2000 && operands[bt * 2] < 3000)
+                    else if (operands[index * 2] > 2000 && operands[index * 2] < 3000)
                     {
-                        operand = bv.eia(20314) + (operands[bt * 2] - 2000).ToString();
+                        operand = bv.eia(20314) + (operands[index * 2] - 2000).ToString();
                     }
-                    else if (operands[bt * 2] >= 3000 && (operands[bt * 2] - 3000) < Data_Item.FlagBuffer_Items.Count)
+                    else if (operands[index * 2] >= 3000 && (operands[index * 2] - 3000) < Data_Item.FlagBuffer_Items.Count)
                     {
-                        operand = bv.eia(8772) + Data_Item.FlagBuffer_Items[operands[bt * 2] - 3000] + bv.eia(8770);
+                        operand = bv.eia(8772) + Data_Item.FlagBuffer_Items[operands[index * 2] - 3000] + bv.eia(8770);
                     }
 
-                    operand2 = operands[bt * 2 + 1].ToString();
+                    operand2 = operands[index * 2 + 1].ToString();
                 }
 
                 result = Format_Operation(opcode, operand, operand2);
             }
             // An op byte of 0 yields empty text, so unused slots drop out of the rebuilt
             // expression.
-            if (op[bt] == 0)
+            if (op[index] == 0)
             {
                 result = "";
             }
@@ -1006,7 +1006,7 @@ namespace Valralio.DataTypes
         public static ushort[] operands = new ushort[12];
         private static int operation_count = 0; //number of separate operations
         private static string[] operations = new string[6];
-        private static string[] strop = new string[] { bv.eia(14030), bv.eia(24532), bv.eia(9011), bv.eia(31160), bv.eia(24532), bv.eia(10993), bv.eia(10997), bv.eia(10985), bv.eia(10989), bv.eia(10977), bv.eia(10980), bv.eia(15897), bv.eia(15881), bv.eia(15900), bv.eia(10968), bv.eia(10972), bv.eia(20304), bv.eia(20316), bv.eia(10963), bv.eia(10967), bv.eia(8425), bv.eia(13108), bv.eia(10954) };
+        private static string[] opcode_tokens = new string[] { bv.eia(14030), bv.eia(24532), bv.eia(9011), bv.eia(31160), bv.eia(24532), bv.eia(10993), bv.eia(10997), bv.eia(10985), bv.eia(10989), bv.eia(10977), bv.eia(10980), bv.eia(15897), bv.eia(15881), bv.eia(15900), bv.eia(10968), bv.eia(10972), bv.eia(20304), bv.eia(20316), bv.eia(10963), bv.eia(10967), bv.eia(8425), bv.eia(13108), bv.eia(10954) };
 
         private enum Opcode
         {
