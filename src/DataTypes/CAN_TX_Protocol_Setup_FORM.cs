@@ -113,17 +113,17 @@ namespace Valralio.DataTypes
             // happens.
             if(txprotocol.tx_list.Count < MAX_TX_ITEMS)
             {
-                CAN_TX_Message csi = new CAN_TX_Message(ref refLogBuffer);
+                CAN_TX_Message message = new CAN_TX_Message(ref refLogBuffer);
 
-                CAN_TX_Message_Setup_FORM NSF = new CAN_TX_Message_Setup_FORM(ref csi);
-                FormDim FDIM = new FormDim(this, 0.6);
-                FDIM.Shadow();
-                NSF.ShowDialog();
+                CAN_TX_Message_Setup_FORM message_form = new CAN_TX_Message_Setup_FORM(ref message);
+                FormDim dim = new FormDim(this, 0.6);
+                dim.Shadow();
+                message_form.ShowDialog();
 
                 // If the dialog result exits with OK add the CAN message to the setup list //
-                if (NSF.result == true)
+                if (message_form.result == true)
                 {
-                    txprotocol.tx_list.Add(csi);
+                    txprotocol.tx_list.Add(message);
                     // Sorting can move the new message to any row.
                     SORT_CAN_TX_ITEMS();
                 }
@@ -133,7 +133,7 @@ namespace Valralio.DataTypes
                 can_params_grid.DataSource = null;
                 if (txprotocol.tx_list.Count() > 0) can_params_grid.DataSource = txprotocol.tx_list;
                 this.BringToFront();
-                FDIM.Close();
+                dim.Close();
 
                 // Counted even when the dialog was cancelled, so a cancelled add still triggers
                 // the quit prompt.
@@ -151,15 +151,15 @@ namespace Valralio.DataTypes
             {
                 if (can_params_grid.CurrentCell.RowIndex >= 0 && can_params_grid.CurrentCell.RowIndex < txprotocol.tx_list.Count)
                 {
-                    // csi is the list element itself, not a new message, and only an OK result
+                    // message is the list element itself, not a new message, and only an OK result
                     // resorts the list.
-                    CAN_TX_Message csi = txprotocol.tx_list[can_params_grid.CurrentCell.RowIndex];
-                    CAN_TX_Message_Setup_FORM NSF = new CAN_TX_Message_Setup_FORM(ref csi);
-                    FormDim FDIM = new FormDim(this, 0.6);
-                    FDIM.Shadow();
-                    NSF.ShowDialog();
+                    CAN_TX_Message message = txprotocol.tx_list[can_params_grid.CurrentCell.RowIndex];
+                    CAN_TX_Message_Setup_FORM message_form = new CAN_TX_Message_Setup_FORM(ref message);
+                    FormDim dim = new FormDim(this, 0.6);
+                    dim.Shadow();
+                    message_form.ShowDialog();
 
-                    if (NSF.result == true)
+                    if (message_form.result == true)
                     {
                         SORT_CAN_TX_ITEMS();
                     }
@@ -167,7 +167,7 @@ namespace Valralio.DataTypes
                     can_params_grid.DataSource = null;
                     if (txprotocol.tx_list.Count() > 0) can_params_grid.DataSource = txprotocol.tx_list;
                     this.BringToFront();
-                    FDIM.Close();
+                    dim.Close();
 
                     can_params_grid.Focus();
                 }
@@ -278,11 +278,11 @@ namespace Valralio.DataTypes
 
             if (sfd.ShowDialog() == DialogResult.OK)
             {
-                StreamWriter sr = new StreamWriter(sfd.FileName);
-                sr.Write(protocol_string);
+                StreamWriter writer = new StreamWriter(sfd.FileName);
+                writer.Write(protocol_string);
 
-                sr.Close();
-                sr.Dispose();
+                writer.Close();
+                writer.Dispose();
             }
 
             txprotocol.refLogBuffer = temp_buf;
@@ -323,11 +323,11 @@ namespace Valralio.DataTypes
                 // Import replaces the current list rather than merging, and keeps the file's order
                 // unsorted.
                 txprotocol.tx_list.Clear();
-                foreach (CAN_TX_Message csi in protocol.tx_list)
+                foreach (CAN_TX_Message message in protocol.tx_list)
                 {
                     // Exported files carry no log buffer, so each message is reattached here.
-                    csi.logBuffer = txprotocol.refLogBuffer;
-                    txprotocol.tx_list.Add(csi);
+                    message.logBuffer = txprotocol.refLogBuffer;
+                    txprotocol.tx_list.Add(message);
 
                     // One count per message, so an empty file leaves the counter unchanged.
                     LIST_CHANGED_FLAG++;
@@ -358,9 +358,9 @@ namespace Valralio.DataTypes
             {
                 if (LIST_CHANGED_FLAG > 0)
                 {
-                    DialogResult sh = MessageBox.Show("Changes were made to the CAN Tx Setup.\nAre you sure you wish to quit without saving the changes?", "WARNING", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                    DialogResult answer = MessageBox.Show("Changes were made to the CAN Tx Setup.\nAre you sure you wish to quit without saving the changes?", "WARNING", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 
-                    if (sh == DialogResult.Yes)
+                    if (answer == DialogResult.Yes)
                     {
                         result = false;
                     }
