@@ -248,7 +248,7 @@ namespace Valralio.DataTypes
             EDIT_ITEM();
         }
 
-        private void CAN_ITEM_Configuration_FORM_KeyPress(object sender, KeyPressEventArgs e)
+        private void CAN_TX_Protocol_Setup_FORM_KeyPress(object sender, KeyPressEventArgs e)
         {
             // 0x1B is Escape. KeyPreview lets the form see it before the grid does, and Escape
             // saves and exits just like CONTINUE_BUT.
@@ -350,7 +350,7 @@ namespace Valralio.DataTypes
             }
         }
 
-        private void CAN_ITEM_Configuration_FORM_FormClosing(object sender, FormClosingEventArgs e)
+        private void CAN_TX_Protocol_Setup_FORM_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The prompt shows only when PROMPT_FLAG is set and at least one change was counted.
             // No cancels the close, and Yes lets it close with result false.
@@ -593,9 +593,9 @@ namespace Valralio.DataTypes
             this.Name = "CAN_TX_Protocol_Setup_FORM";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "";
-            this.FormClosing += new FormClosingEventHandler(this.CAN_ITEM_Configuration_FORM_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.CAN_TX_Protocol_Setup_FORM_FormClosing);
             this.Load += new EventHandler(this.CAN_TX_Protocol_Setup_FORM_Load);
-            this.KeyPress += new KeyPressEventHandler(this.CAN_ITEM_Configuration_FORM_KeyPress);
+            this.KeyPress += new KeyPressEventHandler(this.CAN_TX_Protocol_Setup_FORM_KeyPress);
             ((System.ComponentModel.ISupportInitialize)(this.can_params_grid)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

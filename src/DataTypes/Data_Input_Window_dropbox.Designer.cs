@@ -157,7 +157,7 @@ namespace Valralio.DataTypes
             this.Deactivate += new System.EventHandler(this.Data_Input_Window_dropbox_Deactivate);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Data_Input_Window_Closed);
             this.Load += new System.EventHandler(this.Data_Input_Window_Load);
-            this.Shown += new System.EventHandler(this.Cursor_TestShown);
+            this.Shown += new System.EventHandler(this.Data_Input_Window_dropbox_Shown);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Data_Input_Window_dropbox_KeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Data_Input_Window_dropbox_KeyPress);
             this.Leave += new System.EventHandler(this.Data_Input_Window_dropbox_Leave);

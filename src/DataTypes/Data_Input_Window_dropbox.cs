@@ -110,7 +110,7 @@ namespace Valralio.DataTypes
             }
         }
 
-        private void Cursor_TestShown(object sender, EventArgs e)
+        private void Data_Input_Window_dropbox_Shown(object sender, EventArgs e)
         {
             if (dropbox_enabled)
             {
