@@ -111,14 +111,14 @@ namespace Valralio.DataTypes
                 generic_grid.Columns.Add(staticcolumn);
             }
 
-            DataGridViewCellStyle emptycellStyle = new DataGridViewCellStyle();
-            emptycellStyle.Font = new Font("Courier", font_size, FontStyle.Regular);
-            emptycellStyle.BackColor = Color.DimGray;
-            emptycellStyle.ForeColor = Color.White;
-            emptycellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            if (wrap_column_header_text) emptycellStyle.WrapMode = DataGridViewTriState.True;
-            else emptycellStyle.WrapMode = DataGridViewTriState.False;
-            generic_grid.ColumnHeadersDefaultCellStyle = emptycellStyle;
+            DataGridViewCellStyle headerCellStyle = new DataGridViewCellStyle();
+            headerCellStyle.Font = new Font("Courier", font_size, FontStyle.Regular);
+            headerCellStyle.BackColor = Color.DimGray;
+            headerCellStyle.ForeColor = Color.White;
+            headerCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            if (wrap_column_header_text) headerCellStyle.WrapMode = DataGridViewTriState.True;
+            else headerCellStyle.WrapMode = DataGridViewTriState.False;
+            generic_grid.ColumnHeadersDefaultCellStyle = headerCellStyle;
 
             this.generic_grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             // Autosizing is off and headers are hidden while binding and styling. Both come back

@@ -43,9 +43,9 @@ namespace Valralio.DataTypes
 
         private CheckButton big_endian_checkButton;
 
-        private NumericUpDown sequence_number_numericUpDown;
+        private NumericUpDown instance_numericUpDown;
 
-        private NumericUpDown directory_numericUpDown;
+        private NumericUpDown uid_numericUpDown;
 
         private MaskedTextBox export_variable_name_maskedTextBox;
 
@@ -164,8 +164,8 @@ namespace Valralio.DataTypes
             // Needs at least ten rows in the table. The form loses the height of row 9; with a 400
             // px form and a 30 px row it ends at 370 px. For serial items this comes on top of the
             // 25 px already taken in build_form_controls.
-            int titleBarHeight = TableLayoutPanel1.GetRowHeights()[9];
-            Size size = new Size(Width, Height - titleBarHeight);
+            int last_row_height = TableLayoutPanel1.GetRowHeights()[9];
+            Size size = new Size(Width, Height - last_row_height);
             this.Size = size;
 
             this.Refresh();

@@ -219,9 +219,9 @@ namespace Valralio.DataTypes
             direction_label = Make_Label("Start byte counts from the frame start");
             direction_label.Visible = false;
             Label9 = Make_Label("Instance");
-            sequence_number_numericUpDown = Make_Number(0, 255);
+            instance_numericUpDown = Make_Number(0, 255);
             Label10 = Make_Label("Uid");
-            directory_numericUpDown = Make_Number(0, 65535);
+            uid_numericUpDown = Make_Number(0, 65535);
             Compound_checkBox = new CheckBox();
             Compound_checkBox.Text = "Compound id";
             Compound_ID_comboBox = Make_Combo(ComboBoxStyle.DropDownList);
@@ -249,7 +249,7 @@ namespace Valralio.DataTypes
                 { Label6, Internal_Units_comboBox, Label7, display_format_combo_box },
                 { Label8, Mask_Hex_comboBox, end_bit_label, end_bit_numericUpDown },
                 { signed_checkButton, big_endian_checkButton, big_endian_simple_checkButton, direction_label },
-                { Label9, sequence_number_numericUpDown, Label10, directory_numericUpDown },
+                { Label9, instance_numericUpDown, Label10, uid_numericUpDown },
                 { Compound_checkBox, Compound_ID_comboBox, Label13, export_variable_name_maskedTextBox },
                 { Has_csum_byte_checkBox, csum_byte_loc_label, csum_byte_loc_upDown, offset_direction_label },
                 { Label14, numeric_command_multiplier, numeric_command_divider, numeric_command_offset },
@@ -441,11 +441,11 @@ namespace Valralio.DataTypes
             Select_Item(Byte_Length_ComboBox, item.length - 1);
             signed_checkButton.Checked = item.is_signed == 1;
             big_endian_checkButton.Checked = item.is_little_endian == 0;
-            sequence_number_numericUpDown.Value = item.instance;
+            instance_numericUpDown.Value = item.instance;
             numeric_command_multiplier.Value = item.multiplier;
             numeric_command_divider.Value = item.divider;
             numeric_command_offset.Value = item.offset;
-            directory_numericUpDown.Value = item.uid;
+            uid_numericUpDown.Value = item.uid;
             end_bit_numericUpDown.Value = Math.Min(63, (item.start_byte + item.length) * 8 - 1);
             if (parameter.internal_units == Data_Item.UNITS_FLAG)
             {
@@ -535,8 +535,8 @@ namespace Valralio.DataTypes
                 can.divider = divider;
                 can.offset = offset;
                 can.is_little_endian = is_little_endian;
-                can.instance = (byte)sequence_number_numericUpDown.Value;
-                can.uid = (UInt16)directory_numericUpDown.Value;
+                can.instance = (byte)instance_numericUpDown.Value;
+                can.uid = (UInt16)uid_numericUpDown.Value;
                 can.bit_mask = bit_mask;
                 can.maskhex = maskhex;
                 UInt32 id;
@@ -559,8 +559,8 @@ namespace Valralio.DataTypes
                 serial.divider = divider;
                 serial.offset = offset;
                 serial.is_little_endian = is_little_endian;
-                serial.instance = (byte)sequence_number_numericUpDown.Value;
-                serial.uid = (UInt16)directory_numericUpDown.Value;
+                serial.instance = (byte)instance_numericUpDown.Value;
+                serial.uid = (UInt16)uid_numericUpDown.Value;
                 serial.bit_mask = bit_mask;
                 serial.maskhex = maskhex;
             }
