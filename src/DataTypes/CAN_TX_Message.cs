@@ -197,7 +197,7 @@ namespace Valralio.DataTypes
             mask[0] = (UInt16)(raw[13] * 256 + raw[14]);
             // The low 5 bits of the slot's fourth byte are the shift (0-31), and the top 3 bits
             // are the offset (0-7).
-            shift[0] = (int)(raw[15] & (byte)0x1F);
+            shift[0] = (raw[15] & (byte)0x1F);
             offset[0] = (byte)(raw[15] >> 5);
 
             if (is_fixed[1] == 1)
@@ -211,7 +211,7 @@ namespace Valralio.DataTypes
                 parameter[1] = (UInt16)(((short)(raw[11] & 0x02) * 128) + raw[16]);
             }
             mask[1] = (UInt16)(raw[17] * 256 + raw[18]);
-            shift[1] = (int)(raw[19] & (byte)0x1F);
+            shift[1] = (raw[19] & (byte)0x1F);
             offset[1] = (byte)(raw[19] >> 5);
 
             if (is_fixed[2] == 1)
@@ -223,7 +223,7 @@ namespace Valralio.DataTypes
                 parameter[2] = (UInt16)(((short)(raw[11] & 0x04) * 64) + raw[20]);
             }
             mask[2] = (UInt16)(raw[21] * 256 + raw[22]);
-            shift[2] = (int)(raw[23] & (byte)0x1F);
+            shift[2] = (raw[23] & (byte)0x1F);
             offset[2] = (byte)(raw[23] >> 5);
 
             if (is_fixed[3] == 1)
@@ -235,7 +235,7 @@ namespace Valralio.DataTypes
                 parameter[3] = (UInt16)(((short)(raw[11] & 0x08) * 32) + raw[24]);
             }
             mask[3] = (UInt16)(raw[25] * 256 + raw[26]);
-            shift[3] = (int)(raw[27] & (byte)0x1F);
+            shift[3] = (raw[27] & (byte)0x1F);
             offset[3] = (byte)(raw[27] >> 5);
 
             if (is_fixed[4] == 1)
@@ -247,7 +247,7 @@ namespace Valralio.DataTypes
                 parameter[4] = (UInt16)(((short)(raw[11] & 0x10) * 16) + raw[28]);
             }
             mask[4] = (UInt16)(raw[29] * 256 + raw[30]);
-            shift[4] = (int)(raw[31] & (byte)0x1F);
+            shift[4] = (raw[31] & (byte)0x1F);
             offset[4] = (byte)(raw[31] >> 5);
 
             if (is_fixed[5] == 1)
@@ -259,7 +259,7 @@ namespace Valralio.DataTypes
                 parameter[5] = (UInt16)(((short)(raw[11] & 0x20) * 8) + raw[32]);
             }
             mask[5] = (UInt16)(raw[33] * 256 + raw[34]);
-            shift[5] = (int)(raw[35] & (byte)0x1F);
+            shift[5] = (raw[35] & (byte)0x1F);
             offset[5] = (byte)(raw[35] >> 5);
 
             if (is_fixed[6] == 1)
@@ -271,7 +271,7 @@ namespace Valralio.DataTypes
                 parameter[6] = (UInt16)(((short)(raw[11] & 0x40) * 4) + raw[36]);
             }
             mask[6] = (UInt16)(raw[37] * 256 + raw[38]);
-            shift[6] = (int)(raw[39] & (byte)0x1F);
+            shift[6] = (raw[39] & (byte)0x1F);
             offset[6] = (byte)(raw[39] >> 5);
 
             if (is_fixed[7] == 1)
@@ -283,7 +283,7 @@ namespace Valralio.DataTypes
                 parameter[7] = (UInt16)(((short)(raw[11] & 0x80) * 2) + raw[40]);
             }
             mask[7] = (UInt16)(raw[41] * 256 + raw[42]);
-            shift[7] = (int)(raw[43] & (byte)0x1F);
+            shift[7] = (raw[43] & (byte)0x1F);
             offset[7] = (byte)(raw[43] >> 5);
 
             Verify_Settings();

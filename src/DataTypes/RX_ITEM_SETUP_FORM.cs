@@ -245,7 +245,7 @@ namespace Valralio.DataTypes
 
 
                 // The cast holds because this branch is reached only for bus items.
-                this.message_item.emp = ((CAN_Data_Item)(object)this.parameter).id;
+                this.message_item.emp = ((CAN_Data_Item)this.parameter).id;
 
 
                 this.Text = bv.eia(10947);
