@@ -45,13 +45,12 @@ namespace Valralio.DataTypes
         /// </summary>
         public bool result = false;
 
-        private AUX_Output output = new AUX_Output();
+        private AUX_Output output;
 
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// InitializeComponent runs first. The form then works on referenceoutput instead of the
-        /// object from the field initializer.
+        /// InitializeComponent runs first. The form then works on referenceoutput.
         /// </summary>
         public AUX_Output_Setup_FORM(ref AUX_Output referenceoutput)
         {

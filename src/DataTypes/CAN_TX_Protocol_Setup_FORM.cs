@@ -36,7 +36,7 @@ namespace Valralio.DataTypes
     /// </summary>
     public class CAN_TX_Protocol_Setup_FORM : PARAMETER_List_Setup_FORM
     {
-        public CAN_Protocol txprotocol = new CAN_Protocol();
+        public CAN_Protocol txprotocol;
 
         /// <summary>
         /// Handed to every message this form creates, so new messages log to the caller's buffer.
@@ -313,7 +313,7 @@ namespace Valralio.DataTypes
             {
                 CAN_Protocol protocol = new CAN_Protocol();
 
-                string tx_protocol_string = "";
+                string tx_protocol_string;
 
                 StreamReader sr = new StreamReader(ofd.FileName);
                 tx_protocol_string = sr.ReadToEnd();

@@ -843,10 +843,9 @@ namespace Valralio.DataTypes
             {
                 // Each entry is {row index, percent}. The row index is a grid position, so after
                 // filtering the bar stays on that position, not on the record.
-                int[] curent_bar1 = new int[2];
                 for (int i = 0; i < bargraph_over_row.Count; i++)
                 {
-                    curent_bar1 = bargraph_over_row[i];
+                    int[] curent_bar1 = bargraph_over_row[i];
                     if (e.RowIndex == curent_bar1[0])
                     {
                         using (Pen p = new Pen(Color.Yellow))

@@ -69,7 +69,7 @@ namespace Valralio.DataTypes
 
         public DataGridView can_msg_grid;
 
-        private Data_Item parameter = new Data_Item();
+        private Data_Item parameter;
 
         /// <summary>
         /// The single row shown in the timing grid.
@@ -124,8 +124,7 @@ namespace Valralio.DataTypes
             InitializeComponent();
             Create_Item_Controls();
 
-            // The form keeps the caller's object, so edits made here reach the caller; the
-            // Data_Item made by the field initializer is dropped.
+            // The form keeps the caller's object, so edits made here reach the caller.
             this.parameter = passed_parameter;
 
         }
