@@ -80,8 +80,7 @@ namespace Valralio.DataTypes
                     var log = (Data_Item)logBuffer[ctr1];
                     if (log.reference_idx == parameter[ctr])
                     {
-                        var rtn = log.label;
-                        return rtn;
+                        return log.label;
                     }
                 }
                 return "[invalid data source]";
