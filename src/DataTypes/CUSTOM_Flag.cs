@@ -22,7 +22,7 @@ namespace Valralio.DataTypes
         {
             bit_mask = _bit_mask;
             bits = _bits;
-            internal_units = 49;
+            internal_units = UNITS_FLAG;
         }
 
         public override string SOURCE { get { return "CUSTOM"; } }

@@ -191,13 +191,13 @@ namespace Valralio.DataTypes
                 //Trim the engineering units dropbox
                 int temp1 = this.parameter.internal_units;
 
-                if (temp1 != 49)//fill combobox hex/mask
+                if (temp1 != Data_Item.UNITS_FLAG)//fill combobox hex/mask
                 {
                     // Runs after the units list is filled, so the list needs at least fifty
                     // entries. Unit 49 is the only one that gets the mask dropdown; for any other
                     // unit entry 49 is dropped, which moves every later entry up one place, so
                     // past 48 the item index no longer equals the unit number.
-                    Internal_Units_comboBox.Items.RemoveAt(49);
+                    Internal_Units_comboBox.Items.RemoveAt(Data_Item.UNITS_FLAG);
                     Mask_Hex_comboBox.DropDownStyle = ComboBoxStyle.Simple;
                 }
                 else
@@ -272,10 +272,10 @@ namespace Valralio.DataTypes
                 //Trim the engineering units dropbox
                 int temp1 = this.parameter.internal_units;
 
-                if (temp1 != 49)//fill combobox hex/mask
+                if (temp1 != Data_Item.UNITS_FLAG)//fill combobox hex/mask
                 {
                     // Same trim as the bus branch: every entry after index 49 moves up one place.
-                    Internal_Units_comboBox.Items.RemoveAt(49);
+                    Internal_Units_comboBox.Items.RemoveAt(Data_Item.UNITS_FLAG);
                     Mask_Hex_comboBox.DropDownStyle = ComboBoxStyle.Simple;
                 }
                 else

@@ -55,7 +55,7 @@ namespace Valralio.DataTypes
                 checkbox_command_signed.Text = "Unsigned";
             }
             uint mask = ci_generic.data_mask;
-            if (ci_generic.internal_units != 49)
+            if (ci_generic.internal_units != Data_Item.UNITS_FLAG)
             {
                 combo_command_mask.SelectedIndex = -1;
                 // Type 1 pads the mask to two hex digits (0x0F gives "0f") and type 2 to four
@@ -173,9 +173,9 @@ namespace Valralio.DataTypes
                 if (cmd.is_compound)
                 {
                     checkbox_command_is_combo.Checked = true;
-                    // 0x31 is the same units value 49. For it, the compound controls are not
+                    // For flag units, the compound controls are not
                     // enabled here and keep their earlier state.
-                    if (cmd.internal_units != 0x31)
+                    if (cmd.internal_units != Data_Item.UNITS_FLAG)
                     {
                         combo_command_id.Enabled = true;
                         checkbox_command_top_halfbyte.Enabled = true;

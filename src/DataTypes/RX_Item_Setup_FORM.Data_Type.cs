@@ -38,7 +38,7 @@ namespace Valralio.DataTypes
                 UInt32 old_mask = ((dynamic)di).maskhex;
                 // For units 49 the mask comes from a fixed list by index. Otherwise it is parsed
                 // from the typed hex text.
-                if (((dynamic)di).internal_units != 49)
+                if (((dynamic)di).internal_units != Data_Item.UNITS_FLAG)
                 {
                     // Convert to hex value
                     string str = cbMask.Text;
@@ -169,7 +169,7 @@ namespace Valralio.DataTypes
 
                 // limit the mask to the bits below the compound ID half byte
                 if (
-                    (cdi.internal_units != 49) &&
+                    (cdi.internal_units != Data_Item.UNITS_FLAG) &&
                     (cdi.is_compound) &&
                     (cdi.compound_id_top_halfbyte) &&
                     (cdi.length == 1) &&
@@ -180,7 +180,7 @@ namespace Valralio.DataTypes
                 }
 
                 if (
-                    (cdi.internal_units != 49) &&
+                    (cdi.internal_units != Data_Item.UNITS_FLAG) &&
                     (cdi.is_compound) &&
                     (cdi.compound_id_top_halfbyte) &&
                     (cdi.length == 2) &&
@@ -215,7 +215,7 @@ namespace Valralio.DataTypes
                 }
                 else
                 {
-                    if (((dynamic)di).internal_units == 49)
+                    if (((dynamic)di).internal_units == Data_Item.UNITS_FLAG)
                     {
                         nudNumerator.Value = 1;
                     }

@@ -30,7 +30,7 @@ namespace Valralio.DataTypes
 
             cast_combobox.Enabled = false;
             // The combo must hold at least 50 items, or this assignment throws.
-            cast_combobox.SelectedIndex = 49;
+            cast_combobox.SelectedIndex = Data_Item.UNITS_FLAG;
 
             inputsignedcheck.Enabled = false;
             inputsignedcheck.Visible = false;
