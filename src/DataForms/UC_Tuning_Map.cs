@@ -51,7 +51,7 @@ namespace Valralio.DataForms
         /// <summary>
         /// If True, use the user defined min/max range for the palette
         /// </summary>
-        bool CountMode = false;
+        bool UseUserRange = false;
         double minv = 0, maxv = 100;
         double user_minv = 0, user_maxv = 100;
 
@@ -63,9 +63,9 @@ namespace Valralio.DataForms
         string cname_x = "";
         string cname_y = "";
         string cname_z = "";
-        string raw_name_x = Valralio.Objects.ExtensionMethods.eia(24097);
-        string raw_name_y = Valralio.Objects.ExtensionMethods.eia(24097);
-        string raw_name_z = Valralio.Objects.ExtensionMethods.eia(24097);
+        string format_x = Valralio.Objects.ExtensionMethods.eia(24097);
+        string format_y = Valralio.Objects.ExtensionMethods.eia(24097);
+        string format_z = Valralio.Objects.ExtensionMethods.eia(24097);
 
         /// <summary>
         /// max_n and max_n2 are the number of breakpoints in use. box_x and box_y have fixed
@@ -242,7 +242,7 @@ namespace Valralio.DataForms
                     Re_Get_Channel_Name_And_Function();                   
                 }
                 // Pick the value range used by the palette
-                if (CountMode)
+                if (UseUserRange)
                 {
                     minv = user_minv;
                     maxv = user_maxv;
@@ -337,7 +337,7 @@ namespace Valralio.DataForms
 
                             if (polycount[i,j] > 0)
                             {
-                                p.Title.Text = polydata[i, j].ToString(raw_name_z);
+                                p.Title.Text = polydata[i, j].ToString(format_z);
                                 pal.GetColorByValue(polydata[i, j], out customcolor);
                             }
                             else
@@ -384,7 +384,7 @@ namespace Valralio.DataForms
                                     if (PlotMode == 0)
                                     {
 
-                                        p.Title.Text = polydata[i, j].ToString(raw_name_z);
+                                        p.Title.Text = polydata[i, j].ToString(format_z);
                                         pal.GetColorByValue(polydata[i, j], out customcolor);
 
                                         p.Fill.Color = customcolor;
@@ -400,7 +400,7 @@ namespace Valralio.DataForms
                                     }
                                     else if (PlotMode == 2)
                                     {
-                                        p.Title.Text = polyminv[i, j].ToString(raw_name_z) + Valralio.Objects.ExtensionMethods.eia(24532) + polymaxv[i, j].ToString(raw_name_z);
+                                        p.Title.Text = polyminv[i, j].ToString(format_z) + Valralio.Objects.ExtensionMethods.eia(24532) + polymaxv[i, j].ToString(format_z);
                                         pal.GetColorByValue(polyminv[i, j], out customcolor);
                                         pal.GetColorByValue(polymaxv[i, j], out customcolor2);
 
@@ -411,7 +411,7 @@ namespace Valralio.DataForms
                                     }
                                     else if (PlotMode == 3)
                                     {
-                                        p.Title.Text = Valralio.Objects.ExtensionMethods.eia(20316) + polyminv[i, j].ToString(raw_name_z);
+                                        p.Title.Text = Valralio.Objects.ExtensionMethods.eia(20316) + polyminv[i, j].ToString(format_z);
                                         pal.GetColorByValue(polyminv[i, j], out customcolor);
 
                                         p.Fill.Color = customcolor;
@@ -419,7 +419,7 @@ namespace Valralio.DataForms
                                     }
                                     else if (PlotMode == 4)
                                     {
-                                        p.Title.Text = Valralio.Objects.ExtensionMethods.eia(20304) + polymaxv[i, j].ToString(raw_name_z);
+                                        p.Title.Text = Valralio.Objects.ExtensionMethods.eia(20304) + polymaxv[i, j].ToString(format_z);
                                         pal.GetColorByValue(polymaxv[i, j], out customcolor);
 
 
@@ -441,7 +441,7 @@ namespace Valralio.DataForms
 
 
                 // The legend units depend on whether the user range is in use.
-                if (CountMode)
+                if (UseUserRange)
                 {
                     ((IntensityGridSeries)lc.ViewXY.IntensityGridSeries[0]).LegendBoxUnits = Valralio.Objects.ExtensionMethods.eia(20308);
                 }
@@ -464,9 +464,9 @@ namespace Valralio.DataForms
             channel_col_y = _data.Find_Equivalent_Channel_in_Current_Session(map_y, cname_y, channel_col_y);
             channel_col_z = _data.Find_Equivalent_Channel_in_Current_Session(map_z, cname_z, channel_col_z);
 
-            raw_name_x = _data.Get_Column_Format(channel_col_x);
-            raw_name_y = _data.Get_Column_Format(channel_col_y);
-            raw_name_z = _data.Get_Column_Format(channel_col_z);
+            format_x = _data.Get_Column_Format(channel_col_x);
+            format_y = _data.Get_Column_Format(channel_col_y);
+            format_z = _data.Get_Column_Format(channel_col_z);
 
             x_channel_name = _data.Get_Column_Name(channel_col_x);
             y_channel_name = _data.Get_Column_Name(channel_col_y);
@@ -611,7 +611,7 @@ namespace Valralio.DataForms
                     // Add to average and collect min/max data
                     if ((c1 != -1) && (c2 != -1))
                     {
-                        // Until the pass at 565, polydata holds a running sum rather than an
+                        // Until the averaging pass below, polydata holds a running sum rather than an
                         // average.
                         polydata[c1, c2] += z_data[k];
                         polycount[c1, c2] += 1;
@@ -800,7 +800,7 @@ namespace Valralio.DataForms
                     pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 255), (double)minv)); // Purple                     
                 }
             }
-            ((IntensityGridSeries)lc.ViewXY.IntensityGridSeries[0]).LegendBoxValuesFormat = raw_name_z;
+            ((IntensityGridSeries)lc.ViewXY.IntensityGridSeries[0]).LegendBoxValuesFormat = format_z;
         }
         /// <summary>
         /// Each item is disposed and then the list is emptied. A null list is ignored.
@@ -836,7 +836,7 @@ namespace Valralio.DataForms
                     // Find_Equivalent_Channel_in_Current_Session on the next rebuild.
                     map_x = _data.Get_Column_Function(channel_col_x);
                     cname_x = _data.Get_Column_Name_Without_Units(channel_col_x);
-                    raw_name_x = _data.Get_Column_Format(channel_col_x);
+                    format_x = _data.Get_Column_Format(channel_col_x);
                     lc.ViewXY.XAxes[0].Title.Text = _data.Get_Column_Name(channel_col_x);
                     return true;
                 }
@@ -855,7 +855,7 @@ namespace Valralio.DataForms
                     channel_col_y = selected_col;
                     map_y = _data.Get_Column_Function(channel_col_y);
                     cname_y = _data.Get_Column_Name_Without_Units(channel_col_y);
-                    raw_name_y = _data.Get_Column_Format(channel_col_y);
+                    format_y = _data.Get_Column_Format(channel_col_y);
                     lc.ViewXY.YAxes[0].Title.Text = _data.Get_Column_Name(channel_col_y);
                     return true;
                 }
@@ -874,7 +874,7 @@ namespace Valralio.DataForms
                     channel_col_z = selected_col;
                     map_z = _data.Get_Column_Function(channel_col_z);
                     cname_z = _data.Get_Column_Name_Without_Units(channel_col_z);
-                    raw_name_z = _data.Get_Column_Format(channel_col_z);
+                    format_z = _data.Get_Column_Format(channel_col_z);
                     // z_channel_name is not refreshed here. When this returns true,
                     // lc_EditorMouseClick runs a high-level rebuild that sets the title again.
                     if (PlotMode == 0)
@@ -1015,7 +1015,7 @@ namespace Valralio.DataForms
             returnstring += dispMode + Valralio.Objects.ExtensionMethods.eia(18288);
 
             returnstring += Valralio.Objects.ExtensionMethods.eia(19650);
-            returnstring += CountMode + Valralio.Objects.ExtensionMethods.eia(18288);
+            returnstring += UseUserRange + Valralio.Objects.ExtensionMethods.eia(18288);
 
             returnstring += Valralio.Objects.ExtensionMethods.eia(19632);
             // Invariant culture keeps the decimal point independent of locale, matching the
@@ -1100,7 +1100,7 @@ namespace Valralio.DataForms
                         else if (setting == Valralio.Objects.ExtensionMethods.eia(19459))
                         {
                             count++;
-                            bool.TryParse(strarr[count], out CountMode);
+                            bool.TryParse(strarr[count], out UseUserRange);
                             count++;
                         }
                         else if (setting == Valralio.Objects.ExtensionMethods.eia(19966))
@@ -1257,14 +1257,14 @@ namespace Valralio.DataForms
             else if (e.KeyCode == Keys.D2)
             {
                 // This only switches which range drives the palette. The grid is not recomputed.
-                if (CountMode)
+                if (UseUserRange)
                 {
-                    CountMode = false;
+                    UseUserRange = false;
                     Plot_Tuning_Map(false, true);
                 }
                 else
                 {
-                    CountMode = true;
+                    UseUserRange = true;
                     Plot_Tuning_Map(false, true);
                 }
             }
@@ -1279,7 +1279,7 @@ namespace Valralio.DataForms
                     if (double.TryParse((string)ret, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out temp))
                     {
                         this.user_minv = temp;
-                        this.CountMode = true;
+                        this.UseUserRange = true;
                     }
                 }
 
@@ -1291,7 +1291,7 @@ namespace Valralio.DataForms
                     if (double.TryParse((string)ret, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out temp))
                     {
                         this.user_maxv = temp;
-                        this.CountMode = true;
+                        this.UseUserRange = true;
                     }
                 }
 
@@ -1364,16 +1364,16 @@ namespace Valralio.DataForms
                 if (splits.Length > 1 && splits.Length <= 32)
                 {
                     double[] candidates = new double[splits.Length];
-                    int safety = 0;
+                    int parsed_count = 0;
                     for (int i = 0; i < splits.Length; i++)
                     {
                         if (double.TryParse(splits[i], System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out candidates[i]))
                         {
-                            safety++;
+                            parsed_count++;
                         }
                     }
 
-                    if (safety == splits.Length)
+                    if (parsed_count == splits.Length)
                     {
                         for (int i = 0; i < splits.Length; i++)
                         {
@@ -1391,7 +1391,7 @@ namespace Valralio.DataForms
 
                     if (splits2.Length == 2)
                     {
-                        string extra = splits2[1].Trim();
+                        string step_text = splits2[1].Trim();
 
                         // The range form is "start-end/step". A leading minus adds a third part,
                         // so negative starts are not accepted here.
@@ -1399,26 +1399,26 @@ namespace Valralio.DataForms
 
                         if (splits3.Length == 2)
                         {
-                            double ex1 = 1.0;
-                            double ex2 = 0;
-                            double ex3 = 100.0;
+                            double step = 1.0;
+                            double start = 0;
+                            double end = 100.0;
 
-                            if (double.TryParse(extra, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out ex1))
+                            if (double.TryParse(step_text, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out step))
                             {
-                                if (double.TryParse(splits3[0].Trim(), System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out ex2))
+                                if (double.TryParse(splits3[0].Trim(), System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out start))
                                 {
-                                    if (double.TryParse(splits3[1].Trim(), System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out ex3))
+                                    if (double.TryParse(splits3[1].Trim(), System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out end))
                                     {
                                         // For example, "1000-6000/500" gives (6000 - 1000) / 500 =
                                         // 10 steps, which makes 11 breakpoints: 1000, 1500, ...
                                         // 6000. The check keeps the total at 32 or fewer.
-                                        if ((ex3 - ex2) / ex1 >= 0 && (ex3 - ex2) / ex1 < 32)
+                                        if ((end - start) / step >= 0 && (end - start) / step < 32)
                                         {
-                                            max_n = (int)((ex3 - ex2) / ex1) + 1;
+                                            max_n = (int)((end - start) / step) + 1;
 
                                             for (int i = 0; i < max_n; i++)
                                             {
-                                                box_x[i] = ex2 + (ex1) * i;
+                                                box_x[i] = start + (step) * i;
                                             }
                                             Plot_Tuning_Map(true, true);
                                         }
@@ -1452,16 +1452,16 @@ namespace Valralio.DataForms
                 if (splits.Length > 1 && splits.Length <= 24)
                 {
                     double[] candidates = new double[splits.Length];
-                    int safety = 0;
+                    int parsed_count = 0;
                     for (int i = 0; i < splits.Length; i++)
                     {
                         if (double.TryParse(splits[i], System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out candidates[i]))
                         {
-                            safety++;
+                            parsed_count++;
                         }
                     }
 
-                    if (safety == splits.Length)
+                    if (parsed_count == splits.Length)
                     {
                         for (int i = 0; i < splits.Length; i++)
                         {
@@ -1477,31 +1477,31 @@ namespace Valralio.DataForms
 
                     if (splits2.Length == 2)
                     {
-                        string extra = splits2[1].Trim();
+                        string step_text = splits2[1].Trim();
 
                         string[] splits3 = splits2[0].Split(new char[] { '-' });
 
                         if (splits3.Length == 2)
                         {
-                            double ex1 = 1.0;
-                            double ex2 = 0;
-                            double ex3 = 100.0;
+                            double step = 1.0;
+                            double start = 0;
+                            double end = 100.0;
 
-                            if (double.TryParse(extra, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out ex1))
+                            if (double.TryParse(step_text, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out step))
                             {
-                                if (double.TryParse(splits3[0].Trim(), System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out ex2))
+                                if (double.TryParse(splits3[0].Trim(), System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out start))
                                 {
-                                    if (double.TryParse(splits3[1].Trim(), System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out ex3))
+                                    if (double.TryParse(splits3[1].Trim(), System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out end))
                                     {
                                         // For example, "20-100/20" gives 4 steps, which makes 5
                                         // breakpoints: 20, 40, 60, 80, 100. The total stays at 24
                                         // or fewer.
-                                        if ((ex3 - ex2) / ex1 >= 0 && (ex3 - ex2) / ex1 < 24)
+                                        if ((end - start) / step >= 0 && (end - start) / step < 24)
                                         {
-                                            max_n2 = (int)((ex3 - ex2) / ex1) + 1;
+                                            max_n2 = (int)((end - start) / step) + 1;
                                             for (int i = 0; i < max_n2; i++)
                                             {
-                                                box_y[i] = ex2 + (ex1) * i;
+                                                box_y[i] = start + (step) * i;
                                             }
                                             Plot_Tuning_Map(true, true);
                                         }
