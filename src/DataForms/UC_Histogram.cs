@@ -28,7 +28,7 @@ namespace Valralio.DataForms
         /// <summary>
         /// theme of data source
         /// </summary>
-        private int contemp = 0;
+        private int _theme = 0;
 
         /// <summary>
         /// indicates if the form initialization has finished or not
@@ -85,7 +85,7 @@ namespace Valralio.DataForms
         {
             Initialize_Visual_Components();
 
-            contemp = initial_theme;
+            _theme = initial_theme;
 
             #region " register actions and subscribe events "
 
@@ -114,7 +114,7 @@ namespace Valralio.DataForms
             {
                 lightningChartUltimate1.BeginUpdate();
 
-                if (contemp == 0)
+                if (_theme == 0)
                 {
                     lightningChartUltimate1.ColorTheme = ColorTheme.Dark;
                 }
@@ -154,7 +154,7 @@ namespace Valralio.DataForms
 
                 lightningChartUltimate1.ViewXY.YAxes[0].AutoDivSpacing = false;
 
-                if (contemp == 0)
+                if (_theme == 0)
                 {
                     // Index 0 picks the first default series colour, which is also used for the
                     // single-mode bars.
@@ -283,7 +283,7 @@ namespace Valralio.DataForms
             {
                 lightningChartUltimate1.BeginUpdate();
 
-                if (contemp == 0)
+                if (_theme == 0)
                 {
                     lightningChartUltimate1.ColorTheme = ColorTheme.Dark;
                 }
@@ -307,7 +307,7 @@ namespace Valralio.DataForms
 
                 if (!compare_mode)
                 {
-                    if (contemp == 0)
+                    if (_theme == 0)
                     {
                         lightningChartUltimate1.ViewXY.BarSeries[0].Fill.Color = DefaultColors.SeriesForBlackBackground[0 % DefaultColors.SeriesForBlackBackground.Length];
                         lightningChartUltimate1.ViewXY.BarSeries[0].LabelStyle.Color = Color.White;
@@ -344,10 +344,10 @@ namespace Valralio.DataForms
                         }
                     }
 
-                    List<double> div = This_Get_Divisions(minvalue, maxvalue, This_Find_Max(maxvalue - minvalue));
+                    List<double> div = This_Get_Divisions(minvalue, maxvalue, This_Get_Bin_Width(maxvalue - minvalue));
                     
                     // get histogram for the ch. inside range centered at div values
-                    List<double> ch1index = This_Get_Histogram(ch, div, top_idx, bot_idx);
+                    List<double> ch1_percent = This_Get_Histogram(ch, div, top_idx, bot_idx);
 
                     double xmax = 40.0;
 
@@ -358,16 +358,16 @@ namespace Valralio.DataForms
                     // step below. It never drops within the loop, so it fits the largest bin.
                     for (int ich = 0; ich < (div.Count - 1) ; ich++)
                     {
-                        lightningChartUltimate1.ViewXY.BarSeries[0].AddValue(((div[ich] + div[ich + 1]) / 2.0), ch1index[ich], ch1index[ich].ToString("0.000") + "%", false);
-                        if (ch1index[ich] > 40)
+                        lightningChartUltimate1.ViewXY.BarSeries[0].AddValue(((div[ich] + div[ich + 1]) / 2.0), ch1_percent[ich], ch1_percent[ich].ToString("0.000") + "%", false);
+                        if (ch1_percent[ich] > 40)
                         {
                             xmax = 60;
                         }
-                        if (ch1index[ich] > 60)
+                        if (ch1_percent[ich] > 60)
                         {
                             xmax = 80;
                         }
-                        if (ch1index[ich] > 80)
+                        if (ch1_percent[ich] > 80)
                         {
                             xmax = 100;
                         }
@@ -381,7 +381,7 @@ namespace Valralio.DataForms
                 }
                 else
                 {
-                    if (contemp == 0)
+                    if (_theme == 0)
                     {
                         lightningChartUltimate1.ViewXY.BarSeries[0].Fill.Color = Color.FromArgb(255, Color.Lime);
                         lightningChartUltimate1.ViewXY.BarSeries[1].Fill.Color = Color.FromArgb(255, Color.Red);
@@ -427,10 +427,10 @@ namespace Valralio.DataForms
 
                         // Bins come from this lap's own span. The lap column starts at the lap's
                         // first row, so the histogram window is shifted to 0..(finish - start).
-                        div = This_Get_Divisions(minvalue, maxvalue, This_Find_Max(maxvalue - minvalue));
+                        div = This_Get_Divisions(minvalue, maxvalue, This_Get_Bin_Width(maxvalue - minvalue));
 
                         // get histogram for the ch. inside range centered at div values
-                        List<double> ch1index = This_Get_Histogram(ch1, div, 0, bot_idx - top_idx);
+                        List<double> ch1_percent = This_Get_Histogram(ch1, div, 0, bot_idx - top_idx);
 
                         lightningChartUltimate1.ViewXY.BarSeries[0].Clear();
 
@@ -440,20 +440,20 @@ namespace Valralio.DataForms
                         // The base limit in compare mode is 30 rather than 40.
                         for (int ich = 0; ich < (div.Count - 1); ich++)
                         {
-                            lightningChartUltimate1.ViewXY.BarSeries[0].AddValue((div[ich + 1] - div[ich]) * (0.666) + div[ich], ch1index[ich], ch1index[ich].ToString("0.000") + "%", false);
-                            if (ch1index[ich] > 30)
+                            lightningChartUltimate1.ViewXY.BarSeries[0].AddValue((div[ich + 1] - div[ich]) * (0.666) + div[ich], ch1_percent[ich], ch1_percent[ich].ToString("0.000") + "%", false);
+                            if (ch1_percent[ich] > 30)
                             {
                                 xmax = 40;
                             }
-                            if (ch1index[ich] > 40)
+                            if (ch1_percent[ich] > 40)
                             {
                                 xmax = 60;
                             }
-                            if (ch1index[ich] > 60)
+                            if (ch1_percent[ich] > 60)
                             {
                                 xmax = 80;
                             }
-                            if (ch1index[ich] > 80)
+                            if (ch1_percent[ich] > 80)
                             {
                                 xmax = 100;
                             }
@@ -471,26 +471,26 @@ namespace Valralio.DataForms
                         double[] ch2 = _data.Get_Column_by_Index_for_Lap(cmp_channel_index, comp_lap_idx);
 
                         // get histogram for the ch2 inside range centered at div values
-                        List<double> cmpchindex = This_Get_Histogram(ch2, div, 0, botcmp_idx - topcmp_idx);
+                        List<double> cmp_percent = This_Get_Histogram(ch2, div, 0, botcmp_idx - topcmp_idx);
 
                         lightningChartUltimate1.ViewXY.BarSeries[1].Clear();
 
                         for (int ich = 0; ich < (div.Count - 1); ich++)
                         {
-                            lightningChartUltimate1.ViewXY.BarSeries[1].AddValue((div[ich+1] - div[ich]) * (0.333) + div[ich], cmpchindex[ich], cmpchindex[ich].ToString("0.000") + "%", false);
-                            if (cmpchindex[ich] > 30)
+                            lightningChartUltimate1.ViewXY.BarSeries[1].AddValue((div[ich+1] - div[ich]) * (0.333) + div[ich], cmp_percent[ich], cmp_percent[ich].ToString("0.000") + "%", false);
+                            if (cmp_percent[ich] > 30)
                             {
                                 xmax = 40;
                             }
-                            if (cmpchindex[ich] > 40)
+                            if (cmp_percent[ich] > 40)
                             {
                                 xmax = 60;
                             }
-                            if (cmpchindex[ich] > 60)
+                            if (cmp_percent[ich] > 60)
                             {
                                 xmax = 80;
                             }
-                            if (cmpchindex[ich] > 80)
+                            if (cmp_percent[ich] > 80)
                             {
                                 xmax = 100;
                             }
@@ -524,63 +524,63 @@ namespace Valralio.DataForms
         /// bins. A span of 0.4 or less, including a constant channel, gets width 1.0. Above 8000
         /// the width stays 1000 and the bin count grows with the span.
         /// </summary>
-        private double This_Find_Max(double max)
+        private double This_Get_Bin_Width(double span)
         {
             double ret = 1.0;
 
-            if (max > 8000.0)
+            if (span > 8000.0)
             {
                 ret = 1000.0;
             }
-            else if (max > 4000.0)
+            else if (span > 4000.0)
             {
                 ret = 500.0;
             }
-            else if (max > 1600.0)
+            else if (span > 1600.0)
             {
                 ret = 200.0;
             }
-            else if (max > 800.0)
+            else if (span > 800.0)
             {
                 ret = 100.0;
             }
-            else if (max > 400.0)
+            else if (span > 400.0)
             {
                 ret = 50.0;
             }
-            else if (max > 160.0)
+            else if (span > 160.0)
             {
                 ret = 20.0;
             }
-            else if (max > 80.0)
+            else if (span > 80.0)
             {
                 ret = 10.0;
             }
-            else if (max > 40.0)
+            else if (span > 40.0)
             {
                 ret = 5.0;
             }
-            else if (max > 16.0)
+            else if (span > 16.0)
             {
                 ret = 2.0;
             }
-            else if (max > 8.0)
+            else if (span > 8.0)
             {
                 ret = 1.0;
             }
-            else if (max > 4.0)
+            else if (span > 4.0)
             {
                 ret = 0.5;
             }
-            else if (max > 1.6)
+            else if (span > 1.6)
             {
                 ret = 0.2;
             }
-            else if (max > 0.8)
+            else if (span > 0.8)
             {
                 ret = 0.1;
             }
-            else if (max > 0.4)
+            else if (span > 0.4)
             {
                 ret = 0.05;
             }
@@ -703,7 +703,7 @@ namespace Valralio.DataForms
         /// </summary>
         public override void Set_Theme(int theme)
         {
-            contemp = theme;
+            _theme = theme;
             Update_Channel_Data();
         }
 
