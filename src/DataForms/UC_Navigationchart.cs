@@ -552,7 +552,7 @@ namespace Valralio.DataForms
 
 				if (_data != null)
 				{
-					double[] temp_sp_col = _data.Get_Column_by_Function_for_Session(func.rpm, start_lap_index);
+					double[] temp_rpm_col = _data.Get_Column_by_Function_for_Session(func.rpm, start_lap_index);
 					double[] temp_time_col;
 					if (!distance_mode)
 					{
@@ -574,7 +574,7 @@ namespace Valralio.DataForms
 					axis_start = temp_time_col[0];
 					axis_finish = temp_time_col[temp_time_col.Length - 1];
 
-					plsRPM.AddPoints(temp_time_col, temp_sp_col, true);
+					plsRPM.AddPoints(temp_time_col, temp_rpm_col, true);
 					_chart.ViewXY.PointLineSeries.Add(plsRPM);
 				}
 
@@ -1107,18 +1107,18 @@ namespace Valralio.DataForms
 		private void setup_second_Y_axes()
 		{
 			// New Red and Purple scales in compare mode
-			PointLineSeries plsSpeed2 = new PointLineSeries(_chart.ViewXY, _chart.ViewXY.XAxes[1], _chart.ViewXY.YAxes[2]);
+			PointLineSeries plsRPM2 = new PointLineSeries(_chart.ViewXY, _chart.ViewXY.XAxes[1], _chart.ViewXY.YAxes[2]);
 			// assign to the second primary axis on the second X axis, this causes the axis to jump down to the lower X axis on the chart
-			plsSpeed2.MouseInteraction = false;
-			plsSpeed2.LineVisible = true;
-			plsSpeed2.LineStyle.Width = 2.0f;
+			plsRPM2.MouseInteraction = false;
+			plsRPM2.LineVisible = true;
+			plsRPM2.LineStyle.Width = 2.0f;
 			if (_chart.ColorTheme == ColorTheme.Dark)
 			{
-				plsSpeed2.LineStyle.Color = System.Drawing.Color.Yellow;
+				plsRPM2.LineStyle.Color = System.Drawing.Color.Yellow;
 			}
 			else
 			{
-				plsSpeed2.LineStyle.Color = System.Drawing.Color.Black;
+				plsRPM2.LineStyle.Color = System.Drawing.Color.Black;
 			}
 
 			// RPM2 Data:
@@ -1127,7 +1127,7 @@ namespace Valralio.DataForms
 				// Lap B's RPM is drawn on XAxes[1] and YAxes[2], so the two-segment layout must
 				// already be built. These series are added after series 0 and 1, so updateOthers
 				// still reads lap A.
-				double[] temp_sp_col = _data.Get_Column_by_Function_for_Session(func.rpm, finish_lap_index);
+				double[] temp_rpm_col = _data.Get_Column_by_Function_for_Session(func.rpm, finish_lap_index);
 				double[] temp_time_col;
 				if (!distance_mode)
 				{
@@ -1149,23 +1149,23 @@ namespace Valralio.DataForms
 				last_axis_start = temp_time_col[0];
 				last_axis_finish = temp_time_col[temp_time_col.Length - 1];
 
-				plsSpeed2.AddPoints(temp_time_col, temp_sp_col, false);
-				_chart.ViewXY.PointLineSeries.Add(plsSpeed2);
+				plsRPM2.AddPoints(temp_time_col, temp_rpm_col, false);
+				_chart.ViewXY.PointLineSeries.Add(plsRPM2);
 			}
 
 			// Speed2 Data:
-			PointLineSeries plsSpeed3 = new PointLineSeries(_chart.ViewXY, _chart.ViewXY.XAxes[1], _chart.ViewXY.YAxes[3]);
+			PointLineSeries plsSpeed2 = new PointLineSeries(_chart.ViewXY, _chart.ViewXY.XAxes[1], _chart.ViewXY.YAxes[3]);
 			// assign to the second second axis on the second X axis, this causes the axis to jump down to the lower X axis on the chart
-			plsSpeed3.MouseInteraction = false;
-			plsSpeed3.LineVisible = true;
-			plsSpeed3.LineStyle.Width = 2.0f;
+			plsSpeed2.MouseInteraction = false;
+			plsSpeed2.LineVisible = true;
+			plsSpeed2.LineStyle.Width = 2.0f;
 			if (_chart.ColorTheme == ColorTheme.Dark)
 			{
-				plsSpeed3.LineStyle.Color = System.Drawing.Color.Red;
+				plsSpeed2.LineStyle.Color = System.Drawing.Color.Red;
 			}
 			else
 			{
-				plsSpeed3.LineStyle.Color = System.Drawing.Color.Purple;
+				plsSpeed2.LineStyle.Color = System.Drawing.Color.Purple;
 			}
 
 			if (_data != null)
@@ -1243,8 +1243,8 @@ namespace Valralio.DataForms
 					temp_time_col = temp_distance_col;
 				}
 
-				plsSpeed3.AddPoints(temp_time_col, temp_sp_col, false);
-				_chart.ViewXY.PointLineSeries.Add(plsSpeed3);
+				plsSpeed2.AddPoints(temp_time_col, temp_sp_col, false);
+				_chart.ViewXY.PointLineSeries.Add(plsSpeed2);
 			}
 		}
 
