@@ -288,12 +288,12 @@ namespace Valralio.DataForms
             {
                 GridView View = sender as GridView;
 
-                string lasttime = ((object)View.GetRowCellValue(e.RowHandle, View.Columns["Trigger_Curve_Type"])).ToString();
+                string trigger_curve_type = ((object)View.GetRowCellValue(e.RowHandle, View.Columns["Trigger_Curve_Type"])).ToString();
                 string oldstring = ((object)View.GetRowCellValue(e.RowHandle, View.Columns["AVAILABLE"])).ToString();
 
                 //--------------------
 
-                string str = DataModel.Select_Function(oldstring, "TYPE=" + lasttime + ";", false, true);
+                string str = DataModel.Select_Function(oldstring, "TYPE=" + trigger_curve_type + ";", false, true);
 
                 // The value is written back only when Select_Function returned something
                 // different. A write raises CellValueChanged, which sets changed.
@@ -373,12 +373,12 @@ namespace Valralio.DataForms
 
         //---------------------------------------------
         private bool ready_to_listen = false;
-        private int current_session = 0;
-        private bool two_session = false;
+        private int cursor_idx = 0;
+        private bool compare_mode = false;
         private int theme = 0;
         private int current_measurement_number = -1;
 
-        private int current_session2 = 0;
+        private int cursor_idx2 = 0;
         private int current_measurement_number_lap2 = -1;
         private int lap1_index_for_compare_mode = -1;
         private int lap2_index_for_compare_mode = -1;
@@ -393,7 +393,7 @@ namespace Valralio.DataForms
             theme = initial_theme;
             // These subscriptions stay active until Unsubscribe_All removes them with the same
             // handlers.
-            this.Subscribe<DataCursorPositionChangedMessage>(Get_LocalTime);
+            this.Subscribe<DataCursorPositionChangedMessage>(On_Cursor_Moved);
             this.Subscribe<LapSelectionChangedMessage>(Update_Laps);
         }
 
@@ -410,7 +410,7 @@ namespace Valralio.DataForms
                 _data = value;
                 // A new model always starts in single mode. ready_to_listen stays false during the
                 // rebuild, so cursor messages are ignored until a model is present.
-                two_session = false;
+                compare_mode = false;
                 ready_to_listen = false;
                 Update_Channels_Table();
                 if (_data != null) { ready_to_listen = true; }
@@ -420,13 +420,13 @@ namespace Valralio.DataForms
         //---------------------------------------------------
         private void Update_Channels_Table()
         {
-            if (two_session == false)
+            if (compare_mode == false)
             {
-                if (_data != null && _data.Get_Channel_Values_at_Index(current_session) != null)
+                if (_data != null && _data.Get_Channel_Values_at_Index(cursor_idx) != null)
                 {
                     gridView_table.OptionsBehavior.Editable = false;
 
-                    gridControl_table.DataSource = _data.Get_Channel_Values_at_Index(current_session);
+                    gridControl_table.DataSource = _data.Get_Channel_Values_at_Index(cursor_idx);
 
                     gridView_table.OptionsView.ShowIndicator = false;
                     gridView_table.OptionsView.ShowGroupPanel = false;
@@ -448,7 +448,7 @@ namespace Valralio.DataForms
             {
                 gridView_table.OptionsBehavior.Editable = false;
                 // A lap index is -1 when no selected run had the matching colour.
-                gridControl_table.DataSource = _data.Get_Channel_Values_at_Index_for_Laps(current_session, current_session2, lap1_index_for_compare_mode, lap2_index_for_compare_mode);
+                gridControl_table.DataSource = _data.Get_Channel_Values_at_Index_for_Laps(cursor_idx, cursor_idx2, lap1_index_for_compare_mode, lap2_index_for_compare_mode);
                 gridView_table.OptionsView.ShowIndicator = false;
                 gridView_table.OptionsView.ShowGroupPanel = false;
                 gridView_table.OptionsSelection.MultiSelect = false;
@@ -462,7 +462,7 @@ namespace Valralio.DataForms
         }
     
         //------------------------------------------------------------------------------------
-        private void Get_LocalTime(DataCursorPositionChangedMessage Message)
+        private void On_Cursor_Moved(DataCursorPositionChangedMessage Message)
         {
             // Messages this control sent itself are ignored, and so are messages that arrive
             // before a model is set.
@@ -472,28 +472,28 @@ namespace Valralio.DataForms
             // values.
             if (Message.cursor_idx == current_measurement_number) { return; }
 
-            if (!two_session)
+            if (!compare_mode)
             {
-                // The cursor index is kept in current_session, which Update_Channels_Table also
+                // The cursor index is kept in cursor_idx, which Update_Channels_Table also
                 // reads.
-                current_session = Message.cursor_idx;
+                cursor_idx = Message.cursor_idx;
                 gridControl_table.BeginUpdate();
-                gridControl_table.DataSource = _data.Get_Channel_Values_at_Index(current_session);
+                gridControl_table.DataSource = _data.Get_Channel_Values_at_Index(cursor_idx);
                 gridControl_table.RefreshDataSource();
                 gridControl_table.EndUpdate();
-                current_measurement_number = current_session;
+                current_measurement_number = cursor_idx;
             }
             else
             {
-                current_session = Message.cursor_idx;
-                current_session2 = Message.cursor_idx2;
+                cursor_idx = Message.cursor_idx;
+                cursor_idx2 = Message.cursor_idx2;
 
                 gridControl_table.BeginUpdate();
-                gridControl_table.DataSource = _data.Get_Channel_Values_at_Index_for_Laps(current_session, current_session2, lap1_index_for_compare_mode, lap2_index_for_compare_mode);
+                gridControl_table.DataSource = _data.Get_Channel_Values_at_Index_for_Laps(cursor_idx, cursor_idx2, lap1_index_for_compare_mode, lap2_index_for_compare_mode);
                 gridControl_table.RefreshDataSource();
                 gridControl_table.EndUpdate();
-                current_measurement_number = current_session;
-                current_measurement_number_lap2 = current_session2;
+                current_measurement_number = cursor_idx;
+                current_measurement_number_lap2 = cursor_idx2;
             }
         }
 
@@ -503,11 +503,11 @@ namespace Valralio.DataForms
             // Laps are chosen only when compare mode switches on. A later message with the same
             // mode leaves the indices as they are. The grid shows the new mode on the next cursor
             // message at a new index.
-            if (Message.compare_mode_active != two_session)
+            if (Message.compare_mode_active != compare_mode)
             {
-                two_session = Message.compare_mode_active;
+                compare_mode = Message.compare_mode_active;
 
-                if (two_session)
+                if (compare_mode)
                 {
                     // -1 marks "no run found" for each lap.
                     lap1_index_for_compare_mode = -1;
@@ -550,7 +550,7 @@ namespace Valralio.DataForms
         {
             // The handlers must be the same methods that were passed to Subscribe, or they stay
             // registered.
-            this.UnSubscribe<DataCursorPositionChangedMessage>(Get_LocalTime);
+            this.UnSubscribe<DataCursorPositionChangedMessage>(On_Cursor_Moved);
             this.UnSubscribe<LapSelectionChangedMessage>(Update_Laps);
         }
 
