@@ -26,9 +26,9 @@ namespace Valralio.DataForms
         private int initial_column = 2;
         private Valralio.Data.DataModel.func selected_function = Valralio.Data.DataModel.func.none;
         private string selected_channel = "T2_EXH";
-        private int location_2 = 2;
-        private string name_units = "RPM";
-        private string name_units_2 = "RPM";
+        private int column_2 = 2;
+        private string column_format = "RPM";
+        private string column_format_2 = "RPM";
 
         // Constructor
         public UC_Digital(Valralio.Shared.PublishSubscribe.PublisherSubscriber pubSub,
@@ -86,10 +86,10 @@ namespace Valralio.DataForms
                     circularGauge1.Needles[1].Renderable = false;   // 2nd compare needle
                     arcScaleTachometer.MinValue = data_min;
                     arcScaleTachometer.MaxValue = data_max;
-                    name_units = _data.Get_Column_Format(initial_column);
+                    column_format = _data.Get_Column_Format(initial_column);
                     // Both "0" and "0.0" map to plain "{0}", and any unlisted format falls back to
                     // it. For "0.00", a tick at 12.5 shows as "12.50".
-                    switch (name_units)
+                    switch (column_format)
                     {
                         case "0.0":
                             arcScaleTachometer.MajorTickmark.FormatString = "{0}";
@@ -156,8 +156,8 @@ namespace Valralio.DataForms
                     data = _data.Get_Column_by_Index_for_Lap(initial_column, ref_run);
                     // The comparison lap is searched on its own, because the same channel can sit
                     // at a different column index in another lap.
-                    location_2 = _data.Find_Equivalent_Channel_in_Lap(cmp_run, selected_function, selected_channel, initial_column);
-                    data_2 = _data.Get_Column_by_Index_for_Lap(location_2, cmp_run);
+                    column_2 = _data.Find_Equivalent_Channel_in_Lap(cmp_run, selected_function, selected_channel, initial_column);
+                    data_2 = _data.Get_Column_by_Index_for_Lap(column_2, cmp_run);
 
 
                     // Begin updating the gauge
@@ -165,7 +165,7 @@ namespace Valralio.DataForms
 
                     // Setting proper units
                     string col_name = _data.Get_Column_Name_Without_Units_for_Lap(initial_column, ref_run);
-                    string col_name_2 = _data.Get_Column_Name_Without_Units_for_Lap(location_2, cmp_run);
+                    string col_name_2 = _data.Get_Column_Name_Without_Units_for_Lap(column_2, cmp_run);
                     if (col_name.Equals(col_name_2))
                     {
                         
@@ -175,7 +175,7 @@ namespace Valralio.DataForms
                         
                     }
                     string col_units = _data.Get_Column_Name_Units_for_Lap(initial_column, ref_run);
-                    string col_units_2 = _data.Get_Column_Name_Units_for_Lap(location_2, cmp_run);
+                    string col_units_2 = _data.Get_Column_Name_Units_for_Lap(column_2, cmp_run);
                     if (col_units.Equals(col_units_2))
                     {
                         
@@ -185,12 +185,12 @@ namespace Valralio.DataForms
                         
                     }
                     
-                    name_units = _data.Get_Column_Format_for_Lap(initial_column, ref_run);
-                    name_units_2 = _data.Get_Column_Format_for_Lap(location_2, cmp_run);
+                    column_format = _data.Get_Column_Format_for_Lap(initial_column, ref_run);
+                    column_format_2 = _data.Get_Column_Format_for_Lap(column_2, cmp_run);
 
-                    // Tick text follows the reference lap's format only. name_units_2 is read but
+                    // Tick text follows the reference lap's format only. column_format_2 is read but
                     // not applied to the scale.
-                    switch (name_units)
+                    switch (column_format)
                     {
                         case "0.0":
                             arcScaleTachometer.MajorTickmark.FormatString = "{0}";
@@ -231,7 +231,7 @@ namespace Valralio.DataForms
                     // The comparison samples widen the shared range, so both needles read against
                     // one scale. A reference of 0..80 and a comparison of 10..95 give a scale of
                     // 0..95.
-                    if (location_2 != -1)
+                    if (column_2 != -1)
                     {
                         for (int i = 0; i < data_2.Length; i++)
                         {
