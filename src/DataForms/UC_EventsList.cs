@@ -69,39 +69,39 @@ namespace Valralio.DataForms
             if (_data != null && _data.Get_Events_List() != null)
             {
                 // suspend while we modify the grid     
-                defect_grid.BeginUpdate();
+                events_grid.BeginUpdate();
                 // make read only
-                defect_grid_main.OptionsBehavior.Editable = false;
+                events_view.OptionsBehavior.Editable = false;
                 // make new grid
-                defect_grid.DataSource = _data.Get_Events_List();
-                defect_grid.RefreshDataSource();
+                events_grid.DataSource = _data.Get_Events_List();
+                events_grid.RefreshDataSource();
                 // set invisible columns
-                defect_grid_main.Columns["[description]"].Visible = false;
+                events_view.Columns["[description]"].Visible = false;
                 // These bracketed column names must exist in the events list. The indexer returns
                 // null for a missing column, and setting Visible on it then throws.
-                defect_grid_main.Columns["[Flag]"].Visible = false;
+                events_view.Columns["[Flag]"].Visible = false;
                 // grid view optionsView
-                defect_grid_main.OptionsView.ShowIndicator = false;
+                events_view.OptionsView.ShowIndicator = false;
                 // Best-fit only measures the first 200 rows, so a wider value further down can be
                 // clipped.
-                defect_grid_main.OptionsView.BestFitMaxRowCount = 200;
-                defect_grid_main.OptionsView.ShowGroupPanel = true;
+                events_view.OptionsView.BestFitMaxRowCount = 200;
+                events_view.OptionsView.ShowGroupPanel = true;
                 // suppress col menu
-                defect_grid_main.OptionsMenu.EnableColumnMenu = false;
+                events_view.OptionsMenu.EnableColumnMenu = false;
                 // allow filtering
-                defect_grid_main.OptionsCustomization.AllowFilter = true;
+                events_view.OptionsCustomization.AllowFilter = true;
                 // allow sorting
-                defect_grid_main.OptionsCustomization.AllowSort = true;
+                events_view.OptionsCustomization.AllowSort = true;
                 // make single select mode
-                defect_grid_main.OptionsSelection.MultiSelect = false;
-                defect_grid_main.OptionsSelection.MultiSelectMode = GridMultiSelectMode.RowSelect;
-                defect_grid_main.Columns["[tstamp]"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                events_view.OptionsSelection.MultiSelect = false;
+                events_view.OptionsSelection.MultiSelectMode = GridMultiSelectMode.RowSelect;
+                events_view.Columns["[tstamp]"].DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
                 // No year is shown. The time is shown to hundredths of a second so that events
                 // close together stay distinguishable.
-                defect_grid_main.Columns["[tstamp]"].DisplayFormat.FormatString = "MM/dd HH:mm:ss.ff";
+                events_view.Columns["[tstamp]"].DisplayFormat.FormatString = "MM/dd HH:mm:ss.ff";
 
                 // end grid update
-                defect_grid.EndUpdate();
+                events_grid.EndUpdate();
             }
         }
 
@@ -110,16 +110,16 @@ namespace Valralio.DataForms
         #region grid graphics / cell formatting    
 
         // scroll to data point corresponding to clicked row tstamp
-        private void defectview_clicked(object sender, RowClickEventArgs e)
+        private void events_view_RowClick(object sender, RowClickEventArgs e)
         {
-            int[] row = defect_grid_main.GetSelectedRows();
+            int[] row = events_view.GetSelectedRows();
             if (row != null)
             {
                 // Group rows have negative handles, so only data rows publish a timestamp.
                 if (row.Length > 0 && row[0] >= 0)
                 {
                     // The cell must hold a DateTime; a null or DBNull value throws here.
-                    DateTime tstamp = (DateTime)defect_grid_main.GetRowCellValue(row[0], "[tstamp]");
+                    DateTime tstamp = (DateTime)events_view.GetRowCellValue(row[0], "[tstamp]");
                     Set_Cursor_On_Data_Point(tstamp);
                     row_clicked_ = row[0];
                 }
@@ -154,7 +154,7 @@ namespace Valralio.DataForms
         {
             // Columns are re-fitted on every resize, again limited to the 200-row measurement set
             // above.
-            defect_grid_main.BestFitColumns();
+            events_view.BestFitColumns();
         }
         #endregion
 
@@ -232,46 +232,46 @@ namespace Valralio.DataForms
         /// </summary>
         private void InitializeComponent()
         {
-            this.defect_grid = new DevExpress.XtraGrid.GridControl();
-            this.defect_grid_main = new DevExpress.XtraGrid.Views.Grid.GridView(); 
-            ((System.ComponentModel.ISupportInitialize)(this.defect_grid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.defect_grid_main)).BeginInit();
+            this.events_grid = new DevExpress.XtraGrid.GridControl();
+            this.events_view = new DevExpress.XtraGrid.Views.Grid.GridView(); 
+            ((System.ComponentModel.ISupportInitialize)(this.events_grid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.events_view)).BeginInit();
             this.SuspendLayout();
             // 
-            // defect_grid
+            // events_grid
             // 
-            this.defect_grid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.defect_grid.Location = new System.Drawing.Point(0, 0);
-            this.defect_grid.MainView = this.defect_grid_main;
-            this.defect_grid.Name = "defect_grid";
-            this.defect_grid.Size = new System.Drawing.Size(590, 307);
-            this.defect_grid.TabIndex = 0;
-            this.defect_grid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.defect_grid_main});
-            this.defect_grid.Resize += new System.EventHandler(this.gridControl1_Resize);
+            this.events_grid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.events_grid.Location = new System.Drawing.Point(0, 0);
+            this.events_grid.MainView = this.events_view;
+            this.events_grid.Name = "defect_grid";
+            this.events_grid.Size = new System.Drawing.Size(590, 307);
+            this.events_grid.TabIndex = 0;
+            this.events_grid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.events_view});
+            this.events_grid.Resize += new System.EventHandler(this.gridControl1_Resize);
             // 
             // gridViewEvents
             // 
-            this.defect_grid_main.GridControl = this.defect_grid;
-            this.defect_grid_main.Name = "gridViewEvents";
-            this.defect_grid_main.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(this.defectview_clicked);
-            this.defect_grid_main.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.Data_Event_Cell_Format);
+            this.events_view.GridControl = this.events_grid;
+            this.events_view.Name = "gridViewEvents";
+            this.events_view.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(this.events_view_RowClick);
+            this.events_view.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.Data_Event_Cell_Format);
             // 
             // EventsListWindow
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.defect_grid);
+            this.Controls.Add(this.events_grid);
             this.Name = "EventsListWindow";
             this.Size = new System.Drawing.Size(590, 307);
-            ((System.ComponentModel.ISupportInitialize)(this.defect_grid)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.defect_grid_main)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.events_grid)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.events_view)).EndInit();
             this.ResumeLayout(false);
 
         }
 
-        private GridControl defect_grid;
-        private GridView defect_grid_main;
+        private GridControl events_grid;
+        private GridView events_view;
 
         #endregion
     }
