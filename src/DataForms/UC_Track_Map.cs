@@ -77,7 +77,7 @@ namespace Valralio.DataForms
         bool zfresize = true;
 
         dmode mode = dmode.normal;
-        bool delta_scaling_on = false;
+        bool fixed_scale_on = false;
         double color_h_min = 0.0;
         double color_h_max = 100.0;
 
@@ -851,7 +851,7 @@ namespace Valralio.DataForms
         {
             zmax = -1000000;
             zmin = 1000000;
-            ValueRangePalette vpp;
+            ValueRangePalette palette;
 
             for (int i = 0; i < Zval.Length; i++)
             {
@@ -867,17 +867,17 @@ namespace Valralio.DataForms
             zrange = zmax - zmin;
             // With fixed scaling on, the user bounds replace the data extremes for both the
             // palette and the percent values.
-            if (delta_scaling_on == true)
+            if (fixed_scale_on == true)
             {
                 zmax = color_h_max;
                 zmin = color_h_min;
                 zrange = color_h_max - color_h_min;
             }
 
-            vpp = new ValueRangePalette(Chart.ViewXY.IntensityGridSeries[0]);
-            DisposeAllAndClear(vpp.Steps);
+            palette = new ValueRangePalette(Chart.ViewXY.IntensityGridSeries[0]);
+            DisposeAllAndClear(palette.Steps);
 
-            vpp.MinValue = zmin;
+            palette.MinValue = zmin;
 
             if (lap_compare == false)
             {
@@ -887,47 +887,47 @@ namespace Valralio.DataForms
                 // downwards.
                 if (zmax > zmin)
                 {
-                    vpp.MinValue = zmin;
-                    vpp.Steps.Add(new PaletteStep(vpp, Color.FromArgb(255, 192, 0, 255), zmin));
-                    vpp.Steps.Add(new PaletteStep(vpp, Color.FromArgb(255, 0, 0, 255), (zmax - zmin) * 0.25 + zmin));
-                    vpp.Steps.Add(new PaletteStep(vpp, Color.FromArgb(255, 0, 255, 0), (zmax - zmin) * 0.5 + zmin));
-                    vpp.Steps.Add(new PaletteStep(vpp, Color.FromArgb(255, 255, 255, 0), (zmax - zmin) * 0.75 + zmin));
-                    vpp.Steps.Add(new PaletteStep(vpp, Color.FromArgb(255, 255, 0, 0), zmax));
+                    palette.MinValue = zmin;
+                    palette.Steps.Add(new PaletteStep(palette, Color.FromArgb(255, 192, 0, 255), zmin));
+                    palette.Steps.Add(new PaletteStep(palette, Color.FromArgb(255, 0, 0, 255), (zmax - zmin) * 0.25 + zmin));
+                    palette.Steps.Add(new PaletteStep(palette, Color.FromArgb(255, 0, 255, 0), (zmax - zmin) * 0.5 + zmin));
+                    palette.Steps.Add(new PaletteStep(palette, Color.FromArgb(255, 255, 255, 0), (zmax - zmin) * 0.75 + zmin));
+                    palette.Steps.Add(new PaletteStep(palette, Color.FromArgb(255, 255, 0, 0), zmax));
                 }
                 else
                 {
-                    vpp.MinValue = zmax;
-                    vpp.Steps.Add(new PaletteStep(vpp, Color.FromArgb(255, 255, 0, 0), zmax));
-                    vpp.Steps.Add(new PaletteStep(vpp, Color.FromArgb(255, 255, 255, 0), (zmin - zmax) * 0.25 + zmax));
-                    vpp.Steps.Add(new PaletteStep(vpp, Color.FromArgb(255, 0, 255, 0), (zmin - zmax) * 0.5 + zmax));
-                    vpp.Steps.Add(new PaletteStep(vpp, Color.FromArgb(255, 0, 0, 255), (zmin - zmax) * 0.75 + zmax));
-                    vpp.Steps.Add(new PaletteStep(vpp, Color.FromArgb(255, 192, 0, 255), zmin));
+                    palette.MinValue = zmax;
+                    palette.Steps.Add(new PaletteStep(palette, Color.FromArgb(255, 255, 0, 0), zmax));
+                    palette.Steps.Add(new PaletteStep(palette, Color.FromArgb(255, 255, 255, 0), (zmin - zmax) * 0.25 + zmax));
+                    palette.Steps.Add(new PaletteStep(palette, Color.FromArgb(255, 0, 255, 0), (zmin - zmax) * 0.5 + zmax));
+                    palette.Steps.Add(new PaletteStep(palette, Color.FromArgb(255, 0, 0, 255), (zmin - zmax) * 0.75 + zmax));
+                    palette.Steps.Add(new PaletteStep(palette, Color.FromArgb(255, 192, 0, 255), zmin));
                 }
 
                 // Assign each data value the correct scale color
                 for (int k = 0; k < track_len; k++)
                 {
-                    double ddd = Zval[k];
+                    double scale_fraction = Zval[k];
                     if (zrange != 0)
                     {
-                        // ddd is the value's fraction of the scale, and sec_mapping stores it as a
+                        // scale_fraction is the value's fraction of the scale, and sec_mapping stores it as a
                         // truncated percent. For example, zmin 20, zrange 100 and value 70 give
                         // 50. With a fixed scale, values outside it give results below 0 or above
                         // 100. With zrange 0 the raw value is kept.
-                        ddd = (Zval[k] - zmin) / zrange;
+                        scale_fraction = (Zval[k] - zmin) / zrange;
                     }
                     Color c;
                     // The colour comes from the raw value, not the fraction, because the palette
                     // steps are in channel units.
-                    vpp.GetColorByValue((double)Zval[k], out c);
+                    palette.GetColorByValue((double)Zval[k], out c);
                     mapping[k] = c.ToArgb();
-                    sec_mapping[k] = (int)(ddd * 100);
+                    sec_mapping[k] = (int)(scale_fraction * 100);
                 }
 
             }
             // Assigning the palette to the intensity series makes the legend show the same scale
             // as the track colours.
-            Chart.ViewXY.IntensityGridSeries[0].ValueRangePalette = vpp;
+            Chart.ViewXY.IntensityGridSeries[0].ValueRangePalette = palette;
         }
         #endregion
 
@@ -1078,13 +1078,13 @@ namespace Valralio.DataForms
 
             if (e.KeyCode == Keys.D2)
             {
-                if (delta_scaling_on == true)
+                if (fixed_scale_on == true)
                 {
-                    delta_scaling_on = false;
+                    fixed_scale_on = false;
                 }
                 else
                 {
-                    delta_scaling_on = true;
+                    fixed_scale_on = true;
                 }
 
                 UpdateMainColumn();
@@ -1102,7 +1102,7 @@ namespace Valralio.DataForms
                     if (Double.TryParse((string)response, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out _dmin))
                     {
                         color_h_min = _dmin;
-                        delta_scaling_on = true;
+                        fixed_scale_on = true;
                     }
                 }
 
@@ -1113,7 +1113,7 @@ namespace Valralio.DataForms
                     if (Double.TryParse((string)response, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out _dmax))
                     {
                         color_h_max = _dmax;
-                        delta_scaling_on = true;
+                        fixed_scale_on = true;
                     }
                 }
                 UpdateMainColumn();
@@ -1665,7 +1665,7 @@ namespace Valralio.DataForms
             ret_val += "mode,";
             ret_val += mode.ToString() + ",";
             ret_val += "norm_sensitivity,";
-            ret_val += delta_scaling_on.ToString() + ",";
+            ret_val += fixed_scale_on.ToString() + ",";
             ret_val += "min,";
             ret_val += color_h_min.ToString(CultureInfo.InvariantCulture) + ",";
             ret_val += "max,";
@@ -1733,7 +1733,7 @@ namespace Valralio.DataForms
 
                             case "norm_sensitivity":
                                 i++;
-                                Boolean.TryParse(parts[i], out delta_scaling_on);
+                                Boolean.TryParse(parts[i], out fixed_scale_on);
                                 i++;
                                 break;
 
