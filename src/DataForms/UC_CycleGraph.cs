@@ -41,7 +41,7 @@ namespace Valralio.DataForms
     /// </summary>
     public class UC_CycleGraph : UC_BaseData
     {
-        int _initial_theme = 0;
+        int _theme = 0;
         bool View_Cursors_On = false;
         bool form_loaded = false;
         bool _update = false;
@@ -70,7 +70,7 @@ namespace Valralio.DataForms
         {
             InitializeComponent();
 
-            _initial_theme = initial_theme;
+            _theme = initial_theme;
 
             this.Subscribe<DataCursorPositionChangedMessage>(OnCursorsMoved);
 
@@ -89,7 +89,7 @@ namespace Valralio.DataForms
             lightningChart.BeginUpdate();
 
             // Theme 0 selects dark. Any other value selects light.
-            if (_initial_theme == 0)
+            if (_theme == 0)
                 lightningChart.ColorTheme = ColorTheme.Dark;
             else
                 lightningChart.ColorTheme = ColorTheme.Light;
@@ -294,7 +294,7 @@ namespace Valralio.DataForms
         public override void Set_Theme(int theme)
         {
             form_loaded = false;
-            _initial_theme = theme;
+            _theme = theme;
             Make_Graph_Object(0, 0);
             if (_data != null)
             {

@@ -34,7 +34,7 @@ namespace Valralio.DataForms
         #region declarations 
 
         bool form_loaded = false;
-        int _initial_theme = 0;
+        int _theme = 0;
         private int row_clicked_ = 0;
 
         System.ComponentModel.IContainer components = null;
@@ -143,7 +143,7 @@ namespace Valralio.DataForms
                 Color back, fore;
                 // The stored theme is read on every repaint, so cells recolour after Set_Theme
                 // without a rebuild.
-                DataEvent.Get_Flag_Colors(-1, str, flag, _initial_theme, out back, out fore);
+                DataEvent.Get_Flag_Colors(-1, str, flag, _theme, out back, out fore);
                 e.Appearance.BackColor = back;
                 e.Appearance.BackColor2 = back;
                 e.Appearance.ForeColor = fore;
@@ -174,7 +174,7 @@ namespace Valralio.DataForms
             InitializeComponent();
 
             // Set color theme
-            _initial_theme = initial_theme;
+            _theme = initial_theme;
 
             // Subscriptions
             this.Subscribe<DataCursorPositionChangedMessage>(OnCursorMoved);
@@ -193,7 +193,7 @@ namespace Valralio.DataForms
         public override void Set_Theme(int theme)
         {
             // Only the theme is stored here; the grid picks it up when cells are next styled.
-            _initial_theme = theme;
+            _theme = theme;
         }
 
         #endregion
