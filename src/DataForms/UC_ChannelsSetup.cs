@@ -288,8 +288,8 @@ namespace Valralio.DataForms
             {
                 GridView View = sender as GridView;
 
-                string trigger_curve_type = ((object)View.GetRowCellValue(e.RowHandle, View.Columns["Trigger_Curve_Type"])).ToString();
-                string oldstring = ((object)View.GetRowCellValue(e.RowHandle, View.Columns["AVAILABLE"])).ToString();
+                string trigger_curve_type = View.GetRowCellValue(e.RowHandle, View.Columns["Trigger_Curve_Type"]).ToString();
+                string oldstring = View.GetRowCellValue(e.RowHandle, View.Columns["AVAILABLE"]).ToString();
 
                 //--------------------
 

@@ -1446,7 +1446,7 @@ namespace Valralio.DataForms
 					// into X values through series 0, the RPM series, so every panel is assumed to
 					// index the same sample rows. Indices outside that series are ignored. Compare
 					// mode ignores range messages because its bands are pinned to the chosen laps.
-					PointLineSeries pls = ((PointLineSeries)_chart.ViewXY.PointLineSeries[0]);
+					PointLineSeries pls = _chart.ViewXY.PointLineSeries[0];
 					double[] axes = pls.GetXValues();
 					if (e.startidx >= 0 && e.endidx >= 0 && e.startidx < axes.Length && e.endidx < axes.Length)
 					{

@@ -919,7 +919,7 @@ namespace Valralio.DataForms
                     Color c;
                     // The colour comes from the raw value, not the fraction, because the palette
                     // steps are in channel units.
-                    palette.GetColorByValue((double)Zval[k], out c);
+                    palette.GetColorByValue(Zval[k], out c);
                     mapping[k] = c.ToArgb();
                     sec_mapping[k] = (int)(scale_fraction * 100);
                 }

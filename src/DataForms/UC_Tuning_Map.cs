@@ -282,7 +282,7 @@ namespace Valralio.DataForms
 
 
                 // Adjust the palette accordingly        
-                ValueRangePalette pal = ((IntensityGridSeries)lc.ViewXY.IntensityGridSeries[0]).ValueRangePalette;
+                ValueRangePalette pal = lc.ViewXY.IntensityGridSeries[0].ValueRangePalette;
 
                 // Adjust_Palette reads minv and maxv, so it must run after they are chosen. The
                 // cells then take their colours from this same palette.
@@ -443,11 +443,11 @@ namespace Valralio.DataForms
                 // The legend units depend on whether the user range is in use.
                 if (UseUserRange)
                 {
-                    ((IntensityGridSeries)lc.ViewXY.IntensityGridSeries[0]).LegendBoxUnits = Valralio.Objects.ExtensionMethods.eia(20308);
+                    lc.ViewXY.IntensityGridSeries[0].LegendBoxUnits = Valralio.Objects.ExtensionMethods.eia(20308);
                 }
                 else
                 {
-                    ((IntensityGridSeries)lc.ViewXY.IntensityGridSeries[0]).LegendBoxUnits = Valralio.Objects.ExtensionMethods.eia(20301);
+                    lc.ViewXY.IntensityGridSeries[0].LegendBoxUnits = Valralio.Objects.ExtensionMethods.eia(20301);
                 }
 
                 lc.ViewXY.LegendBoxes[0].Visible = true;
@@ -691,10 +691,10 @@ namespace Valralio.DataForms
                 {
                     pal.MinValue = minv;
                     pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 192, 0, 255), minv)); // Purple                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 0, 255), ((double)(maxv - minv) * 0.25) + minv)); // Blue
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 255, 0), ((double)(maxv - minv) * 0.50) + minv));// Green
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), ((double)(maxv - minv) * 0.75) + minv)); // Yellow                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), (double)maxv)); // Red
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 0, 255), ((maxv - minv) * 0.25) + minv)); // Blue
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 255, 0), ((maxv - minv) * 0.50) + minv));// Green
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), ((maxv - minv) * 0.75) + minv)); // Yellow                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), maxv)); // Red
                 }
                 else
                 {
@@ -702,11 +702,11 @@ namespace Valralio.DataForms
                     // MinValue starts at maxv. With equal values every step lands on the same
                     // value.
                     pal.MinValue = maxv;
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), (double)maxv)); // Red                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), ((double)(minv - maxv) * 0.25) + maxv)); // Yellow
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 255, 0), ((double)(minv - maxv) * 0.50) + maxv));// Green
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 0, 255), ((double)(minv - maxv) * 0.75) + maxv)); // Blue                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 192, 0, 255), (double)minv));                     
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), maxv)); // Red                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), ((minv - maxv) * 0.25) + maxv)); // Yellow
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 255, 0), ((minv - maxv) * 0.50) + maxv));// Green
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 0, 255), ((minv - maxv) * 0.75) + maxv)); // Blue                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 192, 0, 255), minv));                     
                 }
             }
             else if(dispMode == 1) // Cyclic
@@ -725,17 +725,17 @@ namespace Valralio.DataForms
                         pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(0, 255, 255, 255), minv)); // Transparent White
                     }
                         pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(0, 0, 0, 0), minv)); // Transparent Black                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(191, 255, 255, 0), (double)(maxv - minv) * 0.33 + minv)); // Yellow
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 165, 0), (double)(maxv - minv) * 0.66 + minv));// Orange
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), (double)maxv)); // Red
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(191, 255, 255, 0), (maxv - minv) * 0.33 + minv)); // Yellow
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 165, 0), (maxv - minv) * 0.66 + minv));// Orange
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), maxv)); // Red
                 }
                 else
                 {
                     pal.MinValue = maxv;
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), (double)maxv)); // Red                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 165, 0), (double)(minv - maxv) * 0.33 + maxv));// Orange
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(191, 255, 255, 0),(double)(minv - maxv) * 0.66 + maxv)); // Yellow                                        
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(0, 0, 0, 0), (double)minv)); // Transparent Black                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), maxv)); // Red                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 165, 0), (minv - maxv) * 0.33 + maxv));// Orange
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(191, 255, 255, 0),(minv - maxv) * 0.66 + maxv)); // Yellow                                        
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(0, 0, 0, 0), minv)); // Transparent Black                    
                 }
             }
             else if(dispMode == 2) // Altitude
@@ -744,19 +744,19 @@ namespace Valralio.DataForms
                 {
                     pal.MinValue = minv;
                     pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 64, 255), minv)); // Blue                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(204, 0, 255, 0), ((double)(maxv - minv) * 0.25) + minv)); // Green
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(63, 100, 100, 100), ((double)(maxv - minv) * 0.50) + minv));// Gray
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(204, 255, 128, 0), ((double)(maxv - minv) * 0.75) + minv)); // Orange                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), (double)maxv)); // Red
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(204, 0, 255, 0), ((maxv - minv) * 0.25) + minv)); // Green
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(63, 100, 100, 100), ((maxv - minv) * 0.50) + minv));// Gray
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(204, 255, 128, 0), ((maxv - minv) * 0.75) + minv)); // Orange                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), maxv)); // Red
                 }
                 else
                 {
                     pal.MinValue = maxv;
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), (double)maxv)); // Red                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(204, 255, 128, 0), ((double)(minv - maxv) * 0.25) + maxv)); // Orange
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(63, 100, 100, 100), ((double)(minv - maxv) * 0.50) + maxv));// Gray
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(204, 0, 255, 0), ((double)(minv - maxv) * 0.75) + maxv)); // Green                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 64, 255), (double)minv)); // Blue                     
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), maxv)); // Red                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(204, 255, 128, 0), ((minv - maxv) * 0.25) + maxv)); // Orange
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(63, 100, 100, 100), ((minv - maxv) * 0.50) + maxv));// Gray
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(204, 0, 255, 0), ((minv - maxv) * 0.75) + maxv)); // Green                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 64, 255), minv)); // Blue                     
                 }
             }
             else if (dispMode == 3) // Gray-Solid
@@ -765,15 +765,15 @@ namespace Valralio.DataForms
                 {
                     pal.MinValue = minv;                    
                     pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 255), minv)); // Magenta                                        
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(63, 100, 100, 100), ((double)(maxv - minv) * 0.50) + minv));// Gray                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), (double)maxv)); // Yellow                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(63, 100, 100, 100), ((maxv - minv) * 0.50) + minv));// Gray                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), maxv)); // Yellow                    
                 }
                 else
                 {
                     pal.MinValue = maxv;
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), (double)maxv)); // Yellow                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(63, 100, 100, 100), ((double)(minv - maxv) * 0.50) + maxv));// Gray                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 255), (double)minv)); // Magenta                                                                 
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), maxv)); // Yellow                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(63, 100, 100, 100), ((minv - maxv) * 0.50) + maxv));// Gray                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 255), minv)); // Magenta                                                                 
                 }
             }
             else // Fall back to rainbow mode
@@ -785,22 +785,22 @@ namespace Valralio.DataForms
                 {
                     pal.MinValue = minv;
                     pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 255), minv)); // Purple                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 0, 255), ((double)(maxv - minv) * 0.25) + minv)); // Blue
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 255, 0), ((double)(maxv - minv) * 0.50) + minv));// Green
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), ((double)(maxv - minv) * 0.75) + minv)); // Yellow                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), (double)maxv)); // Red
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 0, 255), ((maxv - minv) * 0.25) + minv)); // Blue
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 255, 0), ((maxv - minv) * 0.50) + minv));// Green
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), ((maxv - minv) * 0.75) + minv)); // Yellow                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), maxv)); // Red
                 }
                 else
                 {
                     pal.MinValue = maxv;
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), (double)maxv)); // Red                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), ((double)(minv - maxv) * 0.25) + maxv)); // Yellow
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 255, 0), ((double)(minv - maxv) * 0.50) + maxv));// Green
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 0, 255), ((double)(minv - maxv) * 0.75) + maxv)); // Blue                    
-                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 255), (double)minv)); // Purple                     
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 0), maxv)); // Red                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 255, 0), ((minv - maxv) * 0.25) + maxv)); // Yellow
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 255, 0), ((minv - maxv) * 0.50) + maxv));// Green
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 0, 0, 255), ((minv - maxv) * 0.75) + maxv)); // Blue                    
+                    pal.Steps.Add(new PaletteStep(pal, Color.FromArgb(255, 255, 0, 255), minv)); // Purple                     
                 }
             }
-            ((IntensityGridSeries)lc.ViewXY.IntensityGridSeries[0]).LegendBoxValuesFormat = format_z;
+            lc.ViewXY.IntensityGridSeries[0].LegendBoxValuesFormat = format_z;
         }
         /// <summary>
         /// Each item is disposed and then the list is emptied. A null list is ignored.
