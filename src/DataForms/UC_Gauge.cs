@@ -253,7 +253,6 @@ namespace Valralio.DataForms
                     // Draw 2nd needle and text
                     this.circularGauge1.Needles[1].Renderable = true;
 
-                    SolidBrush GradientBrush = new SolidBrush(Color.Lime);
                     // Find the Max and Min of the two datasets combined.
                     _minframevalue = +10000000.0f;
                     _maxframevalue = -1000000.0f;

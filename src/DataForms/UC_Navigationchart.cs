@@ -286,8 +286,7 @@ namespace Valralio.DataForms
 					}
 					else
 					{
-						double[] temp_distance_col = _data.Get_Distance_Column();
-						temp_time_col = temp_distance_col;
+						temp_time_col = _data.Get_Distance_Column();
 					}
 					plsRPM.AddPoints(temp_time_col, temp_rpm_col, false);
 					_chart.ViewXY.PointLineSeries.Add(plsRPM);
@@ -383,8 +382,7 @@ namespace Valralio.DataForms
 					}
 					else
 					{
-						double[] temp_distance_col = _data.Get_Distance_Column();
-						temp_time_col = temp_distance_col;
+						temp_time_col = _data.Get_Distance_Column();
 					}
 
 					plsSpeed.AddPoints(temp_time_col, temp_sp_col, false);
@@ -565,8 +563,7 @@ namespace Valralio.DataForms
 					}
 					else
 					{
-						double[] temp_distance_col = _data.Get_Distance_Column_for_Session(start_lap_index);
-						temp_time_col = temp_distance_col;
+						temp_time_col = _data.Get_Distance_Column_for_Session(start_lap_index);
 					}
 
 					// First and last X value of lap A. The lap's time or distance column must not
@@ -663,8 +660,7 @@ namespace Valralio.DataForms
 					}
 					else
 					{
-						double[] temp_distance_col = _data.Get_Distance_Column_for_Session(start_lap_index);
-						temp_time_col = temp_distance_col;
+						temp_time_col = _data.Get_Distance_Column_for_Session(start_lap_index);
 					}
 
 					plsSpeed.AddPoints(temp_time_col, temp_sp_col, true);
@@ -1140,8 +1136,7 @@ namespace Valralio.DataForms
 				}
 				else
 				{
-					double[] temp_distance_col = _data.Get_Distance_Column_for_Session(finish_lap_index);
-					temp_time_col = temp_distance_col;
+					temp_time_col = _data.Get_Distance_Column_for_Session(finish_lap_index);
 				}
 
 				// First and last X value of lap B. The same non-empty requirement applies as for
@@ -1239,8 +1234,7 @@ namespace Valralio.DataForms
 				}
 				else
 				{
-					double[] temp_distance_col = _data.Get_Distance_Column_for_Session(finish_lap_index);
-					temp_time_col = temp_distance_col;
+					temp_time_col = _data.Get_Distance_Column_for_Session(finish_lap_index);
 				}
 
 				plsSpeed2.AddPoints(temp_time_col, temp_sp_col, false);

@@ -131,11 +131,9 @@ namespace Valralio.DataForms
             // Cancelling the dialog leaves the current video loaded.
             if (browse.ShowDialog() == DialogResult.OK)
             {
-                string safefilenames = browse.SafeFileNames[0];
                 // Multiselect is off, so index 0 is the only file; FileNames gives the full path
                 // the player needs.
-                string filenames = browse.FileNames[0];
-                axWindowsMediaPlayer1.URL = filenames;
+                axWindowsMediaPlayer1.URL = browse.FileNames[0];
                 axWindowsMediaPlayer1.settings.autoStart = true;
 
                 IWMPControls2 objWMPControls2 = (IWMPControls2)axWindowsMediaPlayer1.Ctlcontrols;
