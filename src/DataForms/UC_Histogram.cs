@@ -728,15 +728,10 @@ namespace Valralio.DataForms
                 {
                     top_idx = 0;
                     bot_idx = _data.Get_Current_Session_Data().Rows.Count;
-                    if (_data != null)
-                    {
-                        top_idx = 0;
-                        bot_idx = _data.Get_Data_Rows_Count();
-                        compare_mode = false;
-                        lightningChartUltimate1.ViewXY.XAxes[0].Units.Text = _data.Get_Column_Name(sel_channel_index) + bv.MoreText;
-                        Refresh_Graphic_Theme(false);
-                        data_loaded = true;
-                    }
+                    compare_mode = false;
+                    lightningChartUltimate1.ViewXY.XAxes[0].Units.Text = _data.Get_Column_Name(sel_channel_index) + bv.MoreText;
+                    Refresh_Graphic_Theme(false);
+                    data_loaded = true;
                 }
             }
         }

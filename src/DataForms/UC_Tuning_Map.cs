@@ -979,11 +979,8 @@ namespace Valralio.DataForms
                     i_start = 0;
                     i_end = _data.Get_Current_Session_Data().Rows.Count;
                     getdata = false;
-                    if (_data != null)
-                    {
-                        Plot_Tuning_Map(true, true);
-                        dataready = true;
-                    }
+                    Plot_Tuning_Map(true, true);
+                    dataready = true;
                 }
             }
         }
