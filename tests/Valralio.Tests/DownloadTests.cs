@@ -234,44 +234,10 @@ namespace Valralio.Tests
         }
 
         /// <summary>
-        /// Starts a download of the two recordings and waits, without running what the worker
-        /// posts back, until the first is read from the logger.
+        /// Shows the form over two recordings, starts a download of both and waits, without
+        /// running what the worker posts back, until the first is read from the logger.
         /// </summary>
-        static void Download_Both_Until_The_First_Is_Read(DeviceLogfileDownload form, CheckedListBox list)
-        {
-            list.SetItemChecked(0, true);
-            list.SetItemChecked(1, true);
-            USB_Comms.file_download_status_msgs.Clear();
-            Find<Button>(form, "btnSaveAll").PerformClick();
-            Assert.True(SpinWait.SpinUntil(() => USB_Comms.file_download_status_msgs.Contains("Log file downloaded."), 20000));
-        }
-
-        [Fact]
-        public void A_logger_unplugged_after_the_first_of_two_recordings_fails_the_second_instead_of_saving_the_first_again()
-        {
-            Recording("Race.SDL", SdlFiles.Legacy(500, 20, 40), new DateTime(2026, 3, 1, 9, 0, 0));
-            Recording("Practice.SDL", SdlFiles.Legacy(500, 30, 40), new DateTime(2026, 3, 2, 9, 0, 0));
-
-            using (DeviceLogfileDownload form = new DeviceLogfileDownload())
-            {
-                CheckedListBox list = Find<CheckedListBox>(form, "lstLogFiles");
-                Button status = Find<Button>(form, "OutputLabel");
-                form.Show();
-                Pump_Until(() => list.Items.Count == 2);
-                Download_Both_Until_The_First_Is_Read(form, list);
-                USB_Comms.Close_Serial_Port();
-                Environment.SetEnvironmentVariable("VALRALIO_LOGGER_FOLDER", Path.Combine(folder, "missing"));
-
-                Accept_Save_Dialog(saved, 2);
-                Pump_Until(() => Find<Button>(form, "btnSaveAll").Enabled);
-
-                Assert.Equal("Error in downloading log file.", status.Text);
-                Assert.Single(Directory.GetFiles(saved));
-            }
-        }
-
-        [Fact]
-        public void A_download_closed_midway_saves_nothing_more()
+        DeviceLogfileDownload Download_Two_Until_The_First_Is_Read()
         {
             Recording("Race.SDL", SdlFiles.Legacy(500, 20, 40), new DateTime(2026, 3, 1, 9, 0, 0));
             Recording("Practice.SDL", SdlFiles.Legacy(500, 30, 40), new DateTime(2026, 3, 2, 9, 0, 0));
@@ -279,7 +245,34 @@ namespace Valralio.Tests
             CheckedListBox list = Find<CheckedListBox>(form, "lstLogFiles");
             form.Show();
             Pump_Until(() => list.Items.Count == 2);
-            Download_Both_Until_The_First_Is_Read(form, list);
+            list.SetItemChecked(0, true);
+            list.SetItemChecked(1, true);
+            USB_Comms.file_download_status_msgs.Clear();
+            Find<Button>(form, "btnSaveAll").PerformClick();
+            Assert.True(SpinWait.SpinUntil(() => USB_Comms.file_download_status_msgs.Contains("Log file downloaded."), 20000));
+            return form;
+        }
+
+        [Fact]
+        public void A_logger_unplugged_after_the_first_of_two_recordings_fails_the_second_instead_of_saving_the_first_again()
+        {
+            using (DeviceLogfileDownload form = Download_Two_Until_The_First_Is_Read())
+            {
+                USB_Comms.Close_Serial_Port();
+                Environment.SetEnvironmentVariable("VALRALIO_LOGGER_FOLDER", Path.Combine(folder, "missing"));
+
+                Accept_Save_Dialog(saved, 2);
+                Pump_Until(() => Find<Button>(form, "btnSaveAll").Enabled);
+
+                Assert.Equal("Error in downloading log file.", Find<Button>(form, "OutputLabel").Text);
+                Assert.Single(Directory.GetFiles(saved));
+            }
+        }
+
+        [Fact]
+        public void A_download_closed_midway_saves_nothing_more()
+        {
+            DeviceLogfileDownload form = Download_Two_Until_The_First_Is_Read();
 
             form.Close();
             using (Accept_Save_Dialog(saved, 2))
