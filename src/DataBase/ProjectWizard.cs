@@ -322,7 +322,7 @@ namespace Valralio.DataBase
 
         private void xtraWizard_CancelClick(object _sender, CancelEventArgs _e)
         {
-            updateproject();
+            // Cancel writes nothing back, so save_project_changes stays false.
         }
 
         private void simpleButton_selecttrack_Click(object sender, EventArgs e)

@@ -382,6 +382,8 @@ namespace Valralio.DataForms
         }
         void Show_Channel_Chooser()
         {
+            // Before any data is assigned there is nothing to choose from.
+            if (_data == null) return;
             int old_chan = _chan1;
             // While the chooser is open, Receive_Keystrokes reports true so the parent passes
             // keystrokes here.

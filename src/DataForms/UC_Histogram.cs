@@ -376,8 +376,12 @@ namespace Valralio.DataForms
                     // X carries the percentage and Y the channel values from the first to the last
                     // edge, with one major division per bin; 9 edges give 8 divisions.
                     lightningChartUltimate1.ViewXY.XAxes[0].SetRange(0.0, xmax);
-                    lightningChartUltimate1.ViewXY.YAxes[0].SetRange(div[0], div[div.Count - 1]);
-                    lightningChartUltimate1.ViewXY.YAxes[0].MajorDivCount = div.Count - 1;
+                    // With no edges (no values to bin) the value axis stays as it was.
+                    if (div.Count > 0)
+                    {
+                        lightningChartUltimate1.ViewXY.YAxes[0].SetRange(div[0], div[div.Count - 1]);
+                        lightningChartUltimate1.ViewXY.YAxes[0].MajorDivCount = div.Count - 1;
+                    }
                 }
                 else
                 {
@@ -498,8 +502,12 @@ namespace Valralio.DataForms
                     }
 
                     lightningChartUltimate1.ViewXY.XAxes[0].SetRange(0.0, xmax);
-                    lightningChartUltimate1.ViewXY.YAxes[0].SetRange(div[0], div[div.Count - 1]);
-                    lightningChartUltimate1.ViewXY.YAxes[0].MajorDivCount = div.Count - 1;
+                    // With no edges (no values to bin) the value axis stays as it was.
+                    if (div.Count > 0)
+                    {
+                        lightningChartUltimate1.ViewXY.YAxes[0].SetRange(div[0], div[div.Count - 1]);
+                        lightningChartUltimate1.ViewXY.YAxes[0].MajorDivCount = div.Count - 1;
+                    }
 
                     string sel = _data.Get_Column_Name_for_Lap(sel_channel_index, sel_lap_idx);
                     string cmp = _data.Get_Column_Name_for_Lap(cmp_channel_index,comp_lap_idx);

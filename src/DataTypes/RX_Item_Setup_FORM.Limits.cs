@@ -73,8 +73,6 @@ namespace Valralio.DataTypes
             // Members are bound by name at run time, so any item type with these members works. A
             // missing member throws only when this line runs.
             dynamic item = rx_item;
-            // A length of 3 matches no branch here, so the value keeps its raw decode and both
-            // limits stay 0.
             if ( item.length == 1 && item.signed == false ) // Unsigned Byte
             {
                 unsigned_lower = 0; unsigned_upper = 255;
@@ -106,6 +104,22 @@ namespace Valralio.DataTypes
                 // 65534 becomes -2 here, so the masked value can be negative when the mask keeps
                 // the sign bit.
                 value = (short)value & (short)item.mask;
+            }
+            else if ( item.length == 3 && item.signed == false ) // Unsigned 24-bit
+            {
+                unsigned_lower = 0; unsigned_upper = 16777215;
+                unsigned_lower &= item.mask;
+                unsigned_upper &= item.mask;
+                value &= item.mask;
+            }
+            else if ( item.length == 3 && item.signed == true ) // Signed 24-bit
+            {
+                unsigned_lower = -8388608; unsigned_upper = 8388607;
+                // Shifting the 24 bits to the top and back copies bit 23 into the upper bits, as
+                // the casts do for the other signed lengths.
+                unsigned_lower &= ( (long)item.mask << 40 ) >> 40;
+                unsigned_upper &= ( (long)item.mask << 40 ) >> 40;
+                value = ( ( value << 40 ) >> 40 ) & ( ( (long)item.mask << 40 ) >> 40 );
             }
             else if ( item.length == 4 && item.signed == false ) // Unsigned Int
             {

@@ -270,16 +270,6 @@ namespace Valralio.SDM
                 {
                 }
             }
-            foreach (INTERN_Channel item in INT_Channels)
-            {
-                if (item.enabled == 1)
-                {
-                    if (LogBuffer.Count < DEVICE_logbuffer_size)
-                    {
-                        LogBuffer.Add(item);
-                    }
-                }
-            }
             // enable the internal channels for custom alarms if any of the internal alarms are selected
             Boolean enabled = false;
             // Only the first 16 custom alarms are checked. The bound check handles shorter lists,
@@ -380,6 +370,16 @@ namespace Valralio.SDM
                             ((INTERN_Channel)INT_Channels[i]).enabled = 1;
                             break;
                         }
+                    }
+                }
+            }
+            foreach (INTERN_Channel item in INT_Channels)
+            {
+                if (item.enabled == 1)
+                {
+                    if (LogBuffer.Count < DEVICE_logbuffer_size)
+                    {
+                        LogBuffer.Add(item);
                     }
                 }
             }

@@ -194,6 +194,23 @@ namespace Valralio.Tests
         }
 
         [Fact]
+        public void Histogram_without_values_to_bin_draws_no_bars()
+        {
+            // A log of three channels has no column 4, the histogram's first channel.
+            DataTable three = model.Get_Current_Session_Data().Copy();
+            while (three.Columns.Count > 4) three.Columns.RemoveAt(4);
+            model.Add_Session("three.SDL", three);
+            UC_Histogram hist = Open<UC_Histogram>();
+            Assert.Empty(Chart(hist).ViewXY.BarSeries[0].Values);
+
+            // In compare mode a red lap alone has no green lap to take the bins from.
+            model.Get_Runs()[1].SEL = true;
+            model.Get_Runs()[1].COLOR = Color.Red;
+            form.PubSub.Publish(this, new LapSelectionChangedMessage(true));
+            Assert.Empty(Chart(hist).ViewXY.BarSeries.SelectMany(b => b.Values));
+        }
+
+        [Fact]
         public void Track_map_splits_the_gps_track_at_the_range_and_follows_the_cursor()
         {
             UC_Navigationchart nav = Open<UC_Navigationchart>();

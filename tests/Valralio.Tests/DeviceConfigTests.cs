@@ -189,6 +189,21 @@ namespace Valralio.Tests
         }
 
         [Fact]
+        public void Compile_switches_on_the_alarm_channel_of_an_enabled_custom_alarm_and_links_the_alarm()
+        {
+            SDM_700_Config config = new SDM_700_Config();
+            foreach (Data_Item item in config.INT_Channels) item.enabled = 0;
+            INTERN_Channel alarms = (INTERN_Channel)config.INT_Channels.Find(o => ((Data_Item)o).internal_units == 48);
+            alarms.label = Valralio.Objects.Valralio_Strings.User_Alarms;
+            ((CUSTOM_Flag)config.ALARMS_Custom[2]).enabled = 1;
+
+            Image_Of(config);
+
+            Assert.Equal(new object[] { alarms }, config.LogBuffer.ToArray());
+            Assert.Equal(new object[] { config.ALARMS_Custom[2] }, config.FlagBuffer.ToArray());
+        }
+
+        [Fact]
         public void Compile_stops_at_the_log_buffer_size()
         {
             SDM_700_Config config = new SDM_700_Config();

@@ -116,6 +116,9 @@ namespace Valralio.Tests
         [Fact]
         public void Gauge_pick_list_stays_open_when_its_drop_down_closes_without_a_pick()
         {
+            // A gauge clicked before it has data opens no list.
+            DevExpress.XtraBars.Docking.DockPanel panel = new DevExpress.XtraBars.Docking.DockPanel();
+            Click(Shown(new UC_Gauge(form.PubSub, form, ref panel, 0)));
             UC_BaseData gauge = form.Open_View(typeof(UC_Gauge), null, null);
             ChartViewsTests.Answer_Next_Dialog(f => f is Data_Input_Window_dropbox, f =>
             {

@@ -222,13 +222,22 @@ namespace Valralio.Tests
         }
 
         [Fact]
-        public void Edit_stores_new_comments_and_keeps_the_creation_date()
+        public void Edit_stores_new_comments_and_keeps_the_creation_date_and_cancel_stores_nothing()
         {
             Create_Store();
             Project project = Store_Project("before");
             MainForm main = new MainForm();
             On_Dialog<XtraDialogForm>(dialog => dialog.DialogResult = DialogResult.OK);
             main.Open_Project_From_Store();
+            // Cancel stores nothing.
+            On_Dialog<ProjectWizard>(wizard =>
+            {
+                Field<MemoEdit>(wizard, "memo_comments_all").Text = "cancelled";
+                Click_Wizard(wizard, Field<DevExpress.XtraWizard.WizardControl>(wizard, "xtraWizard").CancelText);
+            });
+            main.Edit_Project();
+            Assert.Equal("before", Stored_Project(project.Id).Comments);
+
             On_Dialog<ProjectWizard>(wizard =>
             {
                 MemoEdit memo = Field<MemoEdit>(wizard, "memo_comments_all");
