@@ -117,9 +117,10 @@ namespace Valralio.DataTypes
                 unsigned_lower = -8388608; unsigned_upper = 8388607;
                 // Shifting the 24 bits to the top and back copies bit 23 into the upper bits, as
                 // the casts do for the other signed lengths.
-                unsigned_lower &= ( (long)item.mask << 40 ) >> 40;
-                unsigned_upper &= ( (long)item.mask << 40 ) >> 40;
-                value = ( ( value << 40 ) >> 40 ) & ( ( (long)item.mask << 40 ) >> 40 );
+                long mask = ( (long)item.mask << 40 ) >> 40;
+                unsigned_lower &= mask;
+                unsigned_upper &= mask;
+                value = ( ( value << 40 ) >> 40 ) & mask;
             }
             else if ( item.length == 4 && item.signed == false ) // Unsigned Int
             {
